@@ -1,0 +1,17 @@
+using System.Collections;
+using ylHstDs;
+
+namespace WelteRel
+{
+public class StandardNameList
+{
+    public Hashtable ht = new Hashtable();
+
+    public StandardNameList()
+    {
+        // Key 0 is the only standard name; keys are boxed ints, so look-ups must use an int.
+        ht.Add(0, "水利 SL-264-2001 水利水电工程岩石试验规程 ");
+    }
+
+}
+}
