@@ -1,5 +1,5 @@
 using System.Collections;
-using ylHstDs;
+using static WelteRel.ylHstDs;
 
 namespace WelteRel
 {

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ylHstDs;
-using BSE.Windows.Forms;
+using static WelteRel.ylHstDs;
 
 namespace WelteRel
 {
@@ -13,10 +12,10 @@ namespace WelteRel
 /// </summary>
 public class ylHstCOperate
 {
-    private ylHstCCtrl _parent;
+    private lanveVexCCtrl _parent;
     private ylHstCData _hstData;
     private ylHstCState _hstState;
-    private ylHstCConfig _hstConfig;
+    private lanveVexCConfig _hstConfig;
 
     /// <summary>
     /// Caps each history list at about five snapshots; saving drops the oldest snapshot once the
@@ -29,7 +28,7 @@ public class ylHstCOperate
     private CCopyBuf _cpyBuf = new CCopyBuf();
     private CHstAmendParam _amendParam = new CHstAmendParam();
 
-    public ylHstCOperate(ref ylHstCData hstData, ref ylHstCState hstState, ylHstCCtrl parent)
+    public ylHstCOperate(ref ylHstCData hstData, ref ylHstCState hstState, lanveVexCCtrl parent)
     {
         this._parent = parent;
         this._hstData = hstData;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ylHstDs;
+using static WelteRel.ylHstDs;
 
 namespace WelteRel
 {

@@ -3,22 +3,22 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using WelteRel;
-using WelteRel.lanveVexDs;
+using static WelteRel.ylHstDs;
 
 namespace ZenroRia.hstForm
 {
     public partial class LanveVexFrmMiseringSoilEdit : Form
     {
-        LanveVexControl.lanveVexCCtrl _ctrl = null;
+        WelteRel.lanveVexCCtrl _ctrl = null;
         int curSoilIdx = 0;
         float curEndDepth = 0.0f;
         List<CMiseringSoilLayer> soils = null;
-        public LanveVexFrmMiseringSoilEdit(ref LanveVexControl.lanveVexCCtrl ctrl)
+        public LanveVexFrmMiseringSoilEdit(ref WelteRel.lanveVexCCtrl ctrl)
         {
             InitializeComponent();
             _ctrl = ctrl;
             // Edits go to a copy; _ctrl's layers change only when OK calls setMiseringSoilLayer.
-            soils = lanveVexCAlgorithm.Clone(_ctrl.m_hstData.miseringSoilLayer);
+            soils = ylHstCAlgorithm.Clone(_ctrl.m_hstData.miseringSoilLayer);
             // With no layers, start with one layer covering 0 to the test depth, so the list
             // always has at least one entry.
             if(soils.Count == 0)

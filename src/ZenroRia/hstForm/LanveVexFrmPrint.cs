@@ -6,14 +6,14 @@ using System.Windows.Forms;
 using ZenroRia.report;
 using ZenroRia.hstReport;
 using WelteRel;
-using ZenroRia.report.evteVanReportDs;
+using static ZenroRia.report.evteVanReportDs;
 
 namespace ZenroRia.hstForm
 {
     public partial class LanveVexFrmPrint : Form
     {
         const string cfgfileName = "report.cfg";
-        private LanveVexReportLayoutArgs layoutArgs;
+        private YLHstReportLayoutArgs layoutArgs;
         private float ratio;
         private lanveVexCCtrl _ctrl;
 
@@ -30,7 +30,7 @@ namespace ZenroRia.hstForm
             }
 
             _ctrl = controller;
-            layoutArgs = new LanveVexReportLayoutArgs();//包括标题、数据选项和请求打印等选项
+            layoutArgs = new YLHstReportLayoutArgs();//包括标题、数据选项和请求打印等选项
             refreshLayoutFile(cfgfileName);
         }
         private void refreshLayoutFile(String fileName)
@@ -206,12 +206,12 @@ namespace ZenroRia.hstForm
 
             // Fresh objects replace whatever the constructor set. Only the fields assigned here
             // are saved, and the rest keep the new object's defaults.
-            reportService.LayoutArgs.dataWaveList = new LanveVexWaveList(); //附加波列图显示选项
+            reportService.LayoutArgs.dataWaveList = new YLHstWaveList(); //附加波列图显示选项
             reportService.LayoutArgs.dataWaveList.show = chkExportWaveList.Checked;
             reportService.LayoutArgs.dataWaveList.showCH12List = chkCH12WaveList.Checked;
             reportService.LayoutArgs.dataWaveList.showCH13List = chkCH13WaveList.Checked;
             //附加曲线图显示选项
-            reportService.LayoutArgs.dataVHistogram = new LanveVexVHistogram();
+            reportService.LayoutArgs.dataVHistogram = new YLHstVHistogram();
             reportService.LayoutArgs.dataVHistogram.show = chkExportVHistogram.Checked;
             // chkVPH is disabled and checked in the designer, so showVPH is always saved as true.
             // refreshLayoutFile never reads it back.
@@ -219,13 +219,13 @@ namespace ZenroRia.hstForm
             reportService.LayoutArgs.dataVHistogram.showCH12V = chkCH12V.Checked;
             reportService.LayoutArgs.dataVHistogram.showCH13V = chkCH13V.Checked;
             //附加汇总表
-            reportService.LayoutArgs.dataSummary = new LanveVexSummaryTable();
+            reportService.LayoutArgs.dataSummary = new YLHstSummaryTable();
             reportService.LayoutArgs.dataSummary.show = chkExportSummaryTable.Checked;
             //附加源数据表
-            reportService.LayoutArgs.dataSrcTable = new LanveVexSrcTable();
+            reportService.LayoutArgs.dataSrcTable = new YLHstSrcTable();
             reportService.LayoutArgs.dataSrcTable.show = chkExportSrcTable.Checked;
             //附加选项
-            reportService.LayoutArgs.option = new LanveVexOption();
+            reportService.LayoutArgs.option = new YLHstOption();
             reportService.LayoutArgs.option.printerType = cbPrinter.Text; //设置打印机类型
             reportService.LayoutArgs.option.WaveViewTypeIndex = cbViewStyle.SelectedIndex; //设置显示方式
             //保存布局格式

@@ -5,14 +5,14 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using WelteRel;
-using WelteRel.ylHstDs;
-using WelteRel.ylHstCConfig;
+using static WelteRel.ylHstDs;
+using static WelteRel.lanveVexCConfig;
 
 namespace ZenroRia.hstForm
 {
     public class YLHstFrmCalModeModify : Form
     {
-        ylHstCCtrl _ctrl;
+        lanveVexCCtrl _ctrl;
         List<CHstResultSoilLayer> soils;
         List<CHstResultSoilLayer> backSoil;
         COutputWigetProperties param;
@@ -54,7 +54,7 @@ namespace ZenroRia.hstForm
         private Label label1;
         private GroupBox groupBox4;
 
-        public YLHstFrmCalModeModify(ref ylHstCCtrl ctrl,int soilIndex)
+        public YLHstFrmCalModeModify(ref lanveVexCCtrl ctrl,int soilIndex)
         {
             InitializeComponent();
 

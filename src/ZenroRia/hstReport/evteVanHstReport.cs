@@ -24,9 +24,10 @@ using NPOI.HSSF.UserModel;
 using NPOI.HPSF;
 using System.Diagnostics;
 using NPOI.SS.UserModel;
-using WelteRel.ylHstDs;
-using WelteRel.ylHstCConfig;
+using static WelteRel.ylHstDs;
+using static WelteRel.lanveVexCConfig;
 using ZenroRia.Properties;
+using PaperSize = System.Drawing.Printing.PaperSize;
 
 namespace ZenroRia.hstReport
 {
@@ -51,7 +52,7 @@ namespace ZenroRia.hstReport
         private int srcDataPageRowCnt;                  // 数据表每页行数
         private int pageCount;                          //总页数
         private List<int> dataSeq;                 // 输出的数据序列，1为曲线图,2为波列图，3为结果表，4位数据表
-        private ylHstCCtrl _ctrl = null;
+        private lanveVexCCtrl _ctrl = null;
         private string headerTextSuffix;
 
         /// <summary>
@@ -80,7 +81,7 @@ namespace ZenroRia.hstReport
         public float _factor7 = 1.33333f;
         public float _factor8 = 0.75f;
 
-        public evteVanHstReport(evteVanReportDs.YLHstReportLayoutArgs args,ref ylHstCCtrl  controller)
+        public evteVanHstReport(evteVanReportDs.YLHstReportLayoutArgs args,ref lanveVexCCtrl  controller)
         {
             LayoutArgs = args;
             _ctrl = controller;
@@ -1228,9 +1229,9 @@ namespace ZenroRia.hstReport
             if (rect1.Right + (int)wgap <= rect.Right)
                 grap.DrawLine(pen, rect1.Right, rect1.Top, rect1.Right, rect1.Bottom);
             grap.DrawString("平均波速（km/s）", fdef, brush, rect1, fmt);
-            if (_ctrl.m_localCfg.OutputWigetProperties.outputMode == WelteRel.ylHstCConfig.COutputWigetProperties.eOutputMode.eOutputMode1)
+            if (_ctrl.m_localCfg.OutputWigetProperties.outputMode == WelteRel.lanveVexCConfig.COutputWigetProperties.eOutputMode.eOutputMode1)
             {
-                if (_ctrl.m_localCfg.OutputWigetProperties.calMode == WelteRel.ylHstCConfig.COutputWigetProperties.eCalMode.eCalMode1)
+                if (_ctrl.m_localCfg.OutputWigetProperties.calMode == WelteRel.lanveVexCConfig.COutputWigetProperties.eCalMode.eCalMode1)
                 {
                     if (_ctrl.m_localCfg.OutputWigetProperties.eShowCapacity1)
                     {
@@ -1309,7 +1310,7 @@ namespace ZenroRia.hstReport
                     }
                 }
             }
-            else if (_ctrl.m_localCfg.OutputWigetProperties.outputMode == WelteRel.ylHstCConfig.COutputWigetProperties.eOutputMode.eOutputMode2)
+            else if (_ctrl.m_localCfg.OutputWigetProperties.outputMode == WelteRel.lanveVexCConfig.COutputWigetProperties.eOutputMode.eOutputMode2)
             {
                 rect1.X += rect1.Width;
                 rect1.Width = (int)(wgap * (colCnt - 12));
@@ -1361,7 +1362,7 @@ namespace ZenroRia.hstReport
             rect1.Height = (int)waveHeight;
             grap.DrawLine(pen, rect1.Right, rect1.Top, rect1.Right, rect1.Bottom);
             //绘制结果信息
-            if (_ctrl.m_localCfg.OutputWigetProperties.outputMode == WelteRel.ylHstCConfig.COutputWigetProperties.eOutputMode.eOutputMode1)
+            if (_ctrl.m_localCfg.OutputWigetProperties.outputMode == WelteRel.lanveVexCConfig.COutputWigetProperties.eOutputMode.eOutputMode1)
             {
                 for (int i = 0; i < colCnt - 12 - 1; i++)
                 {
@@ -1395,10 +1396,10 @@ namespace ZenroRia.hstReport
                 rect1.Width = (int)(wgap);
                 grap.DrawString(hstResultSoilLayer[i].pSpeed.ToString("f2"), fdef, brush, rect1, fmt);
 
-                if (_ctrl.m_localCfg.OutputWigetProperties.outputMode == WelteRel.ylHstCConfig.COutputWigetProperties.eOutputMode.eOutputMode1)
+                if (_ctrl.m_localCfg.OutputWigetProperties.outputMode == WelteRel.lanveVexCConfig.COutputWigetProperties.eOutputMode.eOutputMode1)
                 {
 
-                    if (_ctrl.m_localCfg.OutputWigetProperties.calMode == WelteRel.ylHstCConfig.COutputWigetProperties.eCalMode.eCalMode1)
+                    if (_ctrl.m_localCfg.OutputWigetProperties.calMode == WelteRel.lanveVexCConfig.COutputWigetProperties.eCalMode.eCalMode1)
                     {
                         if (_ctrl.m_localCfg.OutputWigetProperties.eShowSSpeed)
                         {
@@ -1455,7 +1456,7 @@ namespace ZenroRia.hstReport
                         }
                     }
                 }
-                else if (_ctrl.m_localCfg.OutputWigetProperties.outputMode == WelteRel.ylHstCConfig.COutputWigetProperties.eOutputMode.eOutputMode2)
+                else if (_ctrl.m_localCfg.OutputWigetProperties.outputMode == WelteRel.lanveVexCConfig.COutputWigetProperties.eOutputMode.eOutputMode2)
                 {
                     rect1.X += rect1.Width;
                     rect1.Width = (int)(wgap * (colCnt - 12));
@@ -1473,9 +1474,9 @@ namespace ZenroRia.hstReport
         private int calSummaryColCnt()
         {
             int cnt = 12;
-            if (_ctrl.m_localCfg.OutputWigetProperties.outputMode == WelteRel.ylHstCConfig.COutputWigetProperties.eOutputMode.eOutputMode1)
+            if (_ctrl.m_localCfg.OutputWigetProperties.outputMode == WelteRel.lanveVexCConfig.COutputWigetProperties.eOutputMode.eOutputMode1)
             {
-                if (_ctrl.m_localCfg.OutputWigetProperties.calMode == WelteRel.ylHstCConfig.COutputWigetProperties.eCalMode.eCalMode1)
+                if (_ctrl.m_localCfg.OutputWigetProperties.calMode == WelteRel.lanveVexCConfig.COutputWigetProperties.eCalMode.eCalMode1)
                 {
                     if (_ctrl.m_localCfg.OutputWigetProperties.eShowSSpeed)
                         cnt++;
@@ -1498,7 +1499,7 @@ namespace ZenroRia.hstReport
                         cnt++;
                 }
             }
-            else if (_ctrl.m_localCfg.OutputWigetProperties.outputMode == WelteRel.ylHstCConfig.COutputWigetProperties.eOutputMode.eOutputMode2)
+            else if (_ctrl.m_localCfg.OutputWigetProperties.outputMode == WelteRel.lanveVexCConfig.COutputWigetProperties.eOutputMode.eOutputMode2)
             {
                 cnt += 4;
             }
@@ -1568,7 +1569,7 @@ namespace ZenroRia.hstReport
             }//绘制表头
             rect.Width = wgap;
             rect.Height = hgap;
-            int moveGap = data.config.jobSetting.move;
+            int moveGap = (int)data.config.jobSetting.move;
             float startData = curSrcDataIndex * srcDataPageRowCnt * moveGap / 1000f;
             float startDepth = _ctrl.getTheoreticTopDepth(0);
             float endDepth = data.sectData[0].sourStartDepth;
@@ -1688,7 +1689,7 @@ namespace ZenroRia.hstReport
                     cell.SetCellValue(StandardListNames.ht[i].ToString());
                 }
                 ylHstFileDataStructure data = _ctrl.m_hstData;
-                int moveGap = data.config.jobSetting.move;
+                int moveGap = (int)data.config.jobSetting.move;
                 float startDepth = _ctrl.getTheoreticTopDepth(0);
                 float endDepth = data.sectData[0].sourStartDepth;
                 float currDepth = startDepth;

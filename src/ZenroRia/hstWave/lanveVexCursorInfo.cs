@@ -8,8 +8,8 @@ namespace ZenroRia.hstWave
         /// Shows depth and the velocity, time and span differences at the cursor depth, following
         /// the controller through its events.
         /// </summary>
-        LanveVexControl.lanveVexCCtrl _ctrl;
-        LanveVexControl.lanveVexCCtrl.updateCrossInfoEventArgs info;
+        WelteRel.lanveVexCCtrl _ctrl;
+        WelteRel.lanveVexCCtrl.updateCrossInfoEventArgs info;
 
         public lanveVexCursorInfo()
         {
@@ -22,13 +22,13 @@ namespace ZenroRia.hstWave
         /// </summary>
         public void init(ref object ctrl)
         {
-            _ctrl = (LanveVexControl.lanveVexCCtrl)ctrl;
+            _ctrl = (WelteRel.lanveVexCCtrl)ctrl;
 
             if (_ctrl == null || !_ctrl.m_hasData)
                 return;
 
             // Seed info so the first paint shows the current depth before any event arrives.
-            info = new LanveVexControl.lanveVexCCtrl.updateCrossInfoEventArgs(_ctrl, _ctrl.curSelectDepth);
+            info = new WelteRel.lanveVexCCtrl.updateCrossInfoEventArgs(_ctrl, _ctrl.curSelectDepth);
             registerObserverEvent();
         }
 
@@ -69,59 +69,59 @@ namespace ZenroRia.hstWave
 
         private void registerObserverEvent()
         {
-            _ctrl.updateDepthEvent += new LanveVexControl.lanveVexCCtrl.updateDepthEventHandler(updateDepth);        //调整游标
-            _ctrl.updateCrossInfoEvent += new LanveVexControl.lanveVexCCtrl.updateCrossInfoEventHandler(updateCrossInfo);//更新波速差，声时差，跨距差
-            _ctrl.updateDataCfgEvent += new LanveVexControl.lanveVexCCtrl.updateDataCfgEventHandler(updateDataCfg);    //重画界面
-            _ctrl.alreadyUndoEvent += new LanveVexControl.lanveVexCCtrl.alreadyUndoEventEventHandler(alreadyUndo);     //重画界面
-            _ctrl.alreadyRedoEvent += new LanveVexControl.lanveVexCCtrl.alreadyRedoEventEventHandler(alreadyRedo);     //重画界面
-            _ctrl.adjFirstTimeEvent += new LanveVexControl.lanveVexCCtrl.adjFirstTimeEventHandler(adjFirstTime);    //重画界面
-            _ctrl.refreshUIEvent += new LanveVexControl.lanveVexCCtrl.refreshUIEventHandler(refrushUI);              //重画界面
+            _ctrl.updateDepthEvent += new WelteRel.lanveVexCCtrl.updateDepthEventHandler(updateDepth);        //调整游标
+            _ctrl.updateCrossInfoEvent += new WelteRel.lanveVexCCtrl.updateCrossInfoEventHandler(updateCrossInfo);//更新波速差，声时差，跨距差
+            _ctrl.updateDataCfgEvent += new WelteRel.lanveVexCCtrl.updateDataCfgEventHandler(updateDataCfg);    //重画界面
+            _ctrl.alreadyUndoEvent += new WelteRel.lanveVexCCtrl.alreadyUndoEventEventHandler(alreadyUndo);     //重画界面
+            _ctrl.alreadyRedoEvent += new WelteRel.lanveVexCCtrl.alreadyRedoEventEventHandler(alreadyRedo);     //重画界面
+            _ctrl.adjFirstTimeEvent += new WelteRel.lanveVexCCtrl.adjFirstTimeEventHandler(adjFirstTime);    //重画界面
+            _ctrl.refreshUIEvent += new WelteRel.lanveVexCCtrl.refreshUIEventHandler(refrushUI);              //重画界面
         }
 
         /// <summary>
         /// Every event but updateCrossInfo rebuilds info from the controller's current depth;
         /// Refresh repaints at once instead of waiting for the next paint cycle.
         /// </summary>
-        private void updateDepth(object sender, LanveVexControl.lanveVexCCtrl.updateDepthEventArgs e)
+        private void updateDepth(object sender, WelteRel.lanveVexCCtrl.updateDepthEventArgs e)
         {
-            info = new LanveVexControl.lanveVexCCtrl.updateCrossInfoEventArgs(_ctrl, _ctrl.curSelectDepth);
+            info = new WelteRel.lanveVexCCtrl.updateCrossInfoEventArgs(_ctrl, _ctrl.curSelectDepth);
             Refresh();
         }
 
-        private void updateCrossInfo(object sender, LanveVexControl.lanveVexCCtrl.updateCrossInfoEventArgs e)
+        private void updateCrossInfo(object sender, WelteRel.lanveVexCCtrl.updateCrossInfoEventArgs e)
         {
             // Take the differences the controller already worked out rather than rebuilding them.
             info = e;
             Refresh();
         }
 
-        private void updateDataCfg(object sender, LanveVexControl.lanveVexCCtrl.updateDataCfgEventArgs e)
+        private void updateDataCfg(object sender, WelteRel.lanveVexCCtrl.updateDataCfgEventArgs e)
         {
-            info = new LanveVexControl.lanveVexCCtrl.updateCrossInfoEventArgs(_ctrl, _ctrl.curSelectDepth);
+            info = new WelteRel.lanveVexCCtrl.updateCrossInfoEventArgs(_ctrl, _ctrl.curSelectDepth);
             Refresh();
         }
 
-        private void alreadyUndo(object sender, LanveVexControl.lanveVexCCtrl.alreadyUndoEventArgs e)
+        private void alreadyUndo(object sender, WelteRel.lanveVexCCtrl.alreadyUndoEventArgs e)
         {
-            info = new LanveVexControl.lanveVexCCtrl.updateCrossInfoEventArgs(_ctrl, _ctrl.curSelectDepth);
+            info = new WelteRel.lanveVexCCtrl.updateCrossInfoEventArgs(_ctrl, _ctrl.curSelectDepth);
             Refresh();
         }
 
-        private void alreadyRedo(object sender, LanveVexControl.lanveVexCCtrl.alreadyRedoEventArgs e)
+        private void alreadyRedo(object sender, WelteRel.lanveVexCCtrl.alreadyRedoEventArgs e)
         {
-            info = new LanveVexControl.lanveVexCCtrl.updateCrossInfoEventArgs(_ctrl, _ctrl.curSelectDepth);
+            info = new WelteRel.lanveVexCCtrl.updateCrossInfoEventArgs(_ctrl, _ctrl.curSelectDepth);
             Refresh();
         }
 
-        private void adjFirstTime(object sender, LanveVexControl.lanveVexCCtrl.adjFirstTimeEventArgs e)
+        private void adjFirstTime(object sender, WelteRel.lanveVexCCtrl.adjFirstTimeEventArgs e)
         {
-            info = new LanveVexControl.lanveVexCCtrl.updateCrossInfoEventArgs(_ctrl, _ctrl.curSelectDepth);
+            info = new WelteRel.lanveVexCCtrl.updateCrossInfoEventArgs(_ctrl, _ctrl.curSelectDepth);
             Refresh();
         }
 
-        private void refrushUI(object sender, LanveVexControl.lanveVexCCtrl.refreshUIEventArgs e)
+        private void refrushUI(object sender, WelteRel.lanveVexCCtrl.refreshUIEventArgs e)
         {
-            info = new LanveVexControl.lanveVexCCtrl.updateCrossInfoEventArgs(_ctrl, _ctrl.curSelectDepth);
+            info = new WelteRel.lanveVexCCtrl.updateCrossInfoEventArgs(_ctrl, _ctrl.curSelectDepth);
             Refresh();
         }
     }

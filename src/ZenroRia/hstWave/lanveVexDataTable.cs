@@ -11,7 +11,7 @@ namespace ZenroRia.hstWave
         /// One row per depth step from the theoretic top to the start depth, with the row selection
         /// kept matched to the controller's selected depths.
         /// </summary>
-        LanveVexControl.lanveVexCCtrl _ctrl;
+        WelteRel.lanveVexCCtrl _ctrl;
 
         public lanveVexDataTable()
         {
@@ -20,7 +20,7 @@ namespace ZenroRia.hstWave
 
         public void init(ref object ctrl)
         {
-            _ctrl = (LanveVexControl.lanveVexCCtrl)ctrl;
+            _ctrl = (WelteRel.lanveVexCCtrl)ctrl;
 
             if (_ctrl == null || !_ctrl.m_hasData)
                 return;
@@ -39,15 +39,15 @@ namespace ZenroRia.hstWave
 
         private void registerObserverEvent()
         {
-            _ctrl.updateDepthEvent += new LanveVexControl.lanveVexCCtrl.updateDepthEventHandler(updateDepth);        //调整游标
-            _ctrl.updateDataCfgEvent += new LanveVexControl.lanveVexCCtrl.updateDataCfgEventHandler(updateDataCfg);    //进行了编辑操作
-            _ctrl.alreadyUndoEvent += new LanveVexControl.lanveVexCCtrl.alreadyUndoEventEventHandler(alreadyUndo);     //重画界面
-            _ctrl.alreadyRedoEvent += new LanveVexControl.lanveVexCCtrl.alreadyRedoEventEventHandler(alreadyRedo);     //重画界面
-            _ctrl.adjFirstTimeEvent += new LanveVexControl.lanveVexCCtrl.adjFirstTimeEventHandler(adjFirstTime);     //重画界面
-            _ctrl.refreshUIEvent += new LanveVexControl.lanveVexCCtrl.refreshUIEventHandler(refrushUI);              //重画界面
+            _ctrl.updateDepthEvent += new WelteRel.lanveVexCCtrl.updateDepthEventHandler(updateDepth);        //调整游标
+            _ctrl.updateDataCfgEvent += new WelteRel.lanveVexCCtrl.updateDataCfgEventHandler(updateDataCfg);    //进行了编辑操作
+            _ctrl.alreadyUndoEvent += new WelteRel.lanveVexCCtrl.alreadyUndoEventEventHandler(alreadyUndo);     //重画界面
+            _ctrl.alreadyRedoEvent += new WelteRel.lanveVexCCtrl.alreadyRedoEventEventHandler(alreadyRedo);     //重画界面
+            _ctrl.adjFirstTimeEvent += new WelteRel.lanveVexCCtrl.adjFirstTimeEventHandler(adjFirstTime);     //重画界面
+            _ctrl.refreshUIEvent += new WelteRel.lanveVexCCtrl.refreshUIEventHandler(refrushUI);              //重画界面
         }
 
-        private void updateDepth(object sender, LanveVexControl.lanveVexCCtrl.updateDepthEventArgs e)
+        private void updateDepth(object sender, WelteRel.lanveVexCCtrl.updateDepthEventArgs e)
         {
             // Clear first so depths dropped from the selection lose their highlight; the view ends
             // scrolled for the last selected depth that has a row.
@@ -73,27 +73,27 @@ namespace ZenroRia.hstWave
             }
         }
 
-        private void updateDataCfg(object sender, LanveVexControl.lanveVexCCtrl.updateDataCfgEventArgs e)
+        private void updateDataCfg(object sender, WelteRel.lanveVexCCtrl.updateDataCfgEventArgs e)
         {
             repaint();
         }
 
-        private void alreadyUndo(object sender, LanveVexControl.lanveVexCCtrl.alreadyUndoEventArgs e)
+        private void alreadyUndo(object sender, WelteRel.lanveVexCCtrl.alreadyUndoEventArgs e)
         {
             repaint();
         }
 
-        private void alreadyRedo(object sender, LanveVexControl.lanveVexCCtrl.alreadyRedoEventArgs e)
+        private void alreadyRedo(object sender, WelteRel.lanveVexCCtrl.alreadyRedoEventArgs e)
         {
             repaint();
         }
 
-        private void adjFirstTime(object sender, LanveVexControl.lanveVexCCtrl.adjFirstTimeEventArgs e)
+        private void adjFirstTime(object sender, WelteRel.lanveVexCCtrl.adjFirstTimeEventArgs e)
         {
             repaint();
         }
 
-        private void refrushUI(object sender, LanveVexControl.lanveVexCCtrl.refreshUIEventArgs e)
+        private void refrushUI(object sender, WelteRel.lanveVexCCtrl.refreshUIEventArgs e)
         {
             repaint();
         }
@@ -129,15 +129,15 @@ namespace ZenroRia.hstWave
             if (_ctrl == null || !_ctrl.m_hasData)
                 return;
 
-            LanveVexControl.lanveVexCConfig.lanveVexCLocalConfigIni cfgIni = _ctrl.m_localCfg;
-            WelteRel.lanveVexDs.lanveVexFileDataStructure data = _ctrl.m_hstData;
+            WelteRel.lanveVexCConfig.CHstLocalConfig cfgIni = _ctrl.m_localCfg;
+            WelteRel.ylHstDs.ylHstFileDataStructure data = _ctrl.m_hstData;
 
             tbDataTable.AllowUserToResizeRows = false;
             tbDataTable.AllowUserToAddRows = false;
             tbDataTable.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
 
-            LanveVexControl.lanveVexCConfig.CDataWigetProperties.StandardNameList colList =
-                            new LanveVexControl.lanveVexCConfig.CDataWigetProperties.StandardNameList();
+            WelteRel.lanveVexCConfig.CDataWigetProperties.StandardNameList colList =
+                            new WelteRel.lanveVexCConfig.CDataWigetProperties.StandardNameList();
 
             int cols = colList.ht.Count;
 

@@ -17,7 +17,7 @@ namespace ZenroRia.hstWave
         private System.ComponentModel.IContainer components;
 
         private VScrollBar vbMove;
-        private lanveVexListWave lanveVexListWave;
+        private ylHstListWave lanveVexListWave;
         private ContextMenuStrip contextMenuStrip1;
         private ToolStripMenuItem tsmCopy;
         private ToolStripMenuItem tsmPaste;
@@ -417,7 +417,7 @@ namespace ZenroRia.hstWave
             this.tsmReJudge = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmMergeShow = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmTableView = new System.Windows.Forms.ToolStripMenuItem();
-            this.lanveVexListWave = new ZenroRia.hstWave.lanveVexListWave();
+            this.lanveVexListWave = new ZenroRia.hstWave.ylHstListWave();
             this.contextMenuStrip1.SuspendLayout();
             this.SuspendLayout();
             // 

@@ -182,7 +182,7 @@ namespace ZenroRia.hstWave
 
                 if (ids[0]==0)
                 {
-                    List<lanveVexDs.CMiseringSoilLayer> soilLayers=lanveVexCAlgorithm.Clone<List<lanveVexDs.CMiseringSoilLayer>>(_ctrl.m_hstData.miseringSoilLayer);
+                    List<ylHstDs.CMiseringSoilLayer> soilLayers=ylHstCAlgorithm.Clone<List<ylHstDs.CMiseringSoilLayer>>(_ctrl.m_hstData.miseringSoilLayer);
                     for (int i = 0; i < soilLayers.Count; i++)
                     {
                         // A depth exactly on a boundary selects the upper layer. If no layer
@@ -196,7 +196,7 @@ namespace ZenroRia.hstWave
                 }
                 else
                 {
-                    List<lanveVexDs.CHstResultSoilLayer> soilLayers=lanveVexCAlgorithm.Clone<List<lanveVexDs.CHstResultSoilLayer>>(_ctrl.m_hstData.hstResultSoilLayer);
+                    List<ylHstDs.CHstResultSoilLayer> soilLayers=ylHstCAlgorithm.Clone<List<ylHstDs.CHstResultSoilLayer>>(_ctrl.m_hstData.hstResultSoilLayer);
                     for (int i = 0; i < soilLayers.Count; i++)
                     {
                         // A depth exactly on a boundary matches no layer, and the previous
@@ -231,14 +231,14 @@ namespace ZenroRia.hstWave
 
                if (ids[0] == 1)
                 {
-                    List<lanveVexDs.CHstResultSoilLayer> soilLayers = lanveVexCAlgorithm.Clone<List<lanveVexDs.CHstResultSoilLayer>>(_ctrl.m_hstData.hstResultSoilLayer);
+                    List<ylHstDs.CHstResultSoilLayer> soilLayers = ylHstCAlgorithm.Clone<List<ylHstDs.CHstResultSoilLayer>>(_ctrl.m_hstData.hstResultSoilLayer);
                     for (int i = 0; i < soilLayers.Count; i++)
                     {
                         if (soilLayers[i].startDepth < depth && depth < soilLayers[i].endDepth)
                         {
                             // Opens a modeless form for the layer at index i, sharing the
                             // controller.
-                            ZenroRia.hstForm.LanveVexFrmCalModeModify frm = new ZenroRia.hstForm.LanveVexFrmCalModeModify(ref _ctrl, i);
+                            ZenroRia.hstForm.YLHstFrmCalModeModify frm = new ZenroRia.hstForm.YLHstFrmCalModeModify(ref _ctrl, i);
                             frm.Show();
                         }
                     }
@@ -399,7 +399,7 @@ namespace ZenroRia.hstWave
             my_rect.Height = (int)waveHeight;
             grap.DrawLine(pen, my_rect.Right, my_rect.Top, my_rect.Right, my_rect.Bottom);
 
-            List<lanveVexDs.CMiseringSoilLayer> soilLayers = lanveVexCAlgorithm.Clone<List<lanveVexDs.CMiseringSoilLayer>>(_ctrl.m_hstData.miseringSoilLayer);
+            List<ylHstDs.CMiseringSoilLayer> soilLayers = ylHstCAlgorithm.Clone<List<ylHstDs.CMiseringSoilLayer>>(_ctrl.m_hstData.miseringSoilLayer);
 
             // Pixels per metre of depth. Example: 400 / 21.17 ≈ 18.9.
             float soilScaleRatio = waveHeight / _showDepth;
@@ -515,7 +515,7 @@ namespace ZenroRia.hstWave
                 width -= vbScroll.Width;
             }
 
-            lanveVexPublicDrawing pDrawing = new lanveVexPublicDrawing();
+            ylHstPublicDrawing pDrawing = new ylHstPublicDrawing();
             SolidBrush brush = new SolidBrush(Color.Black);
             StringFormat format = new StringFormat();
             Font font = new Font("宋体", 12);
@@ -553,7 +553,7 @@ namespace ZenroRia.hstWave
 
             grap.DrawLine(pen, my_rect.Right, my_rect.Top, my_rect.Right, my_rect.Bottom);
             pDrawing.drawScale(grap, my_rect, _ctrl.m_localCfg.ResultWigetProperties.VHCoordinateStart, _ctrl.m_localCfg.ResultWigetProperties.VHCoordinateEnd,
-                Color.Black, "km/s", lanveVexDs.eScaleDirect.eScaleDirectTop);
+                Color.Black, "km/s", ylHstDs.eScaleDirect.eScaleDirectTop);
 
             // Moves back up to the top of the two-row column-title band, below the Vp-H title and
             // its scale row.
@@ -734,9 +734,9 @@ namespace ZenroRia.hstWave
             // holds.
             if (_ctrl.isCurveSmooth)
             {
-                lanveVexCAlgorithm.CurveSmooth(ref Vdiff);
-                lanveVexCAlgorithm.CurveSmooth(ref V1);
-                lanveVexCAlgorithm.CurveSmooth(ref V2);
+                ylHstCAlgorithm.CurveSmooth(ref Vdiff);
+                ylHstCAlgorithm.CurveSmooth(ref V1);
+                ylHstCAlgorithm.CurveSmooth(ref V2);
             }
             my_rect.X += my_rect.Width;
             my_rect.Width = (int)(v0Width * 5);
@@ -782,7 +782,7 @@ namespace ZenroRia.hstWave
             my_rect.Width = (int)v0Width;
             my_rect.Height = (int)waveHeight;
 
-            List<lanveVexDs.CHstResultSoilLayer> soilLayers = lanveVexCAlgorithm.Clone<List<lanveVexDs.CHstResultSoilLayer>>(_ctrl.m_hstData.hstResultSoilLayer);
+            List<ylHstDs.CHstResultSoilLayer> soilLayers = ylHstCAlgorithm.Clone<List<ylHstDs.CHstResultSoilLayer>>(_ctrl.m_hstData.hstResultSoilLayer);
 
             float soilScaleRatio = waveHeight / _showDepth;
 
@@ -834,7 +834,7 @@ namespace ZenroRia.hstWave
                             {
                                 my_rect.X += my_rect.Width;
                                 my_rect.Width = (int)v0Width;
-                                grap.DrawString(lanveVexCAlgorithm.calEd(soilLayers[i].poissonRatio, soilLayers[i].capacity,
+                                grap.DrawString(ylHstCAlgorithm.calEd(soilLayers[i].poissonRatio, soilLayers[i].capacity,
                                     soilLayers[i].pSpeed).ToString("f2"), font, brush, my_rect, format);
                             }
 
@@ -870,7 +870,7 @@ namespace ZenroRia.hstWave
                             {
                                 my_rect.X += my_rect.Width;
                                 my_rect.Width = (int)v0Width;
-                                grap.DrawString(lanveVexCAlgorithm.calEd(soilLayers[i].poissonRatio, soilLayers[i].capacity,
+                                grap.DrawString(ylHstCAlgorithm.calEd(soilLayers[i].poissonRatio, soilLayers[i].capacity,
                                     soilLayers[i].pSpeed).ToString("f2"), font, brush, my_rect, format);
                             }
 
@@ -1063,7 +1063,7 @@ namespace ZenroRia.hstWave
             Rectangle rect = new Rectangle();
             if (type==0)
             {
-                List<lanveVexDs.CMiseringSoilLayer> soilLayers = lanveVexCAlgorithm.Clone<List<lanveVexDs.CMiseringSoilLayer>>(_ctrl.m_hstData.miseringSoilLayer);
+                List<ylHstDs.CMiseringSoilLayer> soilLayers = ylHstCAlgorithm.Clone<List<ylHstDs.CMiseringSoilLayer>>(_ctrl.m_hstData.miseringSoilLayer);
                 // An out-of-range index, such as one left over after a deletion, gives an empty
                 // rectangle and no highlight.
                 if (soilNo < 0 || soilNo > soilLayers.Count - 1)
@@ -1086,7 +1086,7 @@ namespace ZenroRia.hstWave
             }
             else
             {
-                List<lanveVexDs.CHstResultSoilLayer> soilLayers = lanveVexCAlgorithm.Clone<List<lanveVexDs.CHstResultSoilLayer>>(_ctrl.m_hstData.hstResultSoilLayer);
+                List<ylHstDs.CHstResultSoilLayer> soilLayers = ylHstCAlgorithm.Clone<List<ylHstDs.CHstResultSoilLayer>>(_ctrl.m_hstData.hstResultSoilLayer);
                 if (soilNo < 0 || soilNo > soilLayers.Count - 1)
                 {
                     return rect;
@@ -1133,12 +1133,12 @@ namespace ZenroRia.hstWave
 
                 if (ids[0]==0)
                 {
-                    List<lanveVexDs.CMiseringSoilLayer> soilLayers = lanveVexCAlgorithm.Clone<List<lanveVexDs.CMiseringSoilLayer>>(_ctrl.m_hstData.miseringSoilLayer);
+                    List<ylHstDs.CMiseringSoilLayer> soilLayers = ylHstCAlgorithm.Clone<List<ylHstDs.CMiseringSoilLayer>>(_ctrl.m_hstData.miseringSoilLayer);
                     // An empty list is seeded with one layer covering 0 to the total depth, so the
                     // split below has something to divide.
                     if (soilLayers.Count==0)
                     {
-                        lanveVexDs.CMiseringSoilLayer m_newSoilLayer = new lanveVexDs.CMiseringSoilLayer();
+                        ylHstDs.CMiseringSoilLayer m_newSoilLayer = new ylHstDs.CMiseringSoilLayer();
                         m_newSoilLayer.startDepth = 0;
                         m_newSoilLayer.endDepth = _ctrl.m_hstData.sectData[0].points[0].destDepth;
                         m_newSoilLayer.thick = _ctrl.m_hstData.sectData[0].points[0].destDepth;
@@ -1150,7 +1150,7 @@ namespace ZenroRia.hstWave
                         if (soilLayers[i].startDepth < depth && depth < soilLayers[i].endDepth)
                         {
                             float m_newDepth = depth;
-                            lanveVexDs.CMiseringSoilLayer m_newSoilLayer = new lanveVexDs.CMiseringSoilLayer();
+                            ylHstDs.CMiseringSoilLayer m_newSoilLayer = new ylHstDs.CMiseringSoilLayer();
 
                             m_newSoilLayer.startDepth = soilLayers[i].startDepth;
                             m_newSoilLayer.endDepth = m_newDepth;
@@ -1173,10 +1173,10 @@ namespace ZenroRia.hstWave
                 }
                 else
                 {
-                    List<lanveVexDs.CHstResultSoilLayer> soilLayers = lanveVexCAlgorithm.Clone<List<lanveVexDs.CHstResultSoilLayer>>(_ctrl.m_hstData.hstResultSoilLayer);
+                    List<ylHstDs.CHstResultSoilLayer> soilLayers = ylHstCAlgorithm.Clone<List<ylHstDs.CHstResultSoilLayer>>(_ctrl.m_hstData.hstResultSoilLayer);
                     if (soilLayers.Count==0)
                     {
-                        lanveVexDs.CHstResultSoilLayer m_newSoilLayer = new lanveVexDs.CHstResultSoilLayer();
+                        ylHstDs.CHstResultSoilLayer m_newSoilLayer = new ylHstDs.CHstResultSoilLayer();
                         m_newSoilLayer.startDepth = 0;
                         m_newSoilLayer.endDepth = _ctrl.m_hstData.sectData[0].points[0].destDepth;
                         m_newSoilLayer.thick = _ctrl.m_hstData.sectData[0].points[0].destDepth;
@@ -1188,14 +1188,14 @@ namespace ZenroRia.hstWave
                         if (soilLayers[i].startDepth < depth && depth < soilLayers[i].endDepth)
                         {
                             float m_newDepth = depth;
-                            lanveVexDs.CHstResultSoilLayer m_newSoilLayer = new lanveVexDs.CHstResultSoilLayer();
+                            ylHstDs.CHstResultSoilLayer m_newSoilLayer = new ylHstDs.CHstResultSoilLayer();
 
                             m_newSoilLayer.startDepth = soilLayers[i].startDepth;
                             m_newSoilLayer.endDepth = m_newDepth;
                             m_newSoilLayer.thick = m_newSoilLayer.endDepth - m_newSoilLayer.startDepth;
                             // The average speed depends on the interval, so both halves get it
                             // recomputed.
-                            m_newSoilLayer.pSpeed = lanveVexCAlgorithm.calAverV(_ctrl,m_newSoilLayer.startDepth,m_newSoilLayer.endDepth);
+                            m_newSoilLayer.pSpeed = ylHstCAlgorithm.calAverV(_ctrl,m_newSoilLayer.startDepth,m_newSoilLayer.endDepth);
 
                             soilLayers.Insert(i, m_newSoilLayer);
 
@@ -1203,7 +1203,7 @@ namespace ZenroRia.hstWave
                             // cannot match it again as the loop continues.
                             soilLayers[i + 1].startDepth = m_newSoilLayer.endDepth;
                             soilLayers[i + 1].thick = soilLayers[i + 1].endDepth - m_newSoilLayer.endDepth;
-                            soilLayers[i + 1].pSpeed =  lanveVexCAlgorithm.calAverV(_ctrl, soilLayers[i+1].startDepth, soilLayers[i+1].endDepth);
+                            soilLayers[i + 1].pSpeed =  ylHstCAlgorithm.calAverV(_ctrl, soilLayers[i+1].startDepth, soilLayers[i+1].endDepth);
                             _ctrl.setHstResultSoilLayer(soilLayers);
                         }
                     }
@@ -1228,7 +1228,7 @@ namespace ZenroRia.hstWave
                 }
                 else
                 {
-                    ZenroRia.hstForm.LanveVexFrmHstResultSoilEdit frm = new hstForm.LanveVexFrmHstResultSoilEdit(ref _ctrl);
+                    ZenroRia.hstForm.YLHstFrmHstResultSoilEdit frm = new hstForm.YLHstFrmHstResultSoilEdit(ref _ctrl);
                     frm.ShowDialog();
                 }
             }
@@ -1243,10 +1243,10 @@ namespace ZenroRia.hstWave
 
                 if (ids[0] == 0)
                 {
-                    List<lanveVexDs.CMiseringSoilLayer> soilLayers = lanveVexCAlgorithm.Clone<List<lanveVexDs.CMiseringSoilLayer>>(_ctrl.m_hstData.miseringSoilLayer);
+                    List<ylHstDs.CMiseringSoilLayer> soilLayers = ylHstCAlgorithm.Clone<List<ylHstDs.CMiseringSoilLayer>>(_ctrl.m_hstData.miseringSoilLayer);
                     if (soilLayers.Count==0)
                     {
-                        lanveVexDs.CMiseringSoilLayer m_newSoilLayer = new lanveVexDs.CMiseringSoilLayer();
+                        ylHstDs.CMiseringSoilLayer m_newSoilLayer = new ylHstDs.CMiseringSoilLayer();
                         m_newSoilLayer.startDepth = 0;
                         m_newSoilLayer.endDepth = _ctrl.m_hstData.sectData[0].points[0].destDepth;
                         m_newSoilLayer.thick = _ctrl.m_hstData.sectData[0].points[0].destDepth;
@@ -1281,10 +1281,10 @@ namespace ZenroRia.hstWave
                 }
                 else
                 {
-                    List<lanveVexDs.CHstResultSoilLayer> soilLayers = lanveVexCAlgorithm.Clone<List<lanveVexDs.CHstResultSoilLayer>>(_ctrl.m_hstData.hstResultSoilLayer);
+                    List<ylHstDs.CHstResultSoilLayer> soilLayers = ylHstCAlgorithm.Clone<List<ylHstDs.CHstResultSoilLayer>>(_ctrl.m_hstData.hstResultSoilLayer);
                     if (soilLayers.Count==0)
                     {
-                        lanveVexDs.CHstResultSoilLayer m_newSoilLayer = new lanveVexDs.CHstResultSoilLayer();
+                        ylHstDs.CHstResultSoilLayer m_newSoilLayer = new ylHstDs.CHstResultSoilLayer();
                         m_newSoilLayer.startDepth = 0;
                         m_newSoilLayer.endDepth = _ctrl.m_hstData.sectData[0].points[0].destDepth;
                         m_newSoilLayer.thick = _ctrl.m_hstData.sectData[0].points[0].destDepth;
@@ -1301,13 +1301,13 @@ namespace ZenroRia.hstWave
                                 soilLayers[1].thick = soilLayers[1].endDepth - soilLayers[1].startDepth;
                                 // The widened layer's average speed is recomputed over its new
                                 // interval.
-                                soilLayers[1].pSpeed =lanveVexCAlgorithm.calAverV(_ctrl, soilLayers[1].startDepth, soilLayers[1].endDepth);
+                                soilLayers[1].pSpeed =ylHstCAlgorithm.calAverV(_ctrl, soilLayers[1].startDepth, soilLayers[1].endDepth);
                             }
                             else if (i != 0)
                             {
                                 soilLayers[i - 1].endDepth = soilLayers[i].endDepth;
                                 soilLayers[i - 1].thick = soilLayers[i - 1].endDepth - soilLayers[i - 1].startDepth;
-                                soilLayers[i - 1].pSpeed =lanveVexCAlgorithm.calAverV(_ctrl, soilLayers[i - 1].startDepth, soilLayers[i - 1].endDepth);
+                                soilLayers[i - 1].pSpeed =ylHstCAlgorithm.calAverV(_ctrl, soilLayers[i - 1].startDepth, soilLayers[i - 1].endDepth);
                                 // The selection moves to the merged layer.
                                 _selectSoil[1] = i - 1;
                             }

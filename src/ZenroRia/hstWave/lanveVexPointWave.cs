@@ -25,13 +25,13 @@ namespace ZenroRia.hstWave
         {
             // The cast throws if the object is not an lanveVexCCtrl. Resetting the cursor hides it
             // until the mouse next moves.
-            _ctrl = (LanveVexControl.lanveVexCCtrl)ctrl;
+            _ctrl = (WelteRel.lanveVexCCtrl)ctrl;
 
             _mouseX = 0;
             _mouseY = 0;
         }
 
-        private LanveVexControl.lanveVexCCtrl _ctrl;
+        private WelteRel.lanveVexCCtrl _ctrl;
         /// <summary>
         /// There is one rectangle per channel, recomputed on every paint. Clicks hit-test against
         /// the last painted layout. Before the first paint both are empty, so no click can hit.
@@ -230,8 +230,8 @@ namespace ZenroRia.hstWave
         /// <param name="index"></param>
         private void drawRect(Graphics grap, int index)
         {
-            LanveVexControl.lanveVexCConfig.CHstLocalConfig localCfg = _ctrl.m_localCfg;
-            WelteRel.lanveVexDs.lanveVexFileDataStructure data = _ctrl.m_hstData;
+            WelteRel.lanveVexCConfig.CHstLocalConfig localCfg = _ctrl.m_localCfg;
+            WelteRel.ylHstDs.ylHstFileDataStructure data = _ctrl.m_hstData;
 
             float interval = data.config.jobSetting.interval;
             int sampleLength = data.config.jobSetting.sampleLength;
@@ -266,7 +266,7 @@ namespace ZenroRia.hstWave
             RectangleF rectRange = new RectangleF(rectX + _leftRuleWidth, rectY, rectW - _leftRuleWidth, rectH - _bottomRuleHeight);//绘图区
             RectangleF rectbottomRuler = new RectangleF(rectX + _leftRuleWidth, rectY + rectH - _bottomRuleHeight, rectW - _leftRuleWidth, _bottomRuleHeight);//底部标尺区
             RectangleF rectleftRuler = new RectangleF(rectX, rectY, _leftRuleWidth, rectH - _bottomRuleHeight);//左侧标尺区
-            LanveVexControl.lanveVexCConfig.CPointWigetProperties.eShowType showType = (LanveVexControl.lanveVexCConfig.CPointWigetProperties.eShowType)_ctrl.m_localCfg.PointWigetProperties.iShowType;//显示类型
+            WelteRel.lanveVexCConfig.CPointWigetProperties.eShowType showType = (WelteRel.lanveVexCConfig.CPointWigetProperties.eShowType)_ctrl.m_localCfg.PointWigetProperties.iShowType;//显示类型
 
             //绘制十字游标
             if (_mouseX > 0)
@@ -274,7 +274,7 @@ namespace ZenroRia.hstWave
                 drawMouseCross(grap, rectRange, _mouseX, _mouseY);
             }
             // The threshold lines and the time ruler appear only in the pick view.
-            if (showType == LanveVexControl.lanveVexCConfig.CPointWigetProperties.eShowType.eShowTypePiclk)
+            if (showType == WelteRel.lanveVexCConfig.CPointWigetProperties.eShowType.eShowTypeWave)
             {
                 //绘制判限线
                 drawZeroLineAndJudgeLiminalVal(grap, rectRange, _ctrl.m_localCfg.PointWigetProperties.fJudgeLiminalVal, ch12Factor);
@@ -288,7 +288,7 @@ namespace ZenroRia.hstWave
 
             if (idx >= 0 && idx < data.sectData[index].points.Count)
             {
-                if (showType == LanveVexControl.lanveVexCConfig.CPointWigetProperties.eShowType.eShowTypeSpectrum)
+                if (showType == WelteRel.lanveVexCConfig.CPointWigetProperties.eShowType.eShowTypeSpectrum)
                 {
                     //绘制频谱图
                     drawWave(grap, rectRange, data.sectData[index].points[idx].freqData, interval, sampleLength, CH1PenColor, showType);
@@ -319,7 +319,7 @@ namespace ZenroRia.hstWave
         /// <param name="ampFactor">幅值放大倍数</param>
         /// <param name="penColor">波形显示颜色</param>
         /// <param name="type">图形类型</param>
-        private void drawWave(Graphics graph, RectangleF rect, List<float> data, float interval, float ampFactor, Color penColor, LanveVexControl.lanveVexCConfig.CPointWigetProperties.eShowType type)
+        private void drawWave(Graphics graph, RectangleF rect, List<float> data, float interval, float ampFactor, Color penColor, WelteRel.lanveVexCConfig.CPointWigetProperties.eShowType type)
         {
             int w = (int)rect.Width;
             int h = (int)rect.Height;
@@ -331,13 +331,13 @@ namespace ZenroRia.hstWave
             // each sample advances w / count px whatever the interval. For example, 1024 samples
             // on 512 px gives 0.5 px per sample. The first point sits one step in, not at 0.
             float wzoom = ((count * gap) / w);
-            LanveVexControl.lanveVexCConfig.CHstLocalConfig localCfg = _ctrl.m_localCfg;
+            WelteRel.lanveVexCConfig.CHstLocalConfig localCfg = _ctrl.m_localCfg;
             Graphics g = graph;
             float x, y;
             x = y = 0;
             // Maps ±maxPointVal to ±h/2 before any amplification.
             float yZoom = Convert.ToSingle(h)/ (WelteRel.PSTConstant.maxPointVal * 2);
-            if (type == LanveVexControl.lanveVexCConfig.CPointWigetProperties.eShowType.eShowTypeSpectrum)
+            if (type == WelteRel.lanveVexCConfig.CPointWigetProperties.eShowType.eShowTypeSpectrum)
             {//频谱
                 // The spectrum is stretched by spectrumZooming. Points that would pass the right
                 // edge are dropped by the break below.
@@ -484,7 +484,7 @@ namespace ZenroRia.hstWave
         /// <param name="index"></param>
         /// <param name="type"></param>
         /// <param name="stringColor"></param>
-        private void drawInfo(Graphics graph, RectangleF rect, int index, LanveVexControl.lanveVexCConfig.CPointWigetProperties.eShowType type, Color stringColor)
+        private void drawInfo(Graphics graph, RectangleF rect, int index, WelteRel.lanveVexCConfig.CPointWigetProperties.eShowType type, Color stringColor)
         {
             int w = (int)rect.Width;
             int h = (int)rect.Height;
@@ -499,7 +499,7 @@ namespace ZenroRia.hstWave
             Font fb = new Font("Times New Roman", 10, FontStyle.Regular, GraphicsUnit.Pixel);
             int captureWidth = 80;
             #region 频谱预留
-            if (LanveVexControl.lanveVexCConfig.CPointWigetProperties.eShowType.eShowTypeSpectrum == type)
+            if (WelteRel.lanveVexCConfig.CPointWigetProperties.eShowType.eShowTypeSpectrum == type)
             {
                 captureWidth = 80;
                 float v = 0;

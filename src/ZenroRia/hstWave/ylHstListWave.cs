@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using WelteRel.ylHstDs;
+using static WelteRel.ylHstDs;
 using WelteRel;
 
 // 波形区域展示模型：水平分两个区间，依次绘制两段的数据，下侧与左侧为标尺
@@ -18,7 +18,7 @@ namespace ZenroRia.hstWave
         /// </summary>
         RectangleF[] _waveRectangle = new RectangleF[2];
 
-        ylHstCCtrl _ctrl; // 中间层控制，保存了完整的数据
+        lanveVexCCtrl _ctrl; // 中间层控制，保存了完整的数据
         float _mouseX;    // 鼠标当前位置
         float _mouseY;    // 鼠标当前位置
 
@@ -34,11 +34,11 @@ namespace ZenroRia.hstWave
         }
 
         /// <summary>
-        /// The argument must be a ylHstCCtrl or the cast throws. Delay range, mouse position and
+        /// The argument must be a lanveVexCCtrl or the cast throws. Delay range, mouse position and
         /// scroll restart from their initial values.
         /// </summary>
         public void init(ref object ctrl) {
-            _ctrl = (ylHstCCtrl)ctrl;    
+            _ctrl = (lanveVexCCtrl)ctrl;    
             _delayMin = 0;
             _delayMax = 0; // 初始化一下
             _mouseX = 100;
@@ -165,7 +165,7 @@ namespace ZenroRia.hstWave
 
             int curSelectSectIdx = idxList[0];
             float curSelectDepth = getDepth(curSelectSectIdx, _mouseY);
-            _ctrl.UpdateCrossInfo(new WelteRel.ylHstCCtrl.updateCrossInfoEventArgs(_ctrl, curSelectDepth));
+            _ctrl.UpdateCrossInfo(new WelteRel.lanveVexCCtrl.updateCrossInfoEventArgs(_ctrl, curSelectDepth));
             this.Invalidate();
         }
 
@@ -181,7 +181,7 @@ namespace ZenroRia.hstWave
             _mouseX = 0;
             _mouseY = 0;
             // Crosshair info falls back to the current selected depth.
-            _ctrl.UpdateCrossInfo(new WelteRel.ylHstCCtrl.updateCrossInfoEventArgs(_ctrl, _ctrl.curSelectDepth));
+            _ctrl.UpdateCrossInfo(new WelteRel.lanveVexCCtrl.updateCrossInfoEventArgs(_ctrl, _ctrl.curSelectDepth));
             this.Invalidate();
         }
 
@@ -218,9 +218,9 @@ namespace ZenroRia.hstWave
             drawCrossLine(grap, waveRect, _mouseX, _mouseY);
         }
 
-        private void drawWave(Graphics grap, RectangleF rect, ylHstCCtrl ctrl, int index, Color waveColor, Color TColor)
+        private void drawWave(Graphics grap, RectangleF rect, lanveVexCCtrl ctrl, int index, Color waveColor, Color TColor)
         {
-            ylHstCConfig.CHstLocalConfig localCfg = ctrl.m_localCfg;
+            lanveVexCConfig.CHstLocalConfig localCfg = ctrl.m_localCfg;
             ylHstFileDataStructure hstData = ctrl.m_hstData;
 
             float interPoint = localCfg.ListWigetProperties.fSpacingMultiple; // 点间距倍数
@@ -440,8 +440,8 @@ namespace ZenroRia.hstWave
         /// <summary>
         /// 纯算法。依次打印各种横坐标的数字、直线段、
         /// </summary>
-        private void drawHScale(Graphics graph, RectangleF rect, ylHstCCtrl ctrl, int index) {
-            ylHstCConfig.CHstLocalConfig localCfg = ctrl.m_localCfg;
+        private void drawHScale(Graphics graph, RectangleF rect, lanveVexCCtrl ctrl, int index) {
+            lanveVexCConfig.CHstLocalConfig localCfg = ctrl.m_localCfg;
             ylHstFileDataStructure hstData = ctrl.m_hstData;
 
             float rectTopX = rect.X;
@@ -523,13 +523,13 @@ namespace ZenroRia.hstWave
         /// <summary>
         /// 纯算法。打印直线段与图像分界线，横坐标，单位提示线，以及单位提示。
         /// </summary>
-        private void drawVScale(Graphics graph, RectangleF rect, ylHstCCtrl ctrl, int index) {
+        private void drawVScale(Graphics graph, RectangleF rect, lanveVexCCtrl ctrl, int index) {
             int width = (int)rect.Width;
             float height =  rect.Height;
             float offX = rect.X;
             float offY = rect.Y;
 
-            ylHstCConfig.CHstLocalConfig localCfg = ctrl.m_localCfg;
+            lanveVexCConfig.CHstLocalConfig localCfg = ctrl.m_localCfg;
             ylHstFileDataStructure hstData = ctrl.m_hstData;
 
             float interval = hstData.config.jobSetting.interval; // 采样间距

@@ -11,7 +11,7 @@ namespace ZenroRia.hstWave
     {
         private ylHstPublicDrawing drawing = new ylHstPublicDrawing();
 
-        private WelteRel.ylHstCCtrl _ctrl;
+        private WelteRel.lanveVexCCtrl _ctrl;
         private int _bottomRuleHeight = 40;
         private int _leftRuleWidth = 30;
         private float _mouseX, _mouseY;
@@ -30,7 +30,7 @@ namespace ZenroRia.hstWave
         {
             // A null argument passes the cast and leaves the control inert. Any other type throws
             // InvalidCastException.
-            _ctrl = (WelteRel.ylHstCCtrl)ctrl;
+            _ctrl = (WelteRel.lanveVexCCtrl)ctrl;
 
             _mouseX = 0;
             _mouseY = 0;
@@ -45,54 +45,54 @@ namespace ZenroRia.hstWave
 
         private void registerObserverEvent()
         {
-            _ctrl.updateDepthEvent += new ylHstCCtrl.updateDepthEventHandler(updateDepth);
-            _ctrl.updateHstResultSoilEvent += new ylHstCCtrl.updateHstResultSoilEventHandler(updateHstResultSoil);
-            _ctrl.updateDataCfgEvent += new ylHstCCtrl.updateDataCfgEventHandler(updateDataCfg);
-            _ctrl.alreadyUndoEvent += new ylHstCCtrl.alreadyUndoEventEventHandler(alreadyUndo);
-            _ctrl.alreadyRedoEvent += new ylHstCCtrl.alreadyRedoEventEventHandler(alreadyRedo);
-            _ctrl.adjFirstTimeEvent += new ylHstCCtrl.adjFirstTimeEventHandler(adjFirstTime);
-            _ctrl.refreshUIEvent += new ylHstCCtrl.refreshUIEventHandler(refrushUI);
-            _ctrl.updateResultWigetEvent += new ylHstCCtrl.updateResultWigetEventHandler(updateResultWiget);
+            _ctrl.updateDepthEvent += new lanveVexCCtrl.updateDepthEventHandler(updateDepth);
+            _ctrl.updateHstResultSoilEvent += new lanveVexCCtrl.updateHstResultSoilEventHandler(updateHstResultSoil);
+            _ctrl.updateDataCfgEvent += new lanveVexCCtrl.updateDataCfgEventHandler(updateDataCfg);
+            _ctrl.alreadyUndoEvent += new lanveVexCCtrl.alreadyUndoEventEventHandler(alreadyUndo);
+            _ctrl.alreadyRedoEvent += new lanveVexCCtrl.alreadyRedoEventEventHandler(alreadyRedo);
+            _ctrl.adjFirstTimeEvent += new lanveVexCCtrl.adjFirstTimeEventHandler(adjFirstTime);
+            _ctrl.refreshUIEvent += new lanveVexCCtrl.refreshUIEventHandler(refrushUI);
+            _ctrl.updateResultWigetEvent += new lanveVexCCtrl.updateResultWigetEventHandler(updateResultWiget);
         }
         /// <summary>
         /// Every controller notification only triggers a synchronous repaint, and Paint reads all
         /// state fresh from the controller.
         /// </summary>
-        private void updateDepth(object sender, ylHstCCtrl.updateDepthEventArgs e)
+        private void updateDepth(object sender, lanveVexCCtrl.updateDepthEventArgs e)
         {
             Refresh();
         }
 
-        private void updateHstResultSoil(object sender, ylHstCCtrl.updateHstResultSoilEventArgs e)
+        private void updateHstResultSoil(object sender, lanveVexCCtrl.updateHstResultSoilEventArgs e)
         {
             Refresh();
         }
 
-        private void updateDataCfg(object sender, ylHstCCtrl.updateDataCfgEventArgs e)
+        private void updateDataCfg(object sender, lanveVexCCtrl.updateDataCfgEventArgs e)
         {
             Refresh();
         }
 
-        private void alreadyUndo(object sender, ylHstCCtrl.alreadyUndoEventArgs e)
+        private void alreadyUndo(object sender, lanveVexCCtrl.alreadyUndoEventArgs e)
         {
             Refresh();
         }
 
-        private void alreadyRedo(object sender, ylHstCCtrl.alreadyRedoEventArgs e)
+        private void alreadyRedo(object sender, lanveVexCCtrl.alreadyRedoEventArgs e)
         {
             Refresh();
         }
 
-        private void adjFirstTime(object sender, ylHstCCtrl.adjFirstTimeEventArgs e)
+        private void adjFirstTime(object sender, lanveVexCCtrl.adjFirstTimeEventArgs e)
         {
             Refresh();
         }
 
-        private void refrushUI(object sender, ylHstCCtrl.refreshUIEventArgs e)
+        private void refrushUI(object sender, lanveVexCCtrl.refreshUIEventArgs e)
         {
             Refresh();
         }
-        private void updateResultWiget(object sender, ylHstCCtrl.updateResultWigetEventArgs e)
+        private void updateResultWiget(object sender, lanveVexCCtrl.updateResultWigetEventArgs e)
         {
             Refresh();
         }
@@ -242,7 +242,7 @@ namespace ZenroRia.hstWave
 
             // Reports the depth under the cursor to the controller, then repaints so the crosshair
             // follows the mouse.
-            _ctrl.UpdateCrossInfo(new ylHstCCtrl.updateCrossInfoEventArgs(_ctrl, fDepth));
+            _ctrl.UpdateCrossInfo(new lanveVexCCtrl.updateCrossInfoEventArgs(_ctrl, fDepth));
 
             this.Invalidate();
         }
@@ -280,7 +280,7 @@ namespace ZenroRia.hstWave
             _mouseY = 0;
 
             // The cross info falls back to the selected depth once the cursor leaves.
-            _ctrl.UpdateCrossInfo(new ylHstCCtrl.updateCrossInfoEventArgs(_ctrl, _ctrl.curSelectDepth));
+            _ctrl.UpdateCrossInfo(new lanveVexCCtrl.updateCrossInfoEventArgs(_ctrl, _ctrl.curSelectDepth));
         }
 
         private void contextMenuStrip1_Opened(object sender, EventArgs e)
@@ -318,21 +318,21 @@ namespace ZenroRia.hstWave
         {
             // The flag is toggled on a copy and handed to setResultWigetProperties, so the live
             // configuration is not changed in place.
-            WelteRel.ylHstCConfig.CResultWigetProperties resultPara = WelteRel.ylHstCAlgorithm.Clone(_ctrl.m_localCfg.ResultWigetProperties);
+            WelteRel.lanveVexCConfig.CResultWigetProperties resultPara = WelteRel.ylHstCAlgorithm.Clone(_ctrl.m_localCfg.ResultWigetProperties);
             resultPara.eShowVCH12 = !resultPara.eShowVCH12;
             _ctrl.setResultWigetProperties(resultPara);
         }
 
         private void tsmShow13_Click(object sender, EventArgs e)
         {
-            WelteRel.ylHstCConfig.CResultWigetProperties resultPara = WelteRel.ylHstCAlgorithm.Clone(_ctrl.m_localCfg.ResultWigetProperties);
+            WelteRel.lanveVexCConfig.CResultWigetProperties resultPara = WelteRel.ylHstCAlgorithm.Clone(_ctrl.m_localCfg.ResultWigetProperties);
             resultPara.eShowVCH13 = !resultPara.eShowVCH13;
             _ctrl.setResultWigetProperties(resultPara);
         }
 
         private void tsmShowVp_Click(object sender, EventArgs e)
         {
-            WelteRel.ylHstCConfig.CResultWigetProperties resultPara = WelteRel.ylHstCAlgorithm.Clone(_ctrl.m_localCfg.ResultWigetProperties);
+            WelteRel.lanveVexCConfig.CResultWigetProperties resultPara = WelteRel.ylHstCAlgorithm.Clone(_ctrl.m_localCfg.ResultWigetProperties);
             resultPara.eShowDiffV = !resultPara.eShowDiffV;
             _ctrl.setResultWigetProperties(resultPara);
         }
