@@ -133,7 +133,7 @@ namespace ZenroRia.hstWave
         /// <param name="e">鼠标事件参数</param>
         private void lanveVexPointWave_MouseClick(object sender, MouseEventArgs e)
         {
-            if (null == _ctrl || !_ctrl.m_hasData)
+            if (null == _ctrl || !_ctrl.m_hasData || e.Button != MouseButtons.Left)
             {
                 return;
             }
@@ -636,7 +636,7 @@ namespace ZenroRia.hstWave
                 {
                     using (sf)
                     {
-                        sf.Alignment = StringAlignment.Center;
+                        sf.Alignment = StringAlignment.Near;
                         using (Font f = new Font("宋体", 10f))
                         {
                             float t = delay;//从当前選中的水管，获取延时值
