@@ -36,7 +36,7 @@ namespace ZenroRia
             file.DropDownItems.Add(new ToolStripMenuItem("打开(&O)...", null, (s, e) => openFile()) { ShortcutKeys = Keys.Control | Keys.O });
             file.DropDownItems.Add(new ToolStripMenuItem("保存(&S)", null, (s, e) => saveFile(_ctrl.m_curFileName)) { ShortcutKeys = Keys.Control | Keys.S });
             file.DropDownItems.Add(new ToolStripMenuItem("另存为(&A)...", null, (s, e) => saveFile("")));
-            // 打印/报告菜单由报告部分加入，见 openPrintDialog
+            file.DropDownItems.Add(new ToolStripMenuItem("打印/报告(&P)...", null, (s, e) => openPrintDialog()) { ShortcutKeys = Keys.Control | Keys.P });
             file.DropDownItems.Add(new ToolStripSeparator());
             file.DropDownItems.Add(new ToolStripMenuItem("退出(&X)", null, (s, e) => Close()));
             ToolStripMenuItem view = new ToolStripMenuItem("视图(&V)");
@@ -190,10 +190,18 @@ namespace ZenroRia
         }
 
         /// <summary>
-        /// 打印/报告（LanveVexFrmPrint），尚未接入菜单，由报告部分补上
+        /// 打印/报告（LanveVexFrmPrint）
         /// </summary>
         private void openPrintDialog()
         {
+            if (!_ctrl.m_hasData)
+            {
+                return;
+            }
+            using (ZenroRia.hstForm.LanveVexFrmPrint dlg = new ZenroRia.hstForm.LanveVexFrmPrint(ref _ctrl))
+            {
+                dlg.ShowDialog(this);
+            }
         }
 
         protected override void OnKeyDown(KeyEventArgs e)

@@ -405,7 +405,7 @@ namespace ZenroRia.hstForm
                 // Explorer opens on the target folder only after a successful export.
                 ProcessStartInfo psi = new ProcessStartInfo("Explorer.exe");
                 psi.Arguments = Path.GetDirectoryName(curFileName);
-                Process.Start(psi);
+                try { Process.Start(psi); } catch (Exception) { } // 本机没有 Explorer 时不打开
                 MessageBox.Show("导出图片成功", "完成", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             return result;

@@ -1795,7 +1795,7 @@ namespace ZenroRia.hstReport
                 MessageBox.Show("导出Excel出错！" + "错误原因：" + ex.Message, "提示信息", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             if (result)
-                Process.Start(filename);
+                try { Process.Start(filename); } catch (Exception) { } // 本机没有打开它的程序时不打开
             return result;
         }
 
@@ -1917,6 +1917,7 @@ namespace ZenroRia.hstReport
                                 break;
                         }
                         Metafile metaFile = new Metafile(fileName + headerTextSuffix + "-" + Convert.ToString(i + 1) + ".emf", ggg.GetHdc());
+                        ggg.ReleaseHdc();
                         Graphics graph = Graphics.FromImage(metaFile);
                     graph.Clear(Color.White);
 
@@ -2037,7 +2038,7 @@ namespace ZenroRia.hstReport
                 f.Close();
             }
             if (result)
-                Process.Start(filename);
+                try { Process.Start(filename); } catch (Exception) { } // 本机没有打开它的程序时不打开
             return result;
         }
 
@@ -2260,7 +2261,7 @@ namespace ZenroRia.hstReport
         {
             Table newTable;
             WordMode1EditTableHead(document, out newTable);
-            string imgname1 = System.IO.Directory.GetCurrentDirectory() + "\\tmp.emf";
+            string imgname1 = System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "tmp.emf"); // libgdiplus 不认 MONO_IOMAP
             drawVHistogram(imgname1);
             int rowCnt = LayoutArgs.Layout.ReportRows + 1;
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
@@ -2288,6 +2289,7 @@ namespace ZenroRia.hstReport
             Image image1 = new System.Drawing.Bitmap(width, height, PixelFormat.Format24bppRgb);
             Graphics graph = System.Drawing.Graphics.FromImage(image1);
             Metafile metaFile = new Metafile(fileName, graph.GetHdc());
+            graph.ReleaseHdc();
             Graphics graph1 = Graphics.FromImage(metaFile);
             graph1.Clear(Color.White);
             graph1.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
@@ -2307,7 +2309,7 @@ namespace ZenroRia.hstReport
         {
             Table newTable;
             WordMode1EditTableHead(document, out newTable);
-            string imgname1 = System.IO.Directory.GetCurrentDirectory() + "\\tmp.emf";
+            string imgname1 = System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "tmp.emf"); // libgdiplus 不认 MONO_IOMAP
             drawWaveList(imgname1);
             int rowCnt = LayoutArgs.Layout.ReportRows + 1;
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
@@ -2334,6 +2336,7 @@ namespace ZenroRia.hstReport
             Image image1 = new System.Drawing.Bitmap(width, height, PixelFormat.Format24bppRgb);
             Graphics graph = System.Drawing.Graphics.FromImage(image1);
             Metafile metaFile = new Metafile(fileName, graph.GetHdc());
+            graph.ReleaseHdc();
             Graphics graph1 = Graphics.FromImage(metaFile);
             graph1.Clear(Color.White);
             graph1.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
@@ -2353,7 +2356,7 @@ namespace ZenroRia.hstReport
         {
             Table newTable;
             WordMode1EditTableHead(document, out newTable);
-            string imgname1 = System.IO.Directory.GetCurrentDirectory() + "\\tmp.emf";
+            string imgname1 = System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "tmp.emf"); // libgdiplus 不认 MONO_IOMAP
             drawSummary(imgname1);
             int rowCnt = LayoutArgs.Layout.ReportRows + 1;
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
@@ -2380,6 +2383,7 @@ namespace ZenroRia.hstReport
             Image image1 = new System.Drawing.Bitmap(width, height, PixelFormat.Format24bppRgb);
             Graphics graph = System.Drawing.Graphics.FromImage(image1);
             Metafile metaFile = new Metafile(fileName, graph.GetHdc());
+            graph.ReleaseHdc();
             Graphics graph1 = Graphics.FromImage(metaFile);
             graph1.Clear(Color.White);
             graph1.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
@@ -2399,7 +2403,7 @@ namespace ZenroRia.hstReport
         {
             Table newTable;
             WordMode1EditTableHead(document, out newTable);
-            string imgname1 = System.IO.Directory.GetCurrentDirectory() + "\\tmp.emf";
+            string imgname1 = System.IO.Path.Combine(System.IO.Directory.GetCurrentDirectory(), "tmp.emf"); // libgdiplus 不认 MONO_IOMAP
             drawSrcData(imgname1);
             int rowCnt = LayoutArgs.Layout.ReportRows + 1;
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
@@ -2426,6 +2430,7 @@ namespace ZenroRia.hstReport
             Image image1 = new System.Drawing.Bitmap(width, height, PixelFormat.Format24bppRgb);
             Graphics graph = System.Drawing.Graphics.FromImage(image1);
             Metafile metaFile = new Metafile(fileName, graph.GetHdc());
+            graph.ReleaseHdc();
             Graphics graph1 = Graphics.FromImage(metaFile);
             graph1.Clear(Color.White);
             graph1.TextRenderingHint = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
