@@ -1,0 +1,170 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Drawing.Printing;
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Threading;
+using System.Windows.Forms;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
+using WelteRel;
+using Xunit;
+using ZenroRia.hstForm;
+
+namespace Tests
+{
+    /// <summary>
+    /// The print dialog and the report service on the test file (re-judged, as a tester does
+    /// before printing), with the curves, wave list, result table and data table chosen.
+    /// </summary>
+    public class ReportTests
+    {
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        private static T Get<T>(object owner, string name) { return (T)owner.GetType().GetField(name, Any).GetValue(owner); }
+        private static object Call(object owner, string name, params object[] args) { return owner.GetType().GetMethod(name, Any).Invoke(owner, args); }
+
+        private static lanveVexCCtrl Judged()
+        {
+            lanveVexCCtrl ctrl = HstFile.Open();
+            ctrl.judgeWave(2, 0, 0);
+            return ctrl;
+        }
+
+        /// <summary>The dialog with a title, sizes and the chosen parts filled in.</summary>
+        private static LanveVexFrmPrint Dialog(lanveVexCCtrl ctrl, bool allParts = true)
+        {
+            LanveVexFrmPrint dlg = new LanveVexFrmPrint(ref ctrl);
+            Get<TextBox>(dlg, "txtTitleData").Text = "声波测孔检测报告单";
+            Get<ComboBox>(dlg, "cbTitleSize").Text = "18";
+            Get<ComboBox>(dlg, "cbFieldSize").Text = "11";
+            Get<ComboBox>(dlg, "cbTableHeaderStyle").SelectedIndex = 0;
+            Get<ComboBox>(dlg, "cbViewStyle").SelectedIndex = 0;
+            Get<CheckBox>(dlg, "chkCH12WaveList").Checked = true;
+            Get<CheckBox>(dlg, "chkExportVHistogram").Checked = true;
+            Get<CheckBox>(dlg, "chkExportSummaryTable").Checked = true;
+            Get<CheckBox>(dlg, "chkExportWaveList").Checked = allParts;
+            Get<CheckBox>(dlg, "chkExportSrcTable").Checked = allParts;
+            return dlg;
+        }
+
+        /// <summary>The report service as the dialog builds it from its saved layout.</summary>
+        private static object Report(lanveVexCCtrl ctrl, bool allParts = true)
+        {
+            LanveVexFrmPrint dlg = Dialog(ctrl, allParts);
+            Assert.True((bool)Call(dlg, "updateLayoutFile", "report.cfg"));
+            Type type = typeof(LanveVexFrmPrint).Assembly.GetType("ZenroRia.hstReport.evteVanHstReport");
+            return Activator.CreateInstance(type, Get<object>(dlg, "layoutArgs"), ctrl);
+        }
+
+        private static PrintDocument Pages(object report)
+        {
+            Call(report, "calPageCount");
+            return Get<PrintDocument>(report, "printDoc");
+        }
+
+        private static string TempName() { return Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()); }
+
+        [Fact]
+        public void TheDialogsSettingsAreSavedAndReadBackAndAMissingSizeIsReported()
+        {
+            lanveVexCCtrl ctrl = Judged();
+            LanveVexFrmPrint dlg = Dialog(ctrl, false);
+            Get<TextBox>(dlg, "txtTitleData").Text = "ZK1";
+            Assert.True((bool)Call(dlg, "updateLayoutFile", "report.cfg"));
+
+            LanveVexFrmPrint again = new LanveVexFrmPrint(ref ctrl);
+            Assert.Equal("ZK1", Get<TextBox>(again, "txtTitleData").Text);
+            Assert.Equal("11", Get<ComboBox>(again, "cbFieldSize").Text);
+            Assert.False(Get<CheckBox>(again, "chkExportSrcTable").Checked);
+            Assert.True(Get<CheckBox>(again, "chkExportSummaryTable").Checked);
+
+            Get<ComboBox>(again, "cbTitleSize").SelectedIndex = -1;
+            Assert.False((bool)Call(again, "updateLayoutFile", "report.cfg"));
+            Assert.Equal("标题区输入错误", Get<Label>(again, "lblStatus").Text);
+        }
+
+        [Fact]
+        public void PreviewHasAPagePerChosenPart()
+        {
+            lanveVexCCtrl ctrl = Judged();
+            foreach (bool all in new[] { true, false })
+            {
+                PrintDocument doc = Pages(Report(ctrl, all));
+                PreviewPrintController preview = new PreviewPrintController();
+                doc.PrintController = preview;
+                doc.Print();
+                Assert.Equal(all ? 4 : 2, preview.GetPreviewPageInfo().Length);
+            }
+        }
+
+        [Fact]
+        public void PrintWritesThePagesThroughThePdfQueue()
+        {
+            string folder = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "PDF");
+            Directory.CreateDirectory(folder);
+            DateTime start = DateTime.Now.AddSeconds(-1);
+            PrintDocument doc = Pages(Report(Judged(), false));
+            doc.PrinterSettings.PrinterName = "PDF";
+            doc.PrintController = new StandardPrintController();
+            doc.Print();
+
+            string pdf = null;
+            for (int i = 0; i < 60 && pdf == null; i++)
+            {
+                Thread.Sleep(500);
+                pdf = Directory.GetFiles(folder, "*.pdf").FirstOrDefault(f => File.GetLastWriteTime(f) >= start && new FileInfo(f).Length > 0);
+            }
+            Assert.NotNull(pdf);
+            Thread.Sleep(500);
+            Assert.Equal(2, Regex.Matches(File.ReadAllText(pdf), @"/Type\s*/Page[^s]").Count);
+        }
+
+        [Fact]
+        public void ExcelHoldsTheDataTableOfEveryDepth()
+        {
+            string path = TempName() + ".xls";
+            Assert.True((bool)Call(Report(Judged()), "ExportExce2", path));
+            using (FileStream fs = File.OpenRead(path))
+            {
+                ISheet sheet = new HSSFWorkbook(fs).GetSheetAt(0);
+                Assert.Equal("声速差(km/s)", sheet.GetRow(0).GetCell(2).StringCellValue);
+                IRow deepest = Enumerable.Range(1, sheet.LastRowNum).Select(r => sheet.GetRow(r))
+                    .Single(r => r.GetCell(1).ToString() == "1.40");
+                Assert.Equal("4.000", deepest.GetCell(2).ToString());
+                Assert.Equal("3.000", deepest.GetCell(3).ToString());
+                Assert.Equal("125.0", deepest.GetCell(5).ToString());
+                Assert.Equal(5, Enumerable.Range(1, sheet.LastRowNum).Count(r => sheet.GetRow(r).GetCell(2).ToString() == "4.000"));
+            }
+        }
+
+        [Fact]
+        public void PicturesAreOneBitmapAPage()
+        {
+            string name = TempName();
+            Assert.True((bool)Call(Report(Judged(), false), "ExportPicMode1", name));
+            string[] pages = Directory.GetFiles(Path.GetDirectoryName(name), Path.GetFileName(name) + "*.bmp");
+            Assert.Equal(new[] { "曲线图-1", "结果表-2" }, pages.Select(p => Path.GetFileNameWithoutExtension(p).Split(' ').Last()).OrderBy(p => p.Last()));
+            foreach (string p in pages)
+                File.Delete(p);
+        }
+
+        [Fact]
+        public void WordHasTheTitlesAndAHeaderTableOnEveryPage()
+        {
+            string path = TempName() + ".docx";
+            Assert.True((bool)Call(Report(Judged()), "ExportWordMode2", path));
+            using (ZipArchive zip = ZipFile.OpenRead(path))
+            using (StreamReader reader = new StreamReader(zip.GetEntry("word/document.xml").Open()))
+            {
+                string xml = reader.ReadToEnd();
+                Assert.Equal(4, Regex.Matches(xml, "<w:tbl>").Count);
+                foreach (string part in new[] { "曲线图", "波列图", "结果表", "数据表" })
+                    Assert.Contains("声波测孔检测报告单 - " + part, xml);
+                Assert.Contains("工程名称", xml);
+            }
+        }
+    }
+}
