@@ -184,6 +184,39 @@ namespace Tests
         }
 
         [Fact]
+        public void PasteOfSeveralDepthsPairsThemAndPastePastTheDeepestPadsWithSilentPoints()
+        {
+            ylHstFileDataStructure file = Marked();
+            file.sectData[0].points[1].data[0] = 8;
+            lanveVexCCtrl ctrl = HstFile.Open(file);
+            ctrl.copyOperate(L(1.4f, 1.3f));
+            ctrl.pastePointData(L(1.1f, 1.0f));
+            Assert.Equal(7f, ctrl.m_sectData[0].points[3].data[0]);
+            Assert.Equal(8f, ctrl.m_sectData[0].points[4].data[0]);
+
+            ctrl.copyOperate(L(1.4f));
+            ctrl.pastePointData(L(1.6f));
+            List<CPstPointData> points = ctrl.m_sectData[0].points;
+            Assert.Equal(7, points.Count);
+            Assert.Equal(1.6f, points[0].destDepth, 4);
+            Assert.Equal(7f, points[0].data[0]);
+            Assert.All(points[1].data, v => Assert.Equal(0f, v));
+            Assert.Equal(7, ctrl.m_sectData[1].points.Count);
+        }
+
+        [Fact]
+        public void UndoKeepsTheLastFiveEdits()
+        {
+            lanveVexCCtrl ctrl = HstFile.Open();
+            for (int i = 0; i < 7; i++)
+                ctrl.cleanPointData(L(1.4f));
+            Assert.Equal(5, ctrl.m_UndoOpCnt);
+            for (int i = 0; i < 5; i++)
+                Assert.True(ctrl.undoOperate());
+            Assert.False(ctrl.undoOperate());
+        }
+
+        [Fact]
         public void InsertPutsTheCopyInAndMovesTheDeeperPointsDown()
         {
             lanveVexCCtrl ctrl = HstFile.Open(Marked());
@@ -252,6 +285,15 @@ namespace Tests
             Assert.Equal(88, p0.TimeIndex);
             Assert.Equal(90f, p0.firstTime);
             Assert.Equal(800f, p0.data[88]);
+
+            ylHstFileDataStructure later = HstFile.Build();
+            later.config.deviceInfo.sysAmend.amendTime = -10;
+            ctrl = HstFile.Open(later);
+            ctrl.timeAmend();
+            p0 = ctrl.m_sectData[1].points[0];
+            Assert.Equal(233, p0.TimeIndex);
+            Assert.Equal(500f, p0.data[233]);
+            Assert.All(p0.data.Take(11), v => Assert.Equal(0f, v));
 
             ylHstFileDataStructure low = HstFile.Build();
             low.config.jobSetting.digitalFilter = true;
