@@ -20,9 +20,9 @@ public class lanveVexCCtrl
 
     public bool isCurveSmooth = false;
 
-    public lanveVexCCtrl(string cfgFileName = "")
+    public lanveVexCCtrl()
     {
-        _config = new lanveVexCConfig(cfgFileName, this);
+        _config = new lanveVexCConfig("", this);
         _hstData = new ylHstCData();
         _hstState = new ylHstCState(this);
         _hstState.m_SelectDepths = new List<float>();
