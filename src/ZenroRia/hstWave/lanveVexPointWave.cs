@@ -133,7 +133,7 @@ namespace ZenroRia.hstWave
         /// <param name="e">鼠标事件参数</param>
         private void lanveVexPointWave_MouseClick(object sender, MouseEventArgs e)
         {
-            if (null == _ctrl || !_ctrl.m_hasData || e.Button != MouseButtons.Left)
+            if (null == _ctrl || !_ctrl.m_hasData)
             {
                 return;
             }
@@ -636,7 +636,7 @@ namespace ZenroRia.hstWave
                 {
                     using (sf)
                     {
-                        sf.Alignment = StringAlignment.Near;
+                        sf.Alignment = StringAlignment.Center;
                         using (Font f = new Font("宋体", 10f))
                         {
                             float t = delay;//从当前選中的水管，获取延时值
