@@ -548,42 +548,32 @@ public class lanveVexCCtrl
     }
 
     /// <summary>
-    /// 两个剖面按文件的滤波参数滤波
+    /// Saves for undo, takes the parameters from the file and runs the operation on both sections.
     /// </summary>
-    public void filterWave()
+    private void amendWave(Action<int> operation)
     {
         if (!m_hasData) return;
         _operate.saveOperate();
         setAmendParam();
-        _operate.filterWave(0);
-        _operate.filterWave(1);
+        operation(0);
+        operation(1);
         dataChanged();
     }
+
+    /// <summary>
+    /// 两个剖面按文件的滤波参数滤波
+    /// </summary>
+    public void filterWave() { amendWave(_operate.filterWave); }
 
     /// <summary>
     /// 两个剖面按文件的延时修正移动时间零点
     /// </summary>
-    public void timeAmend()
-    {
-        if (!m_hasData) return;
-        _operate.saveOperate();
-        setAmendParam();
-        _operate.timeAmend(0);
-        _operate.timeAmend(1);
-        dataChanged();
-    }
+    public void timeAmend() { amendWave(_operate.timeAmend); }
 
     /// <summary>
     /// 两个剖面恢复原始波形
     /// </summary>
-    public void recoverWave()
-    {
-        if (!m_hasData) return;
-        _operate.saveOperate();
-        _operate.recoverWave(0);
-        _operate.recoverWave(1);
-        dataChanged();
-    }
+    public void recoverWave() { amendWave(_operate.recoverWave); }
     #endregion
 }
 }
