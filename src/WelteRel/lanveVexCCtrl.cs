@@ -472,37 +472,24 @@ public class lanveVexCCtrl
         return _operate.copyOperate(depths);
     }
 
-    public bool pastePointData(List<float> depths)
+    /// <summary>
+    /// Saves for undo, runs the edit through ylHstCOperate and tells the views.
+    /// </summary>
+    private bool editPoints(Func<bool> edit)
     {
         _operate.saveOperate();
-        bool done = _operate.pastePointData(depths);
+        bool done = edit();
         dataChanged();
         return done;
     }
 
-    public bool insertPointData(float depth)
-    {
-        _operate.saveOperate();
-        bool done = _operate.insertPointData(depth);
-        dataChanged();
-        return done;
-    }
+    public bool pastePointData(List<float> depths) { return editPoints(() => _operate.pastePointData(depths)); }
 
-    public bool deletePointData(List<float> depths)
-    {
-        _operate.saveOperate();
-        bool done = _operate.deletePointData(new List<float>(depths));
-        dataChanged();
-        return done;
-    }
+    public bool insertPointData(float depth) { return editPoints(() => _operate.insertPointData(depth)); }
 
-    public bool cleanPointData(List<float> depths)
-    {
-        _operate.saveOperate();
-        bool done = _operate.cleanPointData(depths);
-        dataChanged();
-        return done;
-    }
+    public bool deletePointData(List<float> depths) { return editPoints(() => _operate.deletePointData(new List<float>(depths))); }
+
+    public bool cleanPointData(List<float> depths) { return editPoints(() => _operate.cleanPointData(depths)); }
 
     public bool undoOperate()
     {
