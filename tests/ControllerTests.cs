@@ -253,6 +253,19 @@ namespace Tests
         }
 
         [Fact]
+        public void DeleteTakesTheSelectedDepthsInAnyOrder()
+        {
+            ylHstFileDataStructure file = HstFile.Build();
+            foreach (ylHstSectDataStructure s in file.sectData)
+                for (int i = 0; i < 5; i++)
+                    s.points[i].data[0] = 10 + i;
+            lanveVexCCtrl ctrl = HstFile.Open(file);
+            Assert.True(ctrl.deletePointData(L(1.3f, 1.1f)));
+            foreach (ylHstSectDataStructure s in ctrl.m_sectData)
+                Assert.Equal(new[] { 10f, 12f, 14f }, s.points.Select(p => p.data[0]));
+        }
+
+        [Fact]
         public void ClearZeroesTheWavesAndRestoreBringsThemBack()
         {
             lanveVexCCtrl ctrl = HstFile.Open();

@@ -487,7 +487,13 @@ public class lanveVexCCtrl
 
     public bool insertPointData(float depth) { return editPoints(() => _operate.insertPointData(depth)); }
 
-    public bool deletePointData(List<float> depths) { return editPoints(() => _operate.deletePointData(new List<float>(depths))); }
+    public bool deletePointData(List<float> depths)
+    {
+        // ylHstCOperate deletes from the last depth back, so it takes them shallow to deep.
+        List<float> ascending = new List<float>(depths);
+        ascending.Sort();
+        return editPoints(() => _operate.deletePointData(ascending));
+    }
 
     public bool cleanPointData(List<float> depths) { return editPoints(() => _operate.cleanPointData(depths)); }
 
