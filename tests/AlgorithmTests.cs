@@ -24,7 +24,7 @@ namespace Tests
         {
             Assert.Equal(1f / 3f, ylHstCAlgorithm.calPoissonRatio(2, 4), 4);
             Assert.Equal(2f, ylHstCAlgorithm.calSSpeed(1f / 3f, 4), 4);
-            Assert.Equal(100f / 3f, ylHstCAlgorithm.calEd(0.25f, 2.5f, 4), 3);
+            Assert.Equal(100f / 3f, ylHstCAlgorithm.calEd(0.25f, 2500f, 4), 3);
             Assert.Equal(0f, ylHstCAlgorithm.calPoissonRatio(4, 4));
             Assert.Equal(0f, ylHstCAlgorithm.calSSpeed(0.6f, 4));
         }

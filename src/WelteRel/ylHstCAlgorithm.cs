@@ -88,12 +88,12 @@ public class ylHstCAlgorithm
     }
 
     /// <summary>
-    /// 动弹性模量 Ed = ρVp²(1 + μ)(1 - 2μ) / (1 - μ)；ρ 取 g/cm³、Vp 取 km/s 时单位为 GPa。
+    /// 动弹性模量 Ed = ρVp²(1 + μ)(1 - 2μ) / (1 - μ)；ρ 取 kg/m³、Vp 取 km/s 时单位为 GPa。
     /// </summary>
     public static float calEd(float poisson, float density, float vp)
     {
         if (Math.Abs(1 - poisson) < 1e-12) return 0;
-        return density * vp * vp * (1 + poisson) * (1 - 2 * poisson) / (1 - poisson);
+        return density / 1000 * vp * vp * (1 + poisson) * (1 - 2 * poisson) / (1 - poisson);
     }
 
     /// <summary>
