@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
@@ -89,6 +90,27 @@ namespace Tests
                 Assert.Equal(0, ctrl.curSelectDepthIdx);
                 Assert.InRange(ctrl.getTime(1, 0), 150f, 154f);
                 Assert.Equal(HstFile.Arrival[0] + 2, ctrl.getTime(0, 0));
+            }
+        }
+
+        [Fact]
+        public void AddingALayerInTheOutputViewSplitsItAtTheDepthClicked()
+        {
+            lanveVexCCtrl ctrl;
+            using (lanveVexMainWnd wnd = Show(out ctrl))
+            {
+                wnd.GetType().GetMethod("switchShowMode", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wnd, null);
+                lanveVexOutputView view = Field<lanveVexOutputView>(wnd, "outputView");
+                view.Refresh();
+                // Where Paint puts 1.2 m: below the three 40 px header rows, at the scale of the
+                // depth it shows.
+                RectangleF rect = Field<RectangleF[]>(view, "_outputRect")[0];
+                float y = rect.Y + 120 + (1.2f - Field<float>(view, "_moveDepth")) * (rect.Height - 120) / Field<float>(view, "_showDepth");
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Right, 1, (int)(rect.X + 5), (int)Math.Round(y), 0) });
+                view.GetType().GetMethod("tsmAddSoilLayer_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, EventArgs.Empty });
+                Assert.Equal(2, ctrl.m_hstData.miseringSoilLayer.Count);
+                Assert.Equal(1.2f, ctrl.m_hstData.miseringSoilLayer[0].endDepth, 1);
             }
         }
     }

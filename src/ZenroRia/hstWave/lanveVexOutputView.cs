@@ -1044,11 +1044,11 @@ namespace ZenroRia.hstWave
         {
             int pipeIndex=0;//管道索引
             
-            float waveHeight = (Height - 40-3*_rowHeight);//波形高度，像素
+            float waveHeight = (Height - 2*_leftMargin-3*_rowHeight);//波形高度，像素
             float scaleRatio = waveHeight / _showDepth;
             
             float topDepth = _moveDepth;
-            float mdepth = (_mouseY - 20 - 3 * _rowHeight) / scaleRatio + topDepth;
+            float mdepth = (_mouseY - _leftMargin - 3 * _rowHeight) / scaleRatio + topDepth;
 
             // The result never exceeds destStartDepth of the first section.
             return Math.Min(mdepth,_ctrl.m_hstData.sectData[pipeIndex].destStartDepth);
