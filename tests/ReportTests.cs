@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.Reflection;
 using System.Text.RegularExpressions;
@@ -47,6 +48,10 @@ namespace Tests
             Get<CheckBox>(dlg, "chkExportSummaryTable").Checked = true;
             Get<CheckBox>(dlg, "chkExportWaveList").Checked = allParts;
             Get<CheckBox>(dlg, "chkExportSrcTable").Checked = allParts;
+            Get<CheckBox>(dlg, "chkBindingLine").Checked = true;
+            Get<ComboBox>(dlg, "cbBindingLocation").SelectedIndex = 1;
+            Get<ComboBox>(dlg, "cbBindingStyle").SelectedIndex = 0;
+            Get<NumericUpDown>(dlg, "numBindingLine").Value = 8;
             return dlg;
         }
 
@@ -73,11 +78,13 @@ namespace Tests
             lanveVexCCtrl ctrl = Judged();
             LanveVexFrmPrint dlg = Dialog(ctrl, false);
             Get<TextBox>(dlg, "txtTitleData").Text = "ZK1";
+            Get<NumericUpDown>(dlg, "numMarginLeft").Value = 25;
             Assert.True((bool)Call(dlg, "updateLayoutFile", "report.cfg"));
 
             LanveVexFrmPrint again = new LanveVexFrmPrint(ref ctrl);
             Assert.Equal("ZK1", Get<TextBox>(again, "txtTitleData").Text);
             Assert.Equal("11", Get<ComboBox>(again, "cbFieldSize").Text);
+            Assert.Equal(25, Get<NumericUpDown>(again, "numMarginLeft").Value);
             Assert.False(Get<CheckBox>(again, "chkExportSrcTable").Checked);
             Assert.True(Get<CheckBox>(again, "chkExportSummaryTable").Checked);
 
@@ -147,6 +154,10 @@ namespace Tests
             Assert.True((bool)Call(Report(Judged(), false), "ExportPicMode1", name));
             string[] pages = Directory.GetFiles(Path.GetDirectoryName(name), Path.GetFileName(name) + "*.bmp");
             Assert.Equal(new[] { "曲线图-1", "结果表-2" }, pages.Select(p => Path.GetFileNameWithoutExtension(p).Split(' ').Last()).OrderBy(p => p.Last()));
+            // The pictures are drawn 4 times larger: the binding line 8 mm (about 30 px) from the
+            // top is the first ink down the middle of the page.
+            using (Bitmap page = new Bitmap(pages[0]))
+                Assert.InRange(Enumerable.Range(0, page.Height).First(y => page.GetPixel(page.Width / 2, y).R < 100), 4 * 28, 4 * 32);
             foreach (string p in pages)
                 File.Delete(p);
         }

@@ -78,14 +78,14 @@ namespace ZenroRia.hstForm
 
             txtTitleData.Text = layoutArgs.Title.Text;//4.标题
             cbTitleSize.Text = layoutArgs.Title.Size.ToString();
-            // Stored margins are treated as screen pixels and divided back to millimetres. For
+            // Stored margins are treated as screen pixels, divided back to millimetres and rounded. For
             // example, 75.6 / 3.78 = 20 mm. NumericUpDown throws if the result is outside its
             // Minimum/Maximum. These boxes keep the default maximum of 100, and numBindingLine has
             // a maximum of 20.
-            numMarginLeft.Value = (int)(layoutArgs.MarginLeft / ratio);//页边距
-            numMarginRight.Value = (int)(layoutArgs.MarginRight / ratio);
-            numMarginTop.Value = (int)(layoutArgs.MarginTop / ratio);
-            numMarginBottom.Value = (int)(layoutArgs.MarginBottom / ratio);
+            numMarginLeft.Value = (int)Math.Round(layoutArgs.MarginLeft / ratio);//页边距
+            numMarginRight.Value = (int)Math.Round(layoutArgs.MarginRight / ratio);
+            numMarginTop.Value = (int)Math.Round(layoutArgs.MarginTop / ratio);
+            numMarginBottom.Value = (int)Math.Round(layoutArgs.MarginBottom / ratio);
 
             cbPrintPageNum.Checked = layoutArgs.PageNum.Show; //5.页码
             if (cbPrintPageNum.Checked)
@@ -101,7 +101,7 @@ namespace ZenroRia.hstForm
 
             chkBindingLine.Checked = layoutArgs.bindingLine.Show; //6.装订线
             // The binding margin is loaded even when the binding line is off.
-            numBindingLine.Value = (int)(layoutArgs.bindingLine.Margin / ratio);
+            numBindingLine.Value = (int)Math.Round(layoutArgs.bindingLine.Margin / ratio);
             if (chkBindingLine.Checked)
             {
                 cbBindingLocation.SelectedIndex = layoutArgs.bindingLine.bindingLineLocaltion;

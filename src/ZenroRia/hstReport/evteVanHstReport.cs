@@ -553,7 +553,7 @@ namespace ZenroRia.hstReport
                 x2 = x1;
                 y2 = y1 + LayoutArgs.Layout.ReportHeight;
             }
-            graph.DrawLine(pen, x1, y1, x2, y2);
+            graph.DrawLine(pen, x1 * zoomRatio, y1 * zoomRatio, x2 * zoomRatio, y2 * zoomRatio);
         }
 
         private void _printGeneralHeader(ref Graphics graph)
