@@ -11,7 +11,7 @@ namespace HstInstrument
     internal static class Program
     {
         private const string Usage =
-            "usage: HstInstrument.exe file.HST startDepth(m) step(mm) points span12(mm) span13(mm) interval(us) sampleLength velocity(km/s | depth:v,depth:v,...) [delay(us)]";
+            "usage: HstInstrument.exe file.HST startDepth(m) step(mm) points span12(mm) span13(mm) interval(us) sampleLength velocity(km/s | depth:v,depth:v,...) [delay(us) [highPass(Hz) lowPass(Hz) [amendTime(us)]]]";
 
         private static int Main(string[] args)
         {
@@ -45,6 +45,10 @@ namespace HstInstrument
             public int SampleLength;
             public List<KeyValuePair<double, double>> Layers; // (start depth m, velocity km/s), sorted
             public double Delay;
+            public double HighPass;  // Hz; with LowPass given, the digital filter is on
+            public double LowPass;
+            public bool Filter;
+            public double AmendTime; // us
         }
 
         private static bool Num(string s, out double v)
@@ -56,7 +60,7 @@ namespace HstInstrument
         private static bool TryParse(string[] a, out Options o)
         {
             o = new Options();
-            if (a.Length != 9 && a.Length != 10) return false;
+            if (a.Length != 9 && a.Length != 10 && a.Length != 12 && a.Length != 13) return false;
             o.File = a[0];
             if (string.IsNullOrWhiteSpace(o.File)) return false;
             if (!Num(a[1], out o.StartDepth)) return false;
@@ -68,7 +72,10 @@ namespace HstInstrument
             if (!int.TryParse(a[7], NumberStyles.Integer, CultureInfo.InvariantCulture, out o.SampleLength) || o.SampleLength < 1) return false;
             if (!ParseVelocity(a[8], out o.Layers)) return false;
             o.Delay = 0;
-            if (a.Length == 10 && !Num(a[9], out o.Delay)) return false;
+            if (a.Length >= 10 && !Num(a[9], out o.Delay)) return false;
+            o.Filter = a.Length >= 12;
+            if (o.Filter && (!Num(a[10], out o.HighPass) || o.HighPass < 0 || !Num(a[11], out o.LowPass) || o.LowPass < 0)) return false;
+            if (a.Length == 13 && !Num(a[12], out o.AmendTime)) return false;
             return true;
         }
 
@@ -122,9 +129,9 @@ namespace HstInstrument
             job.interval = (float)o.Interval;
             job.sampleLength = o.SampleLength;
             job.standard = 0;
-            job.highPass = 0;
-            job.lowPass = 0;
-            job.digitalFilter = false;
+            job.highPass = (float)o.HighPass;
+            job.lowPass = (float)o.LowPass;
+            job.digitalFilter = o.Filter;
             for (int p = 1; p <= 3; p++)
                 job.chInfo.Add(new ylHstDs.CPstChInfo { enable = true, pipeNo = p, startDepth = 0 });
 
@@ -141,7 +148,7 @@ namespace HstInstrument
                     sysDelay = 0
                 });
             }
-            data.config.deviceInfo.sysAmend.amendTime = 0;
+            data.config.deviceInfo.sysAmend.amendTime = (float)o.AmendTime;
 
             double deepest = o.StartDepth + (o.Points - 1) * o.Step / 1000.0;
             for (int s = 0; s < 2; s++)
