@@ -490,8 +490,7 @@ public class lanveVexCCtrl
     public bool deletePointData(List<float> depths)
     {
         // ylHstCOperate deletes from the last depth back, so it takes them shallow to deep.
-        List<float> ascending = new List<float>(depths);
-        ascending.Sort();
+        List<float> ascending = depths.OrderBy(d => d).ToList();
         return editPoints(() => _operate.deletePointData(ascending));
     }
 
