@@ -200,8 +200,6 @@ namespace HstInstrument
                     double tUs = (n - n0) * interval;
                     x += 1000.0 * Math.Exp(-tUs / 200.0) * Math.Sin(2 * Math.PI * 40000.0 * tUs * 1e-6);
                 }
-                if (x > 2048) x = 2048;
-                if (x < -2048) x = -2048;
                 w.Add((float)x);
             }
             return w;

@@ -25,7 +25,6 @@ namespace Novacode
     /// <summary>Only named by the caller in a using alias.</summary>
     public enum TableDesign
     {
-        None
     }
 
     public class DocX
@@ -94,16 +93,18 @@ namespace Novacode
             return table;
         }
 
-        /// <summary>Reads the picture file now (the caller reuses one file name for every picture).</summary>
+        /// <summary>
+        /// Reads the picture file now (the caller reuses one file name for every picture). The caller
+        /// adds only the EMF pictures it draws.
+        /// </summary>
         public Image AddImage(string filename)
         {
-            byte[] data = File.ReadAllBytes(filename);
-            return AddImage(data, Image.ContentTypeOf(data, filename), Path.GetFileName(filename));
+            return AddImage(File.ReadAllBytes(filename), "image/x-emf", Path.GetFileName(filename));
         }
 
         /// <summary>
-        /// Copies the body of another document, with its pictures, to the end (append) or the start of
-        /// this one. The other document's headers, footers and page settings are not copied.
+        /// Copies the body of another document, with its pictures, to the end of this one (the caller
+        /// only appends). The other document's headers, footers and page settings are not copied.
         /// </summary>
         public void InsertDocument(DocX remote_document, bool append)
         {
@@ -117,17 +118,7 @@ namespace Novacode
             {
                 blip.Embed = ids[blip.Embed.Value];
             }
-            if (append)
-            {
-                _body.Append(elements);
-            }
-            else
-            {
-                for (int i = elements.Count - 1; i >= 0; i--)
-                {
-                    _body.PrependChild(elements[i]);
-                }
-            }
+            _body.Append(elements);
         }
 
         /// <summary>Ends the current section; the next content starts a new section on a new page.</summary>
@@ -268,40 +259,6 @@ namespace Novacode
         public Picture CreatePicture(int height, int width)
         {
             return new Picture(this, height, width);
-        }
-
-        internal static string ContentTypeOf(byte[] data, string filename)
-        {
-            if (Starts(data, 0, 0x89, 0x50, 0x4E, 0x47))
-                return "image/png";
-            if (Starts(data, 0, 0xFF, 0xD8))
-                return "image/jpeg";
-            if (Starts(data, 0, 0x47, 0x49, 0x46, 0x38))
-                return "image/gif";
-            if (Starts(data, 0, 0x42, 0x4D))
-                return "image/bmp";
-            if (Starts(data, 0, 0x49, 0x49, 0x2A, 0x00) || Starts(data, 0, 0x4D, 0x4D, 0x00, 0x2A))
-                return "image/tiff";
-            if (Starts(data, 0, 0x01, 0x00, 0x00, 0x00) && Starts(data, 40, 0x20, 0x45, 0x4D, 0x46))
-                return "image/x-emf";
-            if (Starts(data, 0, 0xD7, 0xCD, 0xC6, 0x9A) || Starts(data, 0, 0x01, 0x00, 0x09, 0x00) || Starts(data, 0, 0x02, 0x00, 0x09, 0x00))
-                return "image/x-wmf";
-            // libgdiplus records no EMF and leaves the file empty: keep it as the empty picture its name says
-            if (data.Length == 0 && filename.EndsWith(".emf", StringComparison.OrdinalIgnoreCase))
-                return "image/x-emf";
-            throw new NotSupportedException("Not a picture format Word can show: " + filename);
-        }
-
-        private static bool Starts(byte[] data, int offset, params byte[] signature)
-        {
-            if (data.Length < offset + signature.Length)
-                return false;
-            for (int i = 0; i < signature.Length; i++)
-            {
-                if (data[offset + i] != signature[i])
-                    return false;
-            }
-            return true;
         }
     }
 

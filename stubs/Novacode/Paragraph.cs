@@ -40,13 +40,6 @@ namespace Novacode
 
         public Alignment Alignment
         {
-            get
-            {
-                W.Justification justification = Xml.ParagraphProperties?.Justification;
-                return justification?.Val != null && justification.Val.Value.Equals(W.JustificationValues.Center)
-                    ? Alignment.center
-                    : Alignment.left;
-            }
             set
             {
                 W.ParagraphProperties properties = Xml.ParagraphProperties ?? Xml.PrependChild(new W.ParagraphProperties());

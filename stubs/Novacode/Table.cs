@@ -37,9 +37,7 @@ namespace Novacode
 
     public enum VerticalAlignment
     {
-        Top,
-        Center,
-        Bottom
+        Center
     }
 
     public class Border
@@ -179,11 +177,6 @@ namespace Novacode
         /// <summary>The least height of the row, in pixels (96 dpi).</summary>
         public double Height
         {
-            get
-            {
-                W.TableRowHeight height = Xml.TableRowProperties?.GetFirstChild<W.TableRowHeight>();
-                return height?.Val != null ? height.Val.Value / 15.0 : 0;
-            }
             set
             {
                 W.TableRowProperties properties = Xml.TableRowProperties ?? Xml.PrependChild(new W.TableRowProperties());
@@ -199,8 +192,6 @@ namespace Novacode
         /// <summary>Merges the cells startIndex..endIndex into the first; their paragraphs move into it.</summary>
         public void MergeCells(int startIndex, int endIndex)
         {
-            if (startIndex < 0 || endIndex >= Cells.Count || endIndex <= startIndex)
-                throw new ArgumentOutOfRangeException(nameof(endIndex));
             Cell first = Cells[startIndex];
             int span = first.Span;
             int width = first.Width;
@@ -235,25 +226,12 @@ namespace Novacode
 
         public List<Paragraph> Paragraphs => Paragraph.ListOf(Xml);
 
+        /// <summary>The caller only centres.</summary>
         public VerticalAlignment VerticalAlignment
         {
-            get
-            {
-                W.TableVerticalAlignmentValues? value = _properties.TableCellVerticalAlignment?.Val?.Value;
-                if (value == null)
-                    return VerticalAlignment.Top;
-                if (value.Value.Equals(W.TableVerticalAlignmentValues.Center))
-                    return VerticalAlignment.Center;
-                return value.Value.Equals(W.TableVerticalAlignmentValues.Bottom) ? VerticalAlignment.Bottom : VerticalAlignment.Top;
-            }
             set
             {
-                _properties.TableCellVerticalAlignment = new W.TableCellVerticalAlignment
-                {
-                    Val = value == VerticalAlignment.Center ? W.TableVerticalAlignmentValues.Center
-                        : value == VerticalAlignment.Bottom ? W.TableVerticalAlignmentValues.Bottom
-                        : W.TableVerticalAlignmentValues.Top
-                };
+                _properties.TableCellVerticalAlignment = new W.TableCellVerticalAlignment { Val = W.TableVerticalAlignmentValues.Center };
             }
         }
 
