@@ -1224,12 +1224,12 @@ namespace ZenroRia.hstWave
                     // The editor is modal and edits the whole layer list, not just the layer that
                     // was clicked.
                     ZenroRia.hstForm.LanveVexFrmMiseringSoilEdit frm = new hstForm.LanveVexFrmMiseringSoilEdit(ref _ctrl);
-                    frm.ShowDialog();
+                    using (frm) frm.ShowDialog();
                 }
                 else
                 {
                     ZenroRia.hstForm.YLHstFrmHstResultSoilEdit frm = new hstForm.YLHstFrmHstResultSoilEdit(ref _ctrl);
-                    frm.ShowDialog();
+                    using (frm) frm.ShowDialog();
                 }
             }
         }

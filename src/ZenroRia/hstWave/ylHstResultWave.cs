@@ -311,7 +311,7 @@ namespace ZenroRia.hstWave
         private void tsmSoilLayer_Click(object sender, EventArgs e)
         {
             hstForm.YLHstFrmHstResultSoilEdit frmSoilEdit = new hstForm.YLHstFrmHstResultSoilEdit(ref _ctrl);
-            frmSoilEdit.ShowDialog();
+            using (frmSoilEdit) frmSoilEdit.ShowDialog();
         }
 
         private void tsmShow12_Click(object sender, EventArgs e)
