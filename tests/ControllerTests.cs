@@ -384,5 +384,46 @@ namespace Tests
             Assert.Equal(2, result);
             Assert.Equal(2, output);
         }
+
+        [Fact]
+        public void AFreshSelectionTakesADepthAndASectionWithoutTheControllersLists()
+        {
+            ylHstCState state = new ylHstCState(null);
+            state.curSelectDepth = 1.2f;
+            state.m_SelectSectIdx = 1;
+            Assert.Equal(1.2f, state.curSelectDepth);
+            Assert.Equal(1, state.m_SelectSectIdx);
+        }
+
+        [Fact]
+        public void TheDefaultBuildingDateIsTheSameUnderACultureOfAnotherCalendar()
+        {
+            System.Globalization.CultureInfo was = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                foreach (string name in new[] { "th-TH", "ar-SA" })
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo(name);
+                    Assert.Equal(new DateTime(1970, 12, 31), new lanveVexCCtrl().m_hstData.config.jobSetting.pileInfo.buildingDate);
+                }
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = was;
+            }
+        }
+
+        [Fact]
+        public void ClearingAnInsertedPointLeavesTheCopyForTheNextInsert()
+        {
+            lanveVexCCtrl ctrl = HstFile.Open(Marked());
+            ctrl.copyOperate(L(1.4f));
+            ctrl.insertPointData(1.2f);
+            ctrl.cleanPointData(L(1.3f));
+            Assert.Equal(0f, ctrl.m_sectData[1].points[2].data[0]);
+            ctrl.insertPointData(1.2f);
+            foreach (ylHstSectDataStructure s in ctrl.m_sectData)
+                Assert.Equal(7f, s.points[3].data[0]);
+        }
     }
 }

@@ -421,14 +421,14 @@ public class ylHstCOperate
         }
         else if (amendPointCnt < 0)
         {
-            // The loop stops before index -amendPointCnt, so that slot is zeroed by the next loop
-            // rather than copied.
-            for (int i = points.data.Count - 1; i > (-amendPointCnt); i--)
+            // The loop copies down to index -amendPointCnt, and the next loop zeroes the slots
+            // before it.
+            for (int i = points.data.Count - 1; i >= (-amendPointCnt); i--)
             {
                 points.data[i] = points.data[i + amendPointCnt];
             }
 
-            for (int i = -amendPointCnt; i >= 0; i--)
+            for (int i = -amendPointCnt - 1; i >= 0; i--)
             {
                 points.data[i] = 0;
             }
@@ -658,8 +658,8 @@ public class ylHstCOperate
         int i = 0;
         for (i = 0; i < _cpyBuf.bufCnt; i++)
         {
-            _cpyBuf.pointsCH12[i] = temp.pointsCH12[_cpyBuf.bufCnt - 1 - i];
-            _cpyBuf.pointsCH13[i] = temp.pointsCH13[_cpyBuf.bufCnt - 1 - i];
+            _cpyBuf.pointsCH12[i] = ylHstCAlgorithm.Clone(temp.pointsCH12[_cpyBuf.bufCnt - 1 - i]);
+            _cpyBuf.pointsCH13[i] = ylHstCAlgorithm.Clone(temp.pointsCH13[_cpyBuf.bufCnt - 1 - i]);
         }
 
         int insertIdx = 0;

@@ -9,7 +9,7 @@ public class ylHstCState
 {
     private object _parent;
 
-    private List<float> _SelectDepths;
+    private List<float> _SelectDepths = new List<float>();
     public List<float> m_SelectDepths
     {
         set { _SelectDepths = value; }
@@ -20,7 +20,7 @@ public class ylHstCState
     }
     /// <summary>
     /// The setter replaces the whole selection with one depth. The getter returns the last depth
-    /// and throws if the list is empty or was never set.
+    /// and throws if the list is empty.
     /// </summary>
     public float curSelectDepth
     {
@@ -35,7 +35,7 @@ public class ylHstCState
         }
     }
 
-    private List<int> _SelectSectIdxs;
+    private List<int> _SelectSectIdxs = new List<int>();
 
     public List<int> m_SelectSectIdxs { set { _SelectSectIdxs = value; } get { return _SelectSectIdxs; } }
     /// <summary>
@@ -55,7 +55,7 @@ public class ylHstCState
         }
     }
 
-    private List<String> _SelectSectNames;
+    private List<String> _SelectSectNames = new List<String>();
     public List<String> m_SelectSectNames
     {
         get

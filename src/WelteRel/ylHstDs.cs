@@ -79,7 +79,7 @@ namespace WelteRel
             /// Default used when no building date has been set. ParseExact with a fixed digit-only
             /// pattern gives 1970-12-31 whatever the current culture.
             /// </summary>
-            public DateTime buildingDate = DateTime.ParseExact("1970-12-31", "yyyy-MM-dd", System.Globalization.CultureInfo.CurrentCulture);
+            public DateTime buildingDate = DateTime.ParseExact("1970-12-31", "yyyy-MM-dd", System.Globalization.CultureInfo.InvariantCulture);
             public float pileLen;//桩长
             public float pileD;//桩径
             public float pileD2;//桩的一个轴长
