@@ -202,9 +202,9 @@ namespace ZenroRia.hstForm
                 txtEndDepth.Text = curEndDepth.ToString();
                 return;
             }
-            // The end depth must stay above this layer's start and not exceed the next layer's
-            // end, so neither layer ends up with zero or negative thickness.
-            if (endDepth > soils[curSoilIdx + 1].endDepth)
+            // The end depth must stay above this layer's start and below the next layer's end,
+            // so neither layer ends up with zero or negative thickness.
+            if (endDepth >= soils[curSoilIdx + 1].endDepth)
             {
                 MessageBox.Show("分层结束深度不能超过原分层结束深度！", "错误", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 txtEndDepth.Text = curEndDepth.ToString();
@@ -219,6 +219,7 @@ namespace ZenroRia.hstForm
                 return;
             }
             soils[curSoilIdx].endDepth = endDepth;
+            curEndDepth = endDepth;
             soils[curSoilIdx].thick = soils[curSoilIdx].endDepth - soils[curSoilIdx].startDepth;
 
             // Move the next layer's start so the layers stay contiguous.

@@ -22,8 +22,8 @@ namespace ZenroRia.hstForm
             InitializeComponent();
 
             using (Panel panel = new Panel())
+            using (Graphics graphic = Graphics.FromHwnd(panel.Handle))
             {
-                Graphics graphic = Graphics.FromHwnd(panel.Handle);
                 // Only the vertical DPI is read, and it is used for all four margins and the
                 // binding margin. At 96 DPI this gives 96 * 10 / 254 ≈ 3.78 pixels per millimetre.
                 ratio = graphic.DpiY * 10 / 254; // 像素每毫米 比例系数;

@@ -61,9 +61,12 @@ namespace ZenroRia.hstForm
             _ctrl = ctrl;
 
             // Without data the working and backup copies stay null and init() changes nothing, so
-            // the form opens with designer defaults.
+            // the form opens with designer defaults and its edit boxes disabled.
             if (!_ctrl.m_hasData)
+            {
+                groupBox4.Enabled = false;
                 return;
+            }
 
             // Two independent deep copies are taken of each: the working copy is edited and pushed
             // to _ctrl on every change, and the backup copy is pushed back on Cancel. Sharing one
@@ -363,9 +366,12 @@ namespace ZenroRia.hstForm
         private void btnCancel_Click(object sender, EventArgs e)
         {
             // Every edit has already reached _ctrl, so Cancel must push both backups. Closing
-            // without them would keep the edits.
-            _ctrl.setHstResultSoilLayer(backSoil);
-            _ctrl.setOutputWigetProperties(backParam);
+            // without them would keep the edits. Opened without data there are none to push.
+            if (backSoil != null)
+            {
+                _ctrl.setHstResultSoilLayer(backSoil);
+                _ctrl.setOutputWigetProperties(backParam);
+            }
             this.Dispose();
         }
 
