@@ -177,5 +177,76 @@ namespace Tests
                 Assert.Contains("工程名称", xml);
             }
         }
+
+        [Fact]
+        public void AReportBuiltFromThePageSizesHasThePagesOfTheChosenParts()
+        {
+            lanveVexCCtrl ctrl = Judged();
+            object saved = Get<object>(Report(ctrl, false), "LayoutArgs");
+            Type type = typeof(LanveVexFrmPrint).Assembly.GetType("ZenroRia.hstReport.evteVanHstReport");
+            object report = Activator.CreateInstance(type, 210, 297, 20, 20, 20, 20, 18, 11, 0, ctrl);
+            object args = Get<object>(report, "LayoutArgs");
+            foreach (string part in new[] { "Title", "Header", "Footer", "PageNum", "bindingLine", "dataWaveList", "dataVHistogram", "dataSummary", "dataSrcTable", "option" })
+                args.GetType().GetField(part).SetValue(args, saved.GetType().GetField(part).GetValue(saved));
+            PrintDocument doc = Pages(report);
+            PreviewPrintController preview = new PreviewPrintController();
+            doc.PrintController = preview;
+            doc.Print();
+            Assert.Equal(2, preview.GetPreviewPageInfo().Length);
+        }
+
+        /// <summary>The result table page (the second of the curves and the result table) as a hash of its pixels.</summary>
+        private static string ResultPage(lanveVexCCtrl ctrl)
+        {
+            PrintDocument doc = Pages(Report(ctrl, false));
+            PreviewPrintController preview = new PreviewPrintController();
+            doc.PrintController = preview;
+            doc.Print();
+            using (Bitmap page = new Bitmap(preview.GetPreviewPageInfo()[1].Image))
+            using (MemoryStream ms = new MemoryStream())
+            {
+                page.Save(ms, System.Drawing.Imaging.ImageFormat.Png);
+                return Convert.ToBase64String(System.Security.Cryptography.SHA1.Create().ComputeHash(ms.ToArray()));
+            }
+        }
+
+        [Fact]
+        public void TheResultTableShowsTheValueItsHeadingNamesInBothCalculationModes()
+        {
+            lanveVexCCtrl ctrl = Judged();
+            ctrl.setHstResultSoilLayer(new System.Collections.Generic.List<ylHstDs.CHstResultSoilLayer> {
+                new ylHstDs.CHstResultSoilLayer { startDepth = 1, endDepth = 1.4f, pSpeed = 3, capacity = 2.5f, poissonRatio = 0.25f } });
+            ylHstDs.CHstResultSoilLayer layer = ctrl.m_hstData.hstResultSoilLayer[0];
+            lanveVexCConfig.COutputWigetProperties cfg = ctrl.m_localCfg.OutputWigetProperties;
+            foreach (var mode in new[] { lanveVexCConfig.COutputWigetProperties.eCalMode.eCalMode1, lanveVexCConfig.COutputWigetProperties.eCalMode.eCalMode2 })
+                foreach (bool ratioOnly in new[] { true, false })
+                {
+                    // One of the two columns: its value changes the page, the other value does not.
+                    cfg.calMode = mode;
+                    cfg.eShowSSpeed = cfg.eShowPoissonRatio = ratioOnly;
+                    cfg.eShowCapacity1 = cfg.eShowCapacity2 = !ratioOnly;
+                    string page = ResultPage(ctrl);
+                    if (ratioOnly) layer.capacity += 1; else layer.poissonRatio += 0.1f;
+                    Assert.Equal(page, ResultPage(ctrl));
+                    if (ratioOnly) layer.poissonRatio += 0.1f; else layer.capacity += 1;
+                    Assert.NotEqual(page, ResultPage(ctrl));
+                }
+        }
+
+        [Fact]
+        public void TurningThePreviewWithTheWheelLeavesThePrintStartingAtTheFirstPage()
+        {
+            object report = Report(Judged());
+            PrintDocument doc = Pages(report);
+            foreach (int delta in new[] { -120, 120 })
+            {
+                Call(report, "PrintPreviewControl_MouseWheel", null, new MouseEventArgs(MouseButtons.None, 0, 0, 0, delta));
+                PreviewPrintController preview = new PreviewPrintController();
+                doc.PrintController = preview;
+                doc.Print();
+                Assert.Equal(4, preview.GetPreviewPageInfo().Length);
+            }
+            Assert.Equal(0, Get<PrintPreviewDialog>(report, "printPrevDlg").PrintPreviewControl.StartPage);
+        }
     }
 }

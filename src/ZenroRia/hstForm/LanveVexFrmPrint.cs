@@ -145,7 +145,7 @@ namespace ZenroRia.hstForm
             // divides the stored margins by ratio, so the round trip keeps the same millimetres
             // only if this constructor stores them as screen pixels.
             evteVanHstReport reportService = new evteVanHstReport(210, 297, MarginLeft, MarginRight, MarginTop, MarginBottom, TitleSize,
-                                            FieldSize, TableHeaderStyle);
+                                            FieldSize, TableHeaderStyle, ref _ctrl);
             String content; int size; ETextAlign location; Boolean show;
             show = cbPrintHeader.Checked;
             if (show)

@@ -105,9 +105,11 @@ namespace ZenroRia.hstReport
         /// </summary>
         /// <param name="width"></param>
         /// <param name="height"></param>
-        public evteVanHstReport(int width, int height, int mLeft, int mRight, int mTop, int mBottom, int titleSize, int bodySize, int style)
+        public evteVanHstReport(int width, int height, int mLeft, int mRight, int mTop, int mBottom, int titleSize, int bodySize, int style, ref lanveVexCCtrl controller)
         {
             LayoutArgs = new evteVanReportDs.YLHstReportLayoutArgs();
+            _ctrl = controller;
+            dataSeq = new List<int>();
             _getDpi();
             float factor = dpi * 10.0f / 254;
             LayoutArgs.PaperWidth = Convert.ToInt32(width * factor);
@@ -439,20 +441,21 @@ namespace ZenroRia.hstReport
         {
             if (!SystemInformation.MouseWheelPresent)
                 return;
+            int pageIndex = printPrevDlg.PrintPreviewControl.StartPage;
             if (e.Delta > 0)      //往前滚
             {
-                if (curPageIndex == 0)
-                    curPageIndex = pageCount - 1;
+                if (pageIndex == 0)
+                    pageIndex = pageCount - 1;
                 else
-                    curPageIndex--;
+                    pageIndex--;
             }
             else                   //往后滚
             {
-                curPageIndex++;
-                if (curPageIndex == pageCount)
-                    curPageIndex = 0;
+                pageIndex++;
+                if (pageIndex == pageCount)
+                    pageIndex = 0;
             }
-            printPrevDlg.PrintPreviewControl.StartPage = curPageIndex;
+            printPrevDlg.PrintPreviewControl.StartPage = pageIndex;
         }
 
         /// <summary>
@@ -1401,13 +1404,13 @@ namespace ZenroRia.hstReport
 
                     if (_ctrl.m_localCfg.OutputWigetProperties.calMode == WelteRel.lanveVexCConfig.COutputWigetProperties.eCalMode.eCalMode1)
                     {
-                        if (_ctrl.m_localCfg.OutputWigetProperties.eShowSSpeed)
+                        if (_ctrl.m_localCfg.OutputWigetProperties.eShowCapacity1)
                         {
                             rect1.X += rect1.Width;
                             rect1.Width = (int)(wgap);
                             grap.DrawString(hstResultSoilLayer[i].capacity.ToString("f2"), fdef, brush, rect1, fmt);
                         }
-                        if (_ctrl.m_localCfg.OutputWigetProperties.eShowCapacity1)
+                        if (_ctrl.m_localCfg.OutputWigetProperties.eShowSSpeed)
                         {
                             rect1.X += rect1.Width;
                             rect1.Width = (int)(wgap);
@@ -1429,13 +1432,13 @@ namespace ZenroRia.hstReport
                     }
                     else
                     {
-                        if (_ctrl.m_localCfg.OutputWigetProperties.eShowPoissonRatio)
+                        if (_ctrl.m_localCfg.OutputWigetProperties.eShowCapacity2)
                         {
                             rect1.X += rect1.Width;
                             rect1.Width = (int)(wgap);
                             grap.DrawString(hstResultSoilLayer[i].capacity.ToString("f2"), fdef, brush, rect1, fmt);
                         }
-                        if (_ctrl.m_localCfg.OutputWigetProperties.eShowCapacity2)
+                        if (_ctrl.m_localCfg.OutputWigetProperties.eShowPoissonRatio)
                         {
                             rect1.X += rect1.Width;
                             rect1.Width = (int)(wgap);
