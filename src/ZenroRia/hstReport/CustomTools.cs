@@ -19,8 +19,9 @@ namespace ZenroRia.hstReport
             Graphics g = e.Graphics;
 
             // The rectangle is inset 3 pixels at top and bottom, and the width minus one keeps the
-            // right edge inside the client area. A new Pen is made on every paint.
-            g.DrawRectangle(new Pen(borderColor), 0, 3, this.Width - 1, this.Height - 6);
+            // right edge inside the client area. A new Pen is made and disposed on every paint.
+            using (Pen pen = new Pen(borderColor))
+                g.DrawRectangle(pen, 0, 3, this.Width - 1, this.Height - 6);
         }
 
         public Color BorderColor

@@ -327,9 +327,8 @@ namespace ZenroRia.hstReport
             try
             {
                 IFormatter formatter = new BinaryFormatter();
-                FileStream fstream = new FileStream(fullFileName, FileMode.Open, FileAccess.Read);
-                layoutArgs = formatter.Deserialize(fstream) as evteVanReportDs.YLHstReportLayoutArgs;
-                fstream.Close();
+                using (FileStream fstream = new FileStream(fullFileName, FileMode.Open, FileAccess.Read))
+                    layoutArgs = formatter.Deserialize(fstream) as evteVanReportDs.YLHstReportLayoutArgs;
             }
             catch (Exception)
             {
@@ -348,9 +347,8 @@ namespace ZenroRia.hstReport
             try
             {
                 IFormatter formatter = new BinaryFormatter();
-                FileStream fstream = new FileStream(fullFileName, FileMode.Create, FileAccess.Write);
-                formatter.Serialize(fstream, layoutArgs);
-                fstream.Close();
+                using (FileStream fstream = new FileStream(fullFileName, FileMode.Create, FileAccess.Write))
+                    formatter.Serialize(fstream, layoutArgs);
             }
             catch (Exception)
             {
@@ -470,8 +468,8 @@ namespace ZenroRia.hstReport
             int height = (LayoutArgs.Header.Size + 10) * zoomRatio;
             RectangleF rect = new RectangleF(
                 LayoutArgs.MarginLeft * zoomRatio,
-                LayoutArgs.MarginTop * zoomRatio - height * zoomRatio,
-                LayoutArgs.Layout.ReportWidth * zoomRatio, height * zoomRatio);
+                LayoutArgs.MarginTop * zoomRatio - height,
+                LayoutArgs.Layout.ReportWidth * zoomRatio, height);
             graph.DrawString(LayoutArgs.Header.Text,
                 new Font("宋体", LayoutArgs.Header.Size * zoomRatio, FontStyle.Regular, GraphicsUnit.Pixel), Brushes.Black,
                 rect, fmt);
@@ -1870,6 +1868,7 @@ namespace ZenroRia.hstReport
                 myEncoderParameters.Param[0] = myEncoderParameter;
                 img.Save(fileName+headerTextSuffix+"-" +Convert.ToString(i + 1)+".bmp",myImageCodecInfo,myEncoderParameters);
                   
+                graph.Dispose();
                 img.Dispose();
                 zoomRatio = 1;
             }
@@ -1959,6 +1958,7 @@ namespace ZenroRia.hstReport
                     graph.Save();
                     graph.Dispose();
                     metaFile.Dispose();
+                    ggg.Dispose();
                     img.Dispose();
                 }
                 f.Close();
@@ -2305,6 +2305,7 @@ namespace ZenroRia.hstReport
             graph1.Save();
             graph1.Dispose();
             metaFile.Dispose();
+            graph.Dispose();
             image1.Dispose();
         }
 
@@ -2352,6 +2353,7 @@ namespace ZenroRia.hstReport
             graph1.Save();
             graph1.Dispose();
             metaFile.Dispose();
+            graph.Dispose();
             image1.Dispose();
         }
 
@@ -2399,6 +2401,7 @@ namespace ZenroRia.hstReport
             graph1.Save();
             graph1.Dispose();
             metaFile.Dispose();
+            graph.Dispose();
             image1.Dispose();
         }
 
@@ -2446,6 +2449,7 @@ namespace ZenroRia.hstReport
             graph1.Save();
             graph1.Dispose();
             metaFile.Dispose();
+            graph.Dispose();
             image1.Dispose();
         }
 
