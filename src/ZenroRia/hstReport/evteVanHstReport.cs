@@ -105,9 +105,11 @@ namespace ZenroRia.hstReport
         /// </summary>
         /// <param name="width"></param>
         /// <param name="height"></param>
-        public evteVanHstReport(int width, int height, int mLeft, int mRight, int mTop, int mBottom, int titleSize, int bodySize, int style)
+        public evteVanHstReport(int width, int height, int mLeft, int mRight, int mTop, int mBottom, int titleSize, int bodySize, int style, ref lanveVexCCtrl controller)
         {
             LayoutArgs = new evteVanReportDs.YLHstReportLayoutArgs();
+            _ctrl = controller;
+            dataSeq = new List<int>();
             _getDpi();
             float factor = dpi * 10.0f / 254;
             LayoutArgs.PaperWidth = Convert.ToInt32(width * factor);
@@ -325,9 +327,8 @@ namespace ZenroRia.hstReport
             try
             {
                 IFormatter formatter = new BinaryFormatter();
-                FileStream fstream = new FileStream(fullFileName, FileMode.Open, FileAccess.Read);
-                layoutArgs = formatter.Deserialize(fstream) as evteVanReportDs.YLHstReportLayoutArgs;
-                fstream.Close();
+                using (FileStream fstream = new FileStream(fullFileName, FileMode.Open, FileAccess.Read))
+                    layoutArgs = formatter.Deserialize(fstream) as evteVanReportDs.YLHstReportLayoutArgs;
             }
             catch (Exception)
             {
@@ -346,9 +347,8 @@ namespace ZenroRia.hstReport
             try
             {
                 IFormatter formatter = new BinaryFormatter();
-                FileStream fstream = new FileStream(fullFileName, FileMode.Create, FileAccess.Write);
-                formatter.Serialize(fstream, layoutArgs);
-                fstream.Close();
+                using (FileStream fstream = new FileStream(fullFileName, FileMode.Create, FileAccess.Write))
+                    formatter.Serialize(fstream, layoutArgs);
             }
             catch (Exception)
             {
@@ -439,20 +439,21 @@ namespace ZenroRia.hstReport
         {
             if (!SystemInformation.MouseWheelPresent)
                 return;
+            int pageIndex = printPrevDlg.PrintPreviewControl.StartPage;
             if (e.Delta > 0)      //往前滚
             {
-                if (curPageIndex == 0)
-                    curPageIndex = pageCount - 1;
+                if (pageIndex == 0)
+                    pageIndex = pageCount - 1;
                 else
-                    curPageIndex--;
+                    pageIndex--;
             }
             else                   //往后滚
             {
-                curPageIndex++;
-                if (curPageIndex == pageCount)
-                    curPageIndex = 0;
+                pageIndex++;
+                if (pageIndex == pageCount)
+                    pageIndex = 0;
             }
-            printPrevDlg.PrintPreviewControl.StartPage = curPageIndex;
+            printPrevDlg.PrintPreviewControl.StartPage = pageIndex;
         }
 
         /// <summary>
@@ -467,8 +468,8 @@ namespace ZenroRia.hstReport
             int height = (LayoutArgs.Header.Size + 10) * zoomRatio;
             RectangleF rect = new RectangleF(
                 LayoutArgs.MarginLeft * zoomRatio,
-                LayoutArgs.MarginTop * zoomRatio - height * zoomRatio,
-                LayoutArgs.Layout.ReportWidth * zoomRatio, height * zoomRatio);
+                LayoutArgs.MarginTop * zoomRatio - height,
+                LayoutArgs.Layout.ReportWidth * zoomRatio, height);
             graph.DrawString(LayoutArgs.Header.Text,
                 new Font("宋体", LayoutArgs.Header.Size * zoomRatio, FontStyle.Regular, GraphicsUnit.Pixel), Brushes.Black,
                 rect, fmt);
@@ -1401,13 +1402,13 @@ namespace ZenroRia.hstReport
 
                     if (_ctrl.m_localCfg.OutputWigetProperties.calMode == WelteRel.lanveVexCConfig.COutputWigetProperties.eCalMode.eCalMode1)
                     {
-                        if (_ctrl.m_localCfg.OutputWigetProperties.eShowSSpeed)
+                        if (_ctrl.m_localCfg.OutputWigetProperties.eShowCapacity1)
                         {
                             rect1.X += rect1.Width;
                             rect1.Width = (int)(wgap);
                             grap.DrawString(hstResultSoilLayer[i].capacity.ToString("f2"), fdef, brush, rect1, fmt);
                         }
-                        if (_ctrl.m_localCfg.OutputWigetProperties.eShowCapacity1)
+                        if (_ctrl.m_localCfg.OutputWigetProperties.eShowSSpeed)
                         {
                             rect1.X += rect1.Width;
                             rect1.Width = (int)(wgap);
@@ -1429,13 +1430,13 @@ namespace ZenroRia.hstReport
                     }
                     else
                     {
-                        if (_ctrl.m_localCfg.OutputWigetProperties.eShowPoissonRatio)
+                        if (_ctrl.m_localCfg.OutputWigetProperties.eShowCapacity2)
                         {
                             rect1.X += rect1.Width;
                             rect1.Width = (int)(wgap);
                             grap.DrawString(hstResultSoilLayer[i].capacity.ToString("f2"), fdef, brush, rect1, fmt);
                         }
-                        if (_ctrl.m_localCfg.OutputWigetProperties.eShowCapacity2)
+                        if (_ctrl.m_localCfg.OutputWigetProperties.eShowPoissonRatio)
                         {
                             rect1.X += rect1.Width;
                             rect1.Width = (int)(wgap);
@@ -1867,6 +1868,7 @@ namespace ZenroRia.hstReport
                 myEncoderParameters.Param[0] = myEncoderParameter;
                 img.Save(fileName+headerTextSuffix+"-" +Convert.ToString(i + 1)+".bmp",myImageCodecInfo,myEncoderParameters);
                   
+                graph.Dispose();
                 img.Dispose();
                 zoomRatio = 1;
             }
@@ -1956,6 +1958,7 @@ namespace ZenroRia.hstReport
                     graph.Save();
                     graph.Dispose();
                     metaFile.Dispose();
+                    ggg.Dispose();
                     img.Dispose();
                 }
                 f.Close();
@@ -2302,6 +2305,7 @@ namespace ZenroRia.hstReport
             graph1.Save();
             graph1.Dispose();
             metaFile.Dispose();
+            graph.Dispose();
             image1.Dispose();
         }
 
@@ -2349,6 +2353,7 @@ namespace ZenroRia.hstReport
             graph1.Save();
             graph1.Dispose();
             metaFile.Dispose();
+            graph.Dispose();
             image1.Dispose();
         }
 
@@ -2396,6 +2401,7 @@ namespace ZenroRia.hstReport
             graph1.Save();
             graph1.Dispose();
             metaFile.Dispose();
+            graph.Dispose();
             image1.Dispose();
         }
 
@@ -2443,6 +2449,7 @@ namespace ZenroRia.hstReport
             graph1.Save();
             graph1.Dispose();
             metaFile.Dispose();
+            graph.Dispose();
             image1.Dispose();
         }
 
