@@ -353,7 +353,7 @@ namespace ZenroRia.hstWave
             float height = rect.Height;
             // The highlight is filled before the grid and text so that they paint over it. An
             // invalid selection yields an empty rectangle, which draws nothing.
-            grap.FillRectangle(new SolidBrush(Color.SandyBrown),getCurSoilRect(0,_selectSoil[0]));
+            using (SolidBrush fill = new SolidBrush(Color.SandyBrown)) grap.FillRectangle(fill,getCurSoilRect(0,_selectSoil[0]));
 
             SolidBrush brush = new SolidBrush(Color.Black);
             StringFormat format = new StringFormat();
@@ -446,13 +446,13 @@ namespace ZenroRia.hstWave
                         {
                             if (j!=pCnt-1)
 	                        {
-                                grap.DrawImage((Image)(Properties.Resources.ResourceManager.GetObject(soilLayers[i].sketchFilename)), my_rect.X + 1, my_rect.Y + 1 + j * pHeight, my_rect.Width - 2, pHeight);
+                                using (Image sketch = (Image)(Properties.Resources.ResourceManager.GetObject(soilLayers[i].sketchFilename))) grap.DrawImage(sketch, my_rect.X + 1, my_rect.Y + 1 + j * pHeight, my_rect.Width - 2, pHeight);
 	                        }
                             else
                             {
                                 // The last tile stretches over the remainder. In the example: 130
                                 // - 84 - 1 = 45 px.
-                                grap.DrawImage((Image)(Properties.Resources.ResourceManager.GetObject(soilLayers[i].sketchFilename)), my_rect.X + 1, my_rect.Y + 1 + j * pHeight, my_rect.Width - 2, my_rect.Height - j * pHeight - 1);
+                                using (Image sketch = (Image)(Properties.Resources.ResourceManager.GetObject(soilLayers[i].sketchFilename))) grap.DrawImage(sketch, my_rect.X + 1, my_rect.Y + 1 + j * pHeight, my_rect.Width - 2, my_rect.Height - j * pHeight - 1);
                             }
 	                    }
                     }
@@ -468,6 +468,10 @@ namespace ZenroRia.hstWave
 
             drawMouseCross(grap, new RectangleF(rect.X, rect.Y + 3 * _rowHeight, rect.Width, rect.Height - 3 * _rowHeight), _mouseX, _mouseY);
 
+            brush.Dispose();
+            format.Dispose();
+            font.Dispose();
+            pen.Dispose();
         }
 
         #region 声波测试结果
@@ -477,7 +481,7 @@ namespace ZenroRia.hstWave
             float top = rect.Y;
             float width = rect.Width;
             float height = rect.Height;
-            grap.FillRectangle(new SolidBrush(Color.WhiteSmoke), getCurSoilRect(1, _selectSoil[1]));
+            using (SolidBrush fill = new SolidBrush(Color.WhiteSmoke)) grap.FillRectangle(fill, getCurSoilRect(1, _selectSoil[1]));
 
             //标尺设置及计算
             int v0Cnt = _colCnt - 4;
@@ -897,6 +901,10 @@ namespace ZenroRia.hstWave
                 }
             }
             drawMouseCross(grap,new RectangleF(rect.X,rect.Y+3*_rowHeight,rect.Width,rect.Height-3*_rowHeight),_mouseX,_mouseY);
+            brush.Dispose();
+            format.Dispose();
+            font.Dispose();
+            pen.Dispose();
         }
 
         #endregion
@@ -995,6 +1003,7 @@ namespace ZenroRia.hstWave
                 //画横线
                 graph.DrawLine(cursorPen, left, mouseY, left + pWidth, mouseY);
             }
+            cursorPen.Dispose();
         }
 
         /// <summary>

@@ -474,6 +474,7 @@ namespace ZenroRia.hstWave
             // The dash style must be reset, or the zero line would also be dashed.
             p.DashStyle = DashStyle.Solid;
             graph.DrawLine(p, x, y + h / 2.0f, w + x, h / 2.0f + y);
+            p.Dispose();
         }
 
         /// <summary>
@@ -511,8 +512,8 @@ namespace ZenroRia.hstWave
                 captureRect.X += captureWidth;
                 if (_ctrl.curSelectDepthIdx >=0 && this._ctrl.curSelectDepthIdx < _ctrl.m_hstData.sectData[index].points.Count)
                 {
-                    // Here the hit test uses the whole channel rectangle, while the time-domain
-                    // branch uses the plot rectangle.
+                    // The hit test uses the whole channel rectangle, since pointInRect takes off the
+                    // ruler strips itself.
                     if (pointInRect(_waveRectangle[index], new Point((int)_mouseX, (int)_mouseY)))
                     {
                         t = calFirstTime(index, _ctrl.curSelectDepthIdx);
@@ -541,6 +542,10 @@ namespace ZenroRia.hstWave
                     captureRect.X += captureWidth;
                     g.DrawString(string.Format("G{0}:{1:N0}x", index, 0), f, brush, captureRect, sf);
                 }
+                brush.Dispose();
+                sf.Dispose();
+                f.Dispose();
+                fb.Dispose();
                 return;
             }
             #endregion
@@ -555,6 +560,7 @@ namespace ZenroRia.hstWave
                 // into five.
                 if (captureWidth * 5 > w)
                 {
+                    f.Dispose();
                     f = fb;
                     captureWidth = w / 5;
                 }
@@ -573,7 +579,7 @@ namespace ZenroRia.hstWave
                     // While the cursor is over the plot, time and velocity are shown for the
                     // cursor position. Otherwise the values come from the controller with -1 in
                     // place of a cursor time.
-                    if (pointInRect(rect, new Point((int)_mouseX, (int)_mouseY)))
+                    if (pointInRect(_waveRectangle[index], new Point((int)_mouseX, (int)_mouseY)))
                     {
                         t = calFirstTime(index, _ctrl.curSelectDepthIdx);
                         v = _ctrl.getVelocity(index, _ctrl.curSelectDepthIdx, t);
@@ -605,6 +611,10 @@ namespace ZenroRia.hstWave
                 }
             }
             #endregion
+            brush.Dispose();
+            sf.Dispose();
+            f.Dispose();
+            fb.Dispose();
         }
 
         /// <summary>
@@ -757,7 +767,7 @@ namespace ZenroRia.hstWave
                             // The axis is drawn on the last pixel column of the left ruler, next
                             // to the plot.
                             g.DrawLine(p, rect.X + w - 1, rect.Y, rect.X + w - 1, rect.Y + h);
-                            RectangleF rectText = new RectangleF(rect.X, (h - 20) / 2, _leftRuleWidth, 20);
+                            RectangleF rectText = new RectangleF(rect.X, rect.Y + (h - 20) / 2, _leftRuleWidth, 20);
                             // The "0" mark at mid-height appears only in show type 0.
                             if (this._ctrl.m_localCfg.PointWigetProperties.iShowType == 0)
                             {

@@ -374,6 +374,8 @@ namespace ZenroRia.hstWave
                 waveHOff += waveDStride;
                 measurePoint += interStride;
             }
+            curPen.Dispose();
+            curBrush.Dispose();
             // Clears the translation before drawJudge applies its own; without it the offsets add
             // up.
             grap.ResetTransform();
@@ -418,6 +420,7 @@ namespace ZenroRia.hstWave
                 TGraph.DrawCurve(TPen, ptFirstTs.ToArray());
             } 
             TGraph.ResetTransform();
+            TPen.Dispose();
         }
         /// <summary>
         /// 画出十字线
@@ -435,6 +438,7 @@ namespace ZenroRia.hstWave
                 graph.DrawLine(curPen, rectTopX, mouseY, rectTopX + rectWidth, mouseY); // 四个参数：XY坐标点按照单位大小排的
                 graph.DrawLine(curPen, mouseX, rectTopY, mouseX, rectHeight);
             }
+            curPen.Dispose();
         }
 
         /// <summary>

@@ -280,6 +280,9 @@ namespace ZenroRia.hstWave
                                      , sb1
                                      , width - (30 * (height / 40)) + left, top + hights + font.Size);
 
+            p1.Dispose();
+            sb1.Dispose();
+            font.Dispose();
             return;
         }
 
@@ -527,6 +530,10 @@ namespace ZenroRia.hstWave
                     tmp += (bigDiv * 1f / pixSmallCnt) * pixVolt;
                 }
             }
+
+            p1.Dispose();
+            sb1.Dispose();
+            font.Dispose();
         }
 
         /// <summary>
@@ -536,14 +543,19 @@ namespace ZenroRia.hstWave
         /// <returns></returns>
         int getBigDiv(float Div)
         {
-            // Values at or below the first entry, or above the last, match no range and fall back
-            // to 1.
+            // Values at or below the first entry match no range and fall back to 1. Values above
+            // the last are rounded up to a whole multiple of it.
             for (int i = 0; i < _listDiv.Count - 1; i++)
             {
                 if (Div > _listDiv[i] && Div <= _listDiv[i + 1])
                 {
                     return _listDiv[i + 1];
                 }
+            }
+
+            if (Div > _listDiv[_listDiv.Count - 1])
+            {
+                return (int)Math.Ceiling(Div / _listDiv[_listDiv.Count - 1]) * _listDiv[_listDiv.Count - 1];
             }
 
             return 1;
@@ -676,6 +688,7 @@ namespace ZenroRia.hstWave
             {
                 graph.DrawCurve(p1, points.ToArray(), 0f);
             }
+            p1.Dispose();
         }
 
         /// <summary>
@@ -742,7 +755,12 @@ namespace ZenroRia.hstWave
                     graph.DrawLine(p1, left + width / 2, top + perHeight, left + width / 2, top + perHeight + rectDiv);
                     perHeight += rectDiv;
                 }
+                p1.Dispose();
             }
+
+            penInFill.Dispose();
+            font.Dispose();
+            sf.Dispose();
         }
     }
 }
