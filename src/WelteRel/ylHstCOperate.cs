@@ -204,6 +204,8 @@ public class ylHstCOperate
     public bool deletePointData(List<float> depthList)
     {
         if (depthList.Count == 0) return false;
+        // The views and resetPointDepth need at least one point, so every point is not deleted.
+        if (_hstData.depthTransToIdx(depthList).Distinct().Count() >= _hstData.m_sectData[0].points.Count) return false;
         // Deletes from the last depth to the first; each delete shifts later depths by one step.
         for (int i = depthList.Count - 1; i >= 0; i--)
         {
