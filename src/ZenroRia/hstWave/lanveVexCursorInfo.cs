@@ -17,8 +17,8 @@ namespace ZenroRia.hstWave
         }
 
         /// <summary>
-        /// Without data no handler is subscribed and info stays null; Paint's matching check keeps
-        /// it from being read.
+        /// Without data no handler is subscribed and info stays null; Paint's check of info keeps
+        /// it from being read, also when the controller gets data later.
         /// </summary>
         public void init(ref object ctrl)
         {
@@ -34,7 +34,7 @@ namespace ZenroRia.hstWave
 
         private void lanveVexCursorInfo_Paint(object sender, PaintEventArgs e)
         {
-            if (_ctrl == null || !_ctrl.m_hasData)
+            if (_ctrl == null || !_ctrl.m_hasData || info == null)
                 return;
 
             int Width = this.Width;
@@ -65,6 +65,11 @@ namespace ZenroRia.hstWave
             g.DrawString(string.Format("声时差:{0:N1}μs", info.diffT), drawFont1, drawBrush, rl, drawFormat);
             rl.X += itemWidth;
             g.DrawString(string.Format("跨距差:{0:N0}mm", info.diffL), drawFont1, drawBrush, rl, drawFormat);
+
+            drawBrush.Dispose();
+            drawFormat.Dispose();
+            drawFont1.Dispose();
+            drawFont2.Dispose();
         }
 
         private void registerObserverEvent()

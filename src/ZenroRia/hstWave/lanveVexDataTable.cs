@@ -110,7 +110,7 @@ namespace ZenroRia.hstWave
             float th = _ctrl.getTheoreticTopDepth(_sectionId);
             float curDepth = th;
 
-            float startDepth = _ctrl.m_hstData.sectData[_sectionId].destStartDepth;
+            float startDepth = _ctrl.m_hstData.sectData[_sectionId].sourStartDepth;
             float the = _ctrl.m_hstData.config.jobSetting.move / 1000f;
 
             int row = 0;
@@ -231,7 +231,7 @@ namespace ZenroRia.hstWave
             }
 
             // After a rebuild only the last selected depth is reselected; with no selection the
-            // first row is selected and shown.
+            // first row, if there is one, is selected and shown.
             if (_ctrl.m_SelectDepths.Count > 0)
             {
                 int idx = findTableIndex(_ctrl.m_SelectDepths.Last());
@@ -246,7 +246,7 @@ namespace ZenroRia.hstWave
                         tbDataTable.FirstDisplayedScrollingRowIndex = idx;
                 }
             }
-            else
+            else if (tbDataTable.RowCount > 0)
             {
                 tbDataTable.Rows[0].Selected = true;
                 tbDataTable.FirstDisplayedScrollingRowIndex = 0;
@@ -270,7 +270,7 @@ namespace ZenroRia.hstWave
         {
             // Every item needs data; undo and redo also need a nonzero count.
             Boolean bt = true;
-            if (!_ctrl.m_hasData)
+            if (_ctrl == null || !_ctrl.m_hasData)
                 bt = false;
             else
                 bt = true;
@@ -283,6 +283,9 @@ namespace ZenroRia.hstWave
             tsmDel.Enabled = bt;
             tsmClear.Enabled = bt;
             tsmListView.Enabled = bt;
+
+            if (_ctrl == null)
+                return;
 
             if (_ctrl.m_UndoOpCnt > 0)
                 tsmUndo.Enabled = tsmUndo.Enabled;

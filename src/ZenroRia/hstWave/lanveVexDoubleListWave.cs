@@ -99,7 +99,7 @@ namespace ZenroRia.hstWave
             if (_ctrl.m_localCfg.ListWigetProperties.fSpacingMultiple > 1.0f)
             {
                 vbMove.Visible = true;
-                vbMove.Maximum = iListWaveCnt;
+                vbMove.Maximum = iListWaveCnt - 1;
                 vbMove.LargeChange = (int)Math.Floor(iListWaveCnt / _ctrl.m_localCfg.ListWigetProperties.fSpacingMultiple);
                 // Puts the selected row at the bottom of the first page. Row 30 with a page of 10
                 // gives Value 21, so rows 21 to 30 show. Near the top the value stops at 0.
@@ -130,14 +130,15 @@ namespace ZenroRia.hstWave
 
         private void updateDepth(object sender, lanveVexCCtrl.updateDepthEventArgs e)
         {
-            // Scrolls only when the selected row leaves the page, and by the least amount. Past
-            // the bottom it becomes the last row; above the top it becomes the first.
+            // Scrolls only when the selected row leaves the page (LargeChange rows from Value),
+            // and by the least amount. Past the bottom it becomes the last row, as far as the bar
+            // goes; above the top it becomes the first.
             int iCurDepth = (int)Math.Floor(e.depth * 1000.0f / _ctrl.m_hstData.config.jobSetting.move);
             if (vbMove.Visible)
             {
-                if (iCurDepth > vbMove.Value + vbMove.LargeChange)
+                if (iCurDepth > vbMove.Value + vbMove.LargeChange - 1)
                 {
-                    vbMove.Value = iCurDepth - vbMove.LargeChange;
+                    vbMove.Value = Math.Min(vbMove.Maximum, iCurDepth - vbMove.LargeChange + 1);
                 }
                 else if (iCurDepth < vbMove.Value)
                 {
@@ -219,18 +220,18 @@ namespace ZenroRia.hstWave
 
         /// <summary>
         /// The offset goes to the view before repaint, which may still clamp it if the row count
-        /// shrank.
+        /// shrank. Scroll is raised before the bar takes the new value, so it is read from e.
         /// </summary>
         private void vbMove_Scroll(object sender, ScrollEventArgs e)
         {
-            lanveVexListWave.setMove(vbMove.Value);
+            lanveVexListWave.setMove(e.NewValue);
             repaint();
         }
 
         private void contextMenuStrip1_Opened(object sender, EventArgs e)
         {
             bool bEnabled = true;
-            if (!_ctrl.m_hasData)
+            if (_ctrl == null || !_ctrl.m_hasData)
             {
                 bEnabled = false;
             }
@@ -252,6 +253,11 @@ namespace ZenroRia.hstWave
             this.tsmWaveSpacewidden.Enabled = bEnabled;
             this.tsmTableView.Enabled = bEnabled;
             this.tsmReJudge.Enabled = bEnabled;
+
+            if (_ctrl == null)
+            {
+                return;
+            }
 
             // Undo and redo stay enabled only when data exists and there is something to undo or
             // redo.

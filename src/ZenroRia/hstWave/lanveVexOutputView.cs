@@ -137,8 +137,9 @@ namespace ZenroRia.hstWave
         private void vbScroll_Scroll(object sender, ScrollEventArgs e)
         {
             // The scroll value counts move steps below getTheoreticTopDepth(0). Example: value 50
-            // with move 100 puts the top 5 m below it.
-            _moveDepth = _ctrl.formatDepth(vbScroll.Value * _ctrl.m_JobSetting.move / 1000+_ctrl.getTheoreticTopDepth(0), 0);
+            // with move 100 puts the top 5 m below it. Scroll is raised before the bar takes the
+            // new value, so it is read from e.
+            _moveDepth = _ctrl.formatDepth(e.NewValue * _ctrl.m_JobSetting.move / 1000+_ctrl.getTheoreticTopDepth(0), 0);
             this.Refresh();
         }
 
@@ -276,9 +277,9 @@ namespace ZenroRia.hstWave
                 vbScroll.Value = scrollValue;
             }
 
-            // The value is converted to depth in metres. Example: value 50 with move 100 gives 5
-            // m.
-            _moveDepth=vbScroll.Value* _ctrl.m_JobSetting.move / 1000;
+            // The value is converted to depth in metres below the theoretic top, as the scroll
+            // handler does. Example: value 50 with move 100 gives 5 m below it.
+            _moveDepth=_ctrl.formatDepth(vbScroll.Value* _ctrl.m_JobSetting.move / 1000+_ctrl.getTheoreticTopDepth(0), 0);
             this.Refresh();
         }
 
@@ -1110,7 +1111,7 @@ namespace ZenroRia.hstWave
             // The add, edit and delete items are disabled until data is loaded.
             bool isEnable = true;
 
-            if (!_ctrl.m_hasData)
+            if (_ctrl == null || !_ctrl.m_hasData)
             {
                 isEnable = false;
             }

@@ -150,13 +150,15 @@ namespace ZenroRia.hstWave
             if ((ModifierKeys & Keys.Control) == Keys.Control)
             {   //按下了ctrl建，点击修改过滤器，将坐标转换为换能器值
                 // Ctrl+click maps the click height to a threshold. The offset from the zero line
-                // is scaled so a full half-height equals maxPointVal. Abs makes a click above or
-                // below the line give the same value. For example, on a 200 px plot a click 50 px
-                // above centre gives 0.5 × maxPointVal.
+                // is scaled so a full half-height equals maxPointVal, over the channel's amplitude
+                // factor that the wave and the threshold lines are drawn with. Abs makes a click
+                // above or below the line give the same value. For example, on a 200 px plot at
+                // factor 1 a click 50 px above centre gives 0.5 × maxPointVal.
                 float rectHeight = _waveRectangle[waveNoList[0]].Height - _bottomRuleHeight;
                 float yOffset = (e.Y - _waveRectangle[waveNoList[0]].Y - (rectHeight / 2));
                 float mouseValue = yOffset / (rectHeight / 2);
                 mouseValue *= WelteRel.PSTConstant.maxPointVal;
+                mouseValue /= waveNoList[0] == 1 ? _ctrl.m_localCfg.PointWigetProperties.fCH13ValAmpMultiple : _ctrl.m_localCfg.PointWigetProperties.fCH12ValAmpMultiple;
                 _ctrl.adjJudgeLiminalVal(Math.Abs(mouseValue));
                 return;
             }
@@ -305,7 +307,8 @@ namespace ZenroRia.hstWave
             {
                 // With no point at this depth, only a flat line is drawn.
                 Pen p = new Pen(Color.Black, 1);
-                grap.DrawLine(p, _leftRuleWidth, (rectH - _bottomRuleHeight) / 2, rectW - _leftRuleWidth, (rectH - _bottomRuleHeight) / 2);
+                grap.DrawLine(p, rectX + _leftRuleWidth, rectY + (rectH - _bottomRuleHeight) / 2, rectX + rectW - _leftRuleWidth, rectY + (rectH - _bottomRuleHeight) / 2);
+                p.Dispose();
             }
         }
 
@@ -411,6 +414,7 @@ namespace ZenroRia.hstWave
                 //横线不画，可能会严重影响后续画图效率
                 graph.DrawLine(p, mouseX, y, mouseX, h + y);
             }
+            p.Dispose();
         }
 
         /// <summary>
@@ -451,6 +455,7 @@ namespace ZenroRia.hstWave
                 p.Color = _ctrl.m_localCfg.ColorAndFont.AmpColor;
                 graph.DrawLine(p, A + x, y, A + x, h + y);
             }
+            p.Dispose();
         }
 
         /// <summary>

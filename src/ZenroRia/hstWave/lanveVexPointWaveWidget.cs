@@ -38,10 +38,10 @@ namespace ZenroRia.hstWave
             //Settings
             tbCH12Zoom.Maximum = (int)(10.0 * Math.Log10(_ctrl.m_localCfg.PointWigetProperties.fMaxValAmpMultiple));
             tbCH12Zoom.Minimum = (int)(10.0 * Math.Log10(_ctrl.m_localCfg.PointWigetProperties.fMinValAmpMultiple));
-            tbCH12Zoom.Value = (int)(10.0 * Math.Log10(_ctrl.m_localCfg.PointWigetProperties.fCH12HExpandMultiple));
+            tbCH12Zoom.Value = (int)(10.0 * Math.Log10(_ctrl.m_localCfg.PointWigetProperties.fCH12ValAmpMultiple));
             tbCH13Zoom.Maximum = (int)(10.0 * Math.Log10(_ctrl.m_localCfg.PointWigetProperties.fMaxValAmpMultiple));
             tbCH13Zoom.Minimum = (int)(10.0 * Math.Log10(_ctrl.m_localCfg.PointWigetProperties.fMinValAmpMultiple));
-            tbCH13Zoom.Value = (int)(10.0 * Math.Log10(_ctrl.m_localCfg.PointWigetProperties.fCH13HExpandMultiple));
+            tbCH13Zoom.Value = (int)(10.0 * Math.Log10(_ctrl.m_localCfg.PointWigetProperties.fCH13ValAmpMultiple));
 
             //Init
             lanveVexPointWave.init(ref ctrl);
@@ -117,7 +117,7 @@ namespace ZenroRia.hstWave
         private void contextMenuStrip1_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
             bool enable = true;
-            if (!_ctrl.m_hasData)
+            if (_ctrl == null || !_ctrl.m_hasData)
                 enable = false;
             else
                 enable = true;
@@ -126,6 +126,8 @@ namespace ZenroRia.hstWave
             tsmAmpEnlarge.Enabled = enable;
             tsmShowMode.Enabled = enable;
             tsmreJudge.Enabled = enable;
+            if (_ctrl == null)
+                return;
             // The label names the mode a click switches to (0 to 二, 1 to 三, 2 to 一). Any other
             // value is labelled as if it were 0.
             switch (_ctrl.m_localCfg.PointWigetProperties.iShowStyle)

@@ -626,9 +626,9 @@ namespace ZenroRia.hstWave
                 
                 initX = long1st;
                 // 右端补齐
-                while (initX <= width)
+                while (initX <= width + offX)
                 {
-                    tmpGraph.DrawLine(aPen, initX, 0, initX, vScaleShortLen);
+                    tmpGraph.DrawLine(aPen, initX, offY, initX, offY + vScaleShortLen);
                     initX += shortOff;
                 }
 
@@ -699,11 +699,10 @@ namespace ZenroRia.hstWave
             cycleYPixel *= pnt; 
 
             // 得到相对深度，即相对显示图像高度的深度，加上动点轮数带来的深度；
-            float relaBottom = _ctrl.getTheoreticTopDepth(mrecord);
-            float showDepth = moveIndex * _ctrl.m_hstData.config.jobSetting.move / 1000f + relaBottom; 
-            // Inverse of drawWave's row mapping: pixels to metres, plus the top depth and the
-            // scroll offset.
-            float depth = (_mouseY - _waveRectangle[mrecord].Y) / cycleYPixel + showDepth;
+            float showDepth = moveIndex * _ctrl.m_hstData.config.jobSetting.move / 1000f;
+            // Inverse of drawWave's row mapping: pixels below its 3 px margin to metres, plus the
+            // scroll offset. drawWave puts each row at its own depth, the top depth included.
+            float depth = (_mouseY - (int)_waveRectangle[mrecord].Y - 3) / cycleYPixel + showDepth;
             depth = _ctrl.formatDepth(depth, mrecord);
             // Clamped to destStartDepth.
             return Math.Min(depth, _ctrl.m_hstData.sectData[mrecord].destStartDepth);// 不超过设计的最大深度

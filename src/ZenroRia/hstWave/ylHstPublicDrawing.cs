@@ -163,7 +163,9 @@ namespace ZenroRia.hstWave
                                 }
 
                                 tick += 1;
-                                pos_y += pixd;
+                                // Worked out from the tick count, so float rounding does not pile
+                                // up (or stall pos_y) over many small steps.
+                                pos_y = top + (tick - (int)(start * 1000)) * pixd;
                             }
                         }
                     }
@@ -486,8 +488,9 @@ namespace ZenroRia.hstWave
                 {
                     float startCalcOffset = (float)Math.Round(start % bigDiv, 2);
                     tmp += (float)(((startCalcOffset % (bigDiv * 1d / pixSmallCnt)) * pixVolt));
+                    start += upOrDown * (float)(startCalcOffset % (bigDiv * 1d / pixSmallCnt));
 
-                    tmpStart = (int)(((start % bigDiv) % 1) / (bigDiv * 1d / pixSmallCnt));
+                    tmpStart = (int)(startCalcOffset / (bigDiv * 1d / pixSmallCnt));
 
                     if (upOrDown == 1)
                     {
@@ -498,16 +501,18 @@ namespace ZenroRia.hstWave
                     {
                         graph.DrawLine(p1, left + width, tmp, left + width - hightSmall, tmp);
                         tmp += (bigDiv * 1f / pixSmallCnt) * pixVolt;
-                        start += i * (bigDiv * 1f / pixSmallCnt);
+                        start += upOrDown * (bigDiv * 1f / pixSmallCnt);
                     }
                 }
                 else
                 {
                     tmp += (start % bigDiv) * pixVolt;
+                    start += upOrDown * (start % bigDiv);
                 }
 
-                // Labels on this axis are counted from the whole part of start.
-                start = Convert.ToSingle((int)start);
+                // start has moved along with tmp, so labels are counted from the value at the
+                // first major tick; rounding clears the float drift of the steps.
+                start = (float)Math.Round(start, 2);
 
                 for (int i = 0; i < (allVolt / bigDiv) * pixSmallCnt - tmpStart; i++)
                 {

@@ -110,6 +110,7 @@ namespace ZenroRia.hstWave
                 graph.DrawLine(pen, x0, mouseY, x0 + w, mouseY);
                 graph.DrawLine(pen, mouseX, y0, mouseX, h + y0);
             }
+            pen.Dispose();
         }
 
         private float getDepth(int sectNo, float Y)
@@ -117,18 +118,17 @@ namespace ZenroRia.hstWave
             Int32 iLoop = sectNo;
 
             float fHeightMultiple = _ctrl.m_localCfg.ListWigetProperties.fSpacingMultiple;
-            float fStartDepth = _ctrl.m_hstData.sectData[iLoop].sourStartDepth + _ctrl.m_hstData.config.jobSetting.move / 1000.0F;
+            float fStartDepth = _ctrl.m_hstData.sectData[iLoop].destStartDepth + _ctrl.m_hstData.config.jobSetting.move / 1000.0F;
             Int32 nCount = _ctrl.m_hstData.sectData[iLoop].points.Count;
             Int32 nSpacing = _ctrl.m_hstData.config.jobSetting.sampleLength;
 
-            // Pixels per depth unit over the wave area's height. With Height 300, the 40-pixel
-            // bottom ruler and fStartDepth 26, fGrade is 10, so a mouse Y of 130 maps to 13 below
-            // the theoretic top depth before formatDepth rounds it.
+            // Pixels per depth unit over the wave area's height, on the 0 to bottom depth range
+            // Paint plots. With Height 300, the 40-pixel bottom ruler and fStartDepth 26, fGrade
+            // is 10, so a mouse Y of 130 maps to 13 m before formatDepth rounds it.
             float fGrade = (this.Height - _bottomRuleHeight) / fStartDepth;
-            float fPixelTheoricDepth = _ctrl.getTheoreticTopDepth(iLoop);
             // This uses the _mouseY field, so callers must store the mouse position before
             // calling.
-            float fPreciseDepth = fPixelTheoricDepth + _mouseY / fGrade;
+            float fPreciseDepth = _mouseY / fGrade;
             fPreciseDepth = _ctrl.formatDepth(fPreciseDepth, iLoop);
    
             // The returned depth never exceeds the section's destStartDepth, so clicks below the
@@ -281,6 +281,7 @@ namespace ZenroRia.hstWave
 
             // The cross info falls back to the selected depth once the cursor leaves.
             _ctrl.UpdateCrossInfo(new lanveVexCCtrl.updateCrossInfoEventArgs(_ctrl, _ctrl.curSelectDepth));
+            this.Invalidate();
         }
 
         private void contextMenuStrip1_Opened(object sender, EventArgs e)
