@@ -6,11 +6,12 @@ using System.Windows.Forms;
 using WelteRel;
 using Xunit;
 using ZenroRia;
+using ZenroRia.hstForm;
 using ZenroRia.hstWave;
 
 namespace Tests
 {
-    /// <summary>The main window on a file the test writes, shown on the test's display (xvfb-run).</summary>
+    /// <summary>The main window on a file the test writes, and its dialogs, shown on the test's display (xvfb-run).</summary>
     public class WindowTests
     {
         private static T Field<T>(object owner, string name)
@@ -155,7 +156,7 @@ namespace Tests
                 DataGridView grid = Field<DataGridView>(Field<lanveVexDataTable>(wnd, "dataTable"), "tbDataTable");
                 Assert.Equal(13, grid.Rows.Count);
                 ctrl.setCurSelectDepthList(new List<float> { 1.3f });
-                Assert.Equal(0, grid.SelectedRows.Count);
+                Assert.Empty(grid.SelectedRows);
             }
             // The theoretic top (0) at the source start: no rows, and nothing selected.
             file.sectData[0].sourStartDepth = 0;
@@ -305,6 +306,21 @@ namespace Tests
                     Assert.Equal(Color.White.ToArgb(), bmp.GetPixel(26, y - 1).ToArgb());
                 }
             }
+        }
+
+        [Fact]
+        public void TheOutputModeDialogWithoutDataOffersNothingToEditAndCancelJustCloses()
+        {
+            lanveVexCCtrl ctrl = new lanveVexCCtrl();
+            lanveVexCConfig.COutputWigetProperties param = ctrl.m_localCfg.OutputWigetProperties;
+            YLHstFrmCalModeModify frm = new YLHstFrmCalModeModify(ref ctrl, 0);
+            frm.Show();
+            Application.DoEvents();
+            Assert.False(Field<CheckBox>(frm, "cbSSpeed").CanSelect);
+            Assert.False(Field<TextBox>(frm, "txtSSpeed").CanSelect);
+            Field<Button>(frm, "btnCancel").PerformClick();
+            Assert.True(frm.IsDisposed);
+            Assert.Same(param, ctrl.m_localCfg.OutputWigetProperties);
         }
     }
 }
