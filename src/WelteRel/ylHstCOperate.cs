@@ -15,7 +15,6 @@ public class ylHstCOperate
     private lanveVexCCtrl _parent;
     private ylHstCData _hstData;
     private ylHstCState _hstState;
-    private lanveVexCConfig _hstConfig;
 
     /// <summary>
     /// Caps each history list at about five snapshots; saving drops the oldest snapshot once the
@@ -151,8 +150,7 @@ public class ylHstCOperate
 
         if (!_hstData.m_loadDataStatus) return false;
         List<ylHstSectDataStructure> sect = _hstData.m_sectData;
-        List<int> sourceIndex = new List<int>();
-        sourceIndex = _hstData.depthTransToIdx(sourceDepth);
+        List<int> sourceIndex = _hstData.depthTransToIdx(sourceDepth);
 
         if (sourceIndex.Count == 0)
         {
@@ -305,8 +303,7 @@ public class ylHstCOperate
 
     public bool cleanPointData(int sectIdx, List<float> depthList)
     {
-        List<int> pointsIdx = new List<int>();
-        pointsIdx = _hstData.depthTransToIdx(depthList);
+        List<int> pointsIdx = _hstData.depthTransToIdx(depthList);
 
         if (pointsIdx.Count == 0) return false;
         List<ylHstSectDataStructure> sectList = _hstData.m_sectData;
@@ -314,10 +311,10 @@ public class ylHstCOperate
         // wave back.
         for (int i = pointsIdx.Count - 1; i >= 0; i--)
         {
-            CPstPointData points = sectList[sectIdx].points[pointsIdx[i]];
-            for (int j = 0; j < points.data.Count; j++)
+            CPstPointData point = sectList[sectIdx].points[pointsIdx[i]];
+            for (int j = 0; j < point.data.Count; j++)
             {
-                points.data[j] = 0;
+                point.data[j] = 0;
             }
         }
 
@@ -363,17 +360,17 @@ public class ylHstCOperate
 
         for (int i = 0; i < points.Count; i++)
         {
-            CPstPointData curPoints=points[i];
+            CPstPointData curPoint=points[i];
 
             // When both are on, the low-pass filter runs before the high-pass filter, on the live
             // samples.
             if (digitalFilter.isLf)
             {
-                _parent.m_algorithm.lowPassFilter(curPoints.data, curPoints.interval, digitalFilter.LfVal);
+                _parent.m_algorithm.lowPassFilter(curPoint.data, curPoint.interval, digitalFilter.LfVal);
             }
             if (digitalFilter.isHf)
             {
-                _parent.m_algorithm.highPassFilter(curPoints.data, curPoints.interval, digitalFilter.HfVal);
+                _parent.m_algorithm.highPassFilter(curPoint.data, curPoint.interval, digitalFilter.HfVal);
             }
         }
     }
@@ -394,10 +391,10 @@ public class ylHstCOperate
 
         for (int i = 0; i < points.Count; i++)
         {
-            CPstPointData curPoints = points[i];
-            timeAmendPoint(ref curPoints, amendPointCnt);
+            CPstPointData curPoint = points[i];
+            timeAmendPoint(ref curPoint, amendPointCnt);
             // firstTime is read after the shift, so it reflects the moved data.
-            curPoints.firstTime = _parent.getTime(sectNo, i, -1);
+            curPoint.firstTime = _parent.getTime(sectNo, i, -1);
         }
     }
 
@@ -406,45 +403,45 @@ public class ylHstCOperate
     /// later and zeroes the head. TimeIndex and firstAmpIndex move by the same amount and are
     /// clamped to [0, Count-1].
     /// </summary>
-    public void timeAmendPoint(ref CPstPointData points, int amendPointCnt)
+    public void timeAmendPoint(ref CPstPointData point, int amendPointCnt)
     {
         if (amendPointCnt > 0)
         {
-            for (int i = 0; i < points.data.Count - amendPointCnt; i++)
+            for (int i = 0; i < point.data.Count - amendPointCnt; i++)
             {
-                points.data[i] = points.data[i + amendPointCnt];
+                point.data[i] = point.data[i + amendPointCnt];
             }
             //往前后面的数据不管
 
-            for (int i = points.data.Count - amendPointCnt; i < points.data.Count; i++)
+            for (int i = point.data.Count - amendPointCnt; i < point.data.Count; i++)
             {
-                points.data[i] = 0;
+                point.data[i] = 0;
             }
         }
         else if (amendPointCnt < 0)
         {
             // The loop copies down to index -amendPointCnt, and the next loop zeroes the slots
             // before it.
-            for (int i = points.data.Count - 1; i >= (-amendPointCnt); i--)
+            for (int i = point.data.Count - 1; i >= (-amendPointCnt); i--)
             {
-                points.data[i] = points.data[i + amendPointCnt];
+                point.data[i] = point.data[i + amendPointCnt];
             }
 
             for (int i = -amendPointCnt - 1; i >= 0; i--)
             {
-                points.data[i] = 0;
+                point.data[i] = 0;
             }
         }
 
         //时间指针更新
-        points.TimeIndex = points.TimeIndex - amendPointCnt;
-        points.TimeIndex = Math.Max(points.TimeIndex, 0);
-        points.TimeIndex = Math.Min(points.TimeIndex, points.data.Count - 1);
+        point.TimeIndex = point.TimeIndex - amendPointCnt;
+        point.TimeIndex = Math.Max(point.TimeIndex, 0);
+        point.TimeIndex = Math.Min(point.TimeIndex, point.data.Count - 1);
 
         //首波更新
-        points.firstAmpIndex = points.firstAmpIndex - amendPointCnt;
-        points.firstAmpIndex = Math.Max(points.firstAmpIndex, 0);
-        points.firstAmpIndex = Math.Min(points.firstAmpIndex, points.data.Count-1);
+        point.firstAmpIndex = point.firstAmpIndex - amendPointCnt;
+        point.firstAmpIndex = Math.Max(point.firstAmpIndex, 0);
+        point.firstAmpIndex = Math.Min(point.firstAmpIndex, point.data.Count-1);
 
     }
 
@@ -561,7 +558,7 @@ public class ylHstCOperate
 
         // The clipboard entries are placed into the section directly, so the clone restored at the
         // end stops later paste calls from sharing those objects.
-        CCopyBuf temp = ylHstCAlgorithm.Clone(_cpyBuf);
+        CCopyBuf cpyBufBackup = ylHstCAlgorithm.Clone(_cpyBuf);
 
 
         ylHstSectDataStructure sect = _hstData.m_sectData[sectIdx];
@@ -631,7 +628,7 @@ public class ylHstCOperate
             // sourDepth keeps the section's fixed offset from destDepth.
             sect.points[insertIdx].sourDepth = sect.points[insertIdx].destDepth + (sect.sourStartDepth - sect.destStartDepth);
         }
-        _cpyBuf = temp;
+        _cpyBuf = cpyBufBackup;
         return true;
     }
 
@@ -654,19 +651,17 @@ public class ylHstCOperate
         float stepDepth = _hstData.m_JobSetting.move / 1000f;
 
         //用备份的数据副本 用于粘贴，防止正在操作的数据被修改
-        CCopyBuf temp = ylHstCAlgorithm.Clone(_cpyBuf);
+        CCopyBuf cpyBufBackup = ylHstCAlgorithm.Clone(_cpyBuf);
 
         //为了操作方便 现在将第0个放到第N个 第1个放到第N-1个...
         int i = 0;
         for (i = 0; i < _cpyBuf.bufCnt; i++)
         {
-            _cpyBuf.pointsCH12[i] = ylHstCAlgorithm.Clone(temp.pointsCH12[_cpyBuf.bufCnt - 1 - i]);
-            _cpyBuf.pointsCH13[i] = ylHstCAlgorithm.Clone(temp.pointsCH13[_cpyBuf.bufCnt - 1 - i]);
+            _cpyBuf.pointsCH12[i] = ylHstCAlgorithm.Clone(cpyBufBackup.pointsCH12[_cpyBuf.bufCnt - 1 - i]);
+            _cpyBuf.pointsCH13[i] = ylHstCAlgorithm.Clone(cpyBufBackup.pointsCH13[_cpyBuf.bufCnt - 1 - i]);
         }
 
-        int insertIdx = 0;
-
-        insertIdx = findInsertIdx(sectNo, destDepth);
+        int insertIdx = findInsertIdx(sectNo, destDepth);
 
         //最浅层插入的点超过当前最深点，需要添加空点
         float maxDepth = sect.points[sect.points.Count - 1].destDepth; //最深的界面
@@ -766,7 +761,7 @@ public class ylHstCOperate
             sect.points[m].sourDepth = sect.points[m].destDepth + sect.sourStartDepth - sect.destStartDepth;
         }
 
-        _cpyBuf = temp;
+        _cpyBuf = cpyBufBackup;
         return true;
     }
     #endregion
@@ -804,7 +799,7 @@ public class ylHstCOperate
     public class CHstAmendParam
     {
         public CDigitalFilter digitalFilter = new CDigitalFilter();
-        public float[] timeAmend = new float[2];
+        public float[] timeAmend = new float[PSTConstant.maxSectionCnt];
         public CDepthAmend depthAmend = new CDepthAmend();
     }
     [Serializable]
