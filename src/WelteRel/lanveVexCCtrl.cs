@@ -72,8 +72,8 @@ public class lanveVexCCtrl
     public delegate void updateDepthEventHandler(object sender, updateDepthEventArgs e);
     public delegate void updateCrossInfoEventHandler(object sender, updateCrossInfoEventArgs e);
     public delegate void updateDataCfgEventHandler(object sender, updateDataCfgEventArgs e);
-    public delegate void alreadyUndoEventEventHandler(object sender, alreadyUndoEventArgs e);
-    public delegate void alreadyRedoEventEventHandler(object sender, alreadyRedoEventArgs e);
+    public delegate void alreadyUndoEventHandler(object sender, alreadyUndoEventArgs e);
+    public delegate void alreadyRedoEventHandler(object sender, alreadyRedoEventArgs e);
     public delegate void adjFirstTimeEventHandler(object sender, adjFirstTimeEventArgs e);
     public delegate void refreshUIEventHandler(object sender, refreshUIEventArgs e);
     public delegate void updatePointWidgetEventHandler(object sender, updatePointWidgetEventArgs e);
@@ -86,8 +86,8 @@ public class lanveVexCCtrl
     public event updateDepthEventHandler updateDepthEvent;
     public event updateCrossInfoEventHandler updateCrossInfoEvent;
     public event updateDataCfgEventHandler updateDataCfgEvent;
-    public event alreadyUndoEventEventHandler alreadyUndoEvent;
-    public event alreadyRedoEventEventHandler alreadyRedoEvent;
+    public event alreadyUndoEventHandler alreadyUndoEvent;
+    public event alreadyRedoEventHandler alreadyRedoEvent;
     public event adjFirstTimeEventHandler adjFirstTimeEvent;
     public event refreshUIEventHandler refreshUIEvent;
     public event updatePointWidgetEventHandler updatePointWidgetEvent;

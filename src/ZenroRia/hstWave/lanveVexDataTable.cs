@@ -41,8 +41,8 @@ namespace ZenroRia.hstWave
         {
             _ctrl.updateDepthEvent += new WelteRel.lanveVexCCtrl.updateDepthEventHandler(updateDepth);        //调整游标
             _ctrl.updateDataCfgEvent += new WelteRel.lanveVexCCtrl.updateDataCfgEventHandler(updateDataCfg);    //进行了编辑操作
-            _ctrl.alreadyUndoEvent += new WelteRel.lanveVexCCtrl.alreadyUndoEventEventHandler(alreadyUndo);     //重画界面
-            _ctrl.alreadyRedoEvent += new WelteRel.lanveVexCCtrl.alreadyRedoEventEventHandler(alreadyRedo);     //重画界面
+            _ctrl.alreadyUndoEvent += new WelteRel.lanveVexCCtrl.alreadyUndoEventHandler(alreadyUndo);     //重画界面
+            _ctrl.alreadyRedoEvent += new WelteRel.lanveVexCCtrl.alreadyRedoEventHandler(alreadyRedo);     //重画界面
             _ctrl.adjFirstTimeEvent += new WelteRel.lanveVexCCtrl.adjFirstTimeEventHandler(adjFirstTime);     //重画界面
             _ctrl.refreshUIEvent += new WelteRel.lanveVexCCtrl.refreshUIEventHandler(refrushUI);              //重画界面
         }

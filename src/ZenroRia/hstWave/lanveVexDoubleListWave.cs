@@ -122,8 +122,8 @@ namespace ZenroRia.hstWave
             _ctrl.updateDepthEvent += new lanveVexCCtrl.updateDepthEventHandler(updateDepth);
             _ctrl.updateListWaveWidgetEvent += new lanveVexCCtrl.updateListWaveWidgetEventHandler(updateListWaveWidget);
             _ctrl.updateDataCfgEvent += new lanveVexCCtrl.updateDataCfgEventHandler(updateDataCfg);
-            _ctrl.alreadyUndoEvent += new lanveVexCCtrl.alreadyUndoEventEventHandler(alreadyUndo);
-            _ctrl.alreadyRedoEvent += new lanveVexCCtrl.alreadyRedoEventEventHandler(alreadyRedo);
+            _ctrl.alreadyUndoEvent += new lanveVexCCtrl.alreadyUndoEventHandler(alreadyUndo);
+            _ctrl.alreadyRedoEvent += new lanveVexCCtrl.alreadyRedoEventHandler(alreadyRedo);
             _ctrl.adjFirstTimeEvent += new lanveVexCCtrl.adjFirstTimeEventHandler(adjFirstTime);
             _ctrl.refreshUIEvent += new lanveVexCCtrl.refreshUIEventHandler(refrushUI);
         }

@@ -293,8 +293,8 @@ namespace ZenroRia.hstWave
             _ctrl.refreshUIEvent += new lanveVexCCtrl.refreshUIEventHandler(refrushUI);
             _ctrl.updateHstResultSoilEvent += new lanveVexCCtrl.updateHstResultSoilEventHandler(updateHstResultSoil);
             _ctrl.updateMiseringSoilEvent += new lanveVexCCtrl.updateMiseringSoilEventHandler(updateMiseringSoil);
-            _ctrl.alreadyUndoEvent += new lanveVexCCtrl.alreadyUndoEventEventHandler(alreadyUndo);
-            _ctrl.alreadyRedoEvent += new lanveVexCCtrl.alreadyRedoEventEventHandler(alreadyRedo);
+            _ctrl.alreadyUndoEvent += new lanveVexCCtrl.alreadyUndoEventHandler(alreadyUndo);
+            _ctrl.alreadyRedoEvent += new lanveVexCCtrl.alreadyRedoEventHandler(alreadyRedo);
         }
 
         private void updateOutputWiget(object sender, lanveVexCCtrl.updateOutputWigetEventArgs e)
