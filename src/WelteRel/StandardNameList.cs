@@ -10,7 +10,7 @@ public class StandardNameList
     public StandardNameList()
     {
         // Key 0 is the only standard name; keys are boxed ints, so look-ups must use an int.
-        ht.Add(0, "水利 SL-264-2001 水利水电工程岩石试验规程 ");
+        ht.Add((int)eStandardList.eStandard_SL_264_2001, "水利 SL-264-2001 水利水电工程岩石试验规程 ");
     }
 
 }

@@ -50,7 +50,7 @@ namespace WelteRel
             public int MainWndShowMode = (int)eMainWndShowMode.eMainWndShowModeAnalysis;
             public enum eListWidgetShowMode { eListWidgetShowModeWaveList, eListWidgetShowModeDataTab, eListWidgetShowModeCnt };
             public int ListWidgetShowMode = (int)eListWidgetShowMode.eListWidgetShowModeWaveList;
-            public float curveSmooth = 7F;//平滑系数（越大越光滑，范围分析）
+            public float curveSmooth = PSTConstant.smoothParam;//平滑系数（越大越光滑，范围分析）
         }
 
         [Serializable]
