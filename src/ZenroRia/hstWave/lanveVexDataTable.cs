@@ -104,20 +104,20 @@ namespace ZenroRia.hstWave
         /// row 3 is 0.80 and takes 0.75 up to but not including 0.85. Returns -1 when no row
         /// matches.
         /// </summary>
-        private int findTableIndex(float ClickDeetph)
+        private int findTableIndex(float clickDepth)
         {
             int _sectionId = 0;
             float th = _ctrl.getTheoreticTopDepth(_sectionId);
             float curDepth = th;
 
             float startDepth = _ctrl.m_hstData.sectData[_sectionId].sourStartDepth;
-            float the = _ctrl.m_hstData.config.jobSetting.move / 1000f;
+            float step = _ctrl.m_hstData.config.jobSetting.move / 1000f;
 
             int row = 0;
             while (Convert.ToSingle(curDepth.ToString("f2")) < startDepth)
             {
-                curDepth = the * row + th;
-                if (ClickDeetph >= curDepth - the / 2 && ClickDeetph < curDepth + the / 2)
+                curDepth = step * row + th;
+                if (clickDepth >= curDepth - step / 2 && clickDepth < curDepth + step / 2)
                     return row;
                 row++;
             }
@@ -162,7 +162,7 @@ namespace ZenroRia.hstWave
                 tbDataTable.Columns[i].ReadOnly = true;
             }
 
-            float the = data.config.jobSetting.move;
+            float move = data.config.jobSetting.move;
             int npoints = data.sectData[0].points.Count;
             float destBottomDepth = data.sectData[0].points[npoints - 1].destDepth;
 
@@ -178,7 +178,7 @@ namespace ZenroRia.hstWave
             // 1.00. If th is already at or past startDepth no row is added.
             while (Convert.ToSingle(curDepth.ToString("f2")) < startDepth)
             {
-                curDepth = th + the / 1000f * row;
+                curDepth = th + move / 1000f * row;
 
                 tbDataTable.Rows.Add();
 
@@ -269,20 +269,20 @@ namespace ZenroRia.hstWave
         private void contextMenuStrip1_Opened(object sender, EventArgs e)
         {
             // Every item needs data; undo and redo also need a nonzero count.
-            Boolean bt = true;
+            Boolean isEnable = true;
             if (_ctrl == null || !_ctrl.m_hasData)
-                bt = false;
+                isEnable = false;
             else
-                bt = true;
+                isEnable = true;
 
-            tsmUndo.Enabled = bt;
-            tsmRedo.Enabled = bt;
-            tsmCopy.Enabled = bt;
-            tsmPaste.Enabled = bt;
-            tsmInsert.Enabled = bt;
-            tsmDel.Enabled = bt;
-            tsmClear.Enabled = bt;
-            tsmListView.Enabled = bt;
+            tsmUndo.Enabled = isEnable;
+            tsmRedo.Enabled = isEnable;
+            tsmCopy.Enabled = isEnable;
+            tsmPaste.Enabled = isEnable;
+            tsmInsert.Enabled = isEnable;
+            tsmDel.Enabled = isEnable;
+            tsmClear.Enabled = isEnable;
+            tsmListView.Enabled = isEnable;
 
             if (_ctrl == null)
                 return;
