@@ -59,10 +59,10 @@ namespace ZenroRia.hstWave
             //总s数
             float allSec = end - start;
 
-            float t2d = 15;
+            float bigTickLen = 15;
 
 
-            float div = 8;
+            float smallTickLen = 8;
 
             int bigDiv = 5;
 
@@ -150,7 +150,7 @@ namespace ZenroRia.hstWave
                                                              , sb1
                                                              , _rectText, sf);
 
-                                    graph.DrawLine(p1, left + width - t2d, pos_y, left + width, pos_y);
+                                    graph.DrawLine(p1, left + width - bigTickLen, pos_y, left + width, pos_y);
                                 }
                                 else
                                 {
@@ -158,7 +158,7 @@ namespace ZenroRia.hstWave
                                     // tick is never drawn over a labelled long one.
                                     if (tick % (1000 * each / bigDiv) == 0)
                                     {
-                                        graph.DrawLine(p1, left + width - div, pos_y, left + width, pos_y);
+                                        graph.DrawLine(p1, left + width - smallTickLen, pos_y, left + width, pos_y);
                                     }
                                 }
 
@@ -419,7 +419,7 @@ namespace ZenroRia.hstWave
 
             // Same layout as the Down case, but mirrored so the ticks rise from the bottom edge
             // and the labels sit above them.
-            if ((int)scaleDir == 0)
+            if (scaleDir == ylHstDs.eScaleDirect.eScaleDirectTop)
             {
                 float tmp = left;
 
@@ -442,7 +442,7 @@ namespace ZenroRia.hstWave
                     for (int i = 0; i < tmpStart; i++)
                     {
                         //左侧加小刻度线
-                        graph.DrawLine(p1, tmp, (float)height + top, tmp, (float)height - hightSmall + top);
+                        graph.DrawLine(p1, tmp, height + top, tmp, height - hightSmall + top);
                         tmp += (bigDiv * 1f / pixSmallCnt) * pixVolt;
                         start += (bigDiv * 1f / pixSmallCnt);
                     }
@@ -458,16 +458,16 @@ namespace ZenroRia.hstWave
                     if (i % pixSmallCnt == 0)
                     {
                         //左侧加大刻度线
-                        graph.DrawLine(p1, tmp, (float)height + top, tmp, (float)height - hights + top);
+                        graph.DrawLine(p1, tmp, height + top, tmp, height - hights + top);
                         graph.DrawString(string.Format("{0:F0}", start + upOrDown * i * (bigDiv * 1f / pixSmallCnt)),
                                                    font
                                                  , sb1
-                                                 , tmp, (float)height + top - hights - font.Size);
+                                                 , tmp, height + top - hights - font.Size);
                     }
                     else
                     {
                         //左侧加小刻度线
-                        graph.DrawLine(p1, tmp, (float)height + top, tmp, (float)height - hightSmall + top);
+                        graph.DrawLine(p1, tmp, height + top, tmp, height - hightSmall + top);
                     }
                     tmp += (bigDiv * 1f / pixSmallCnt) * pixVolt;
                 }
@@ -588,8 +588,8 @@ namespace ZenroRia.hstWave
                 {
                     // Too many divisions are reduced by rounding the spacing up. For example, 500
                     // px gives spacing 63 and 7 divisions.
-                    int tmp = (int)Math.Ceiling((double)(length / _bigMaxCnt));
-                    ret = (int)Math.Floor((double)(length / tmp));
+                    int spacing = (int)Math.Ceiling((double)(length / _bigMaxCnt));
+                    ret = (int)Math.Floor((double)(length / spacing));
                 }
             }
             else
@@ -612,17 +612,17 @@ namespace ZenroRia.hstWave
         /// <summary>
         /// 获取小刻度数量
         /// </summary>
-        /// <param name="bigDiv"></param>
+        /// <param name="pixBig"></param>
         /// <returns></returns>
-        int getSmallCnt(int bigDiv)
+        int getSmallCnt(int pixBig)
         {
             int ret = 0;
             // This uses integer division of the major-division pixels by _smallPixel. It gives 5
             // when 5 to 10 minor ticks would fit, 10 when more would fit, and otherwise the number
             // that fits.
-            if (bigDiv / _smallPixel >= _smallMinCnt)
+            if (pixBig / _smallPixel >= _smallMinCnt)
             {
-                if (bigDiv / _smallPixel <= _smallMaxCnt)
+                if (pixBig / _smallPixel <= _smallMaxCnt)
                 {
                     ret = _smallMinCnt;
                 }
@@ -633,7 +633,7 @@ namespace ZenroRia.hstWave
             }
             else
             {
-                ret = bigDiv / _smallPixel;
+                ret = pixBig / _smallPixel;
             }
             return ret;
         }
@@ -714,13 +714,13 @@ namespace ZenroRia.hstWave
             // For example, a height of 900 gives a drawHeight of 300. Each box is 200 high with a
             // 100 gap, the first box starts 50 down, and the stack ends 850 down, so it fits
             // inside rect.
-            float drawWIdth = width * 2f / 3;
+            float drawWidth = width * 2f / 3;
             float drawHeight = height / 3;
 
-            float perWidth = drawWIdth / 4;
+            float perWidth = drawWidth / 4;
             float perHeight = drawHeight / 6;
 
-            float rectWidth = drawWIdth;
+            float rectWidth = drawWidth;
             float rectHeight = drawHeight * 2 / 3;
             float rectDiv = drawHeight / 3;
 
