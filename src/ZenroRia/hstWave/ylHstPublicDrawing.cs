@@ -222,7 +222,7 @@ namespace ZenroRia.hstWave
                 upOrDown = -1;
             }
 
-            float tmp = left;//光标动态左侧
+            float tickPos = left;//光标动态左侧
 
             Pen p1 = new Pen(penColor, 1);
             SolidBrush sb1 = new SolidBrush(Color.Black);
@@ -231,50 +231,50 @@ namespace ZenroRia.hstWave
 
             graph.DrawLine(p1, left, top, left + width, top);
 
-            int tmpStart = 0;
+            int leadTicks = 0;
             // When start lies past the first fifth of a unit, the minor ticks before the first
-            // whole-unit label are drawn separately. tmpStart counts them.
+            // whole-unit label are drawn separately. leadTicks counts them.
             if (startVolt % 1 > 0.2)
             {
                 float startCalcOffset = (float)Math.Round(startVolt % 1, 2);
-                tmp += (float)(((startCalcOffset % 0.2) / 0.2) * pixVoltLen);
+                tickPos += (float)(((startCalcOffset % 0.2) / 0.2) * pixVoltLen);
 
-                tmpStart = (int)((startVolt % 1) / 0.2);
+                leadTicks = (int)((startVolt % 1) / 0.2);
 
                 if (upOrDown == 1)
                 {
-                    tmpStart = 5 - tmpStart - 1;
+                    leadTicks = 5 - leadTicks - 1;
                 }
 
-                for (int i = 0; i < tmpStart; i++)
+                for (int i = 0; i < leadTicks; i++)
                 {
-                    graph.DrawLine(p1, tmp, top, tmp, top + hightSmall);
-                    tmp += pixVoltLen;
+                    graph.DrawLine(p1, tickPos, top, tickPos, top + hightSmall);
+                    tickPos += pixVoltLen;
                     startVolt += i / 5.0f * upOrDown;
                 }
             }
             else
             {
-                tmp += (startVolt % 1) / 0.2f * pixVoltLen;
+                tickPos += (startVolt % 1) / 0.2f * pixVoltLen;
             }
 
-            // The first loop already drew tmpStart steps, so they are taken off the total number
+            // The first loop already drew leadTicks steps, so they are taken off the total number
             // of fifth-unit steps.
-            for (int i = 0; i < (allVolt * 5) - tmpStart; i++)
+            for (int i = 0; i < (allVolt * 5) - leadTicks; i++)
             {
                 if (i % 5 == 0)
                 {
-                    graph.DrawLine(p1, tmp, top, tmp, hights + top);
+                    graph.DrawLine(p1, tickPos, top, tickPos, hights + top);
                     graph.DrawString(string.Format("{0:F0}", startVolt + (upOrDown * i) / 5f),
                                                font
                                              , sb1
-                                             , tmp, top + hights);
+                                             , tickPos, top + hights);
                 }
                 else
                 {
-                    graph.DrawLine(p1, tmp, top, tmp, hightSmall + top);
+                    graph.DrawLine(p1, tickPos, top, tickPos, hightSmall + top);
                 }
-                tmp += pixVoltLen;
+                tickPos += pixVoltLen;
             }
 
             graph.DrawString(unit,
@@ -358,57 +358,57 @@ namespace ZenroRia.hstWave
 
             if (scaleDir == ylHstDs.eScaleDirect.eScaleDirectDown)
             {
-                float tmp = left;
+                float tickPos = left;
 
                 graph.DrawLine(p1, left, top, left + width, top);
 
-                int tmpStart = 0;
+                int leadTicks = 0;
                 // If start is past the first minor step inside a major division, the leading minor
                 // ticks up to the next major tick are drawn first. start is advanced alongside
                 // them so the labels that follow carry the right values.
                 if (Math.Abs(start % bigDiv) > bigDiv * 1d / pixSmallCnt)
                 {
                     float startCalcOffset = Math.Abs((float)Math.Round(start % bigDiv, 2));
-                    tmp += (float)(((startCalcOffset % (bigDiv * 1d / pixSmallCnt)) * pixVolt));
+                    tickPos += (float)(((startCalcOffset % (bigDiv * 1d / pixSmallCnt)) * pixVolt));
 
                     start += startCalcOffset % (bigDiv * 1f / pixSmallCnt);
-                    tmpStart = (int)(startCalcOffset / (bigDiv * 1d / pixSmallCnt));
+                    leadTicks = (int)(startCalcOffset / (bigDiv * 1d / pixSmallCnt));
 
                     if (upOrDown == 1)
                     {
-                        tmpStart = pixSmallCnt - tmpStart - 1;
+                        leadTicks = pixSmallCnt - leadTicks - 1;
                     }
 
-                    for (int i = 0; i < tmpStart; i++)
+                    for (int i = 0; i < leadTicks; i++)
                     {
-                        graph.DrawLine(p1, tmp, top, tmp, top + hightSmall);
-                        tmp += (bigDiv * 1f / pixSmallCnt) * pixVolt;
+                        graph.DrawLine(p1, tickPos, top, tickPos, top + hightSmall);
+                        tickPos += (bigDiv * 1f / pixSmallCnt) * pixVolt;
                         start += (bigDiv * 1f / pixSmallCnt);
                     }
                 }
                 else
                 {
-                    tmp += (start % bigDiv) * pixVolt;
+                    tickPos += (start % bigDiv) * pixVolt;
                     start += Math.Abs((float)Math.Round(start % bigDiv, 2)) % (bigDiv * 1f / pixSmallCnt);
                 }
 
                 // The tick count is divisions times minor steps, less the leading ticks already
                 // drawn.
-                for (int i = 0; i < (allVolt / bigDiv) * pixSmallCnt - tmpStart; i++)
+                for (int i = 0; i < (allVolt / bigDiv) * pixSmallCnt - leadTicks; i++)
                 {
                     if (i % pixSmallCnt == 0)
                     {
-                        graph.DrawLine(p1, tmp, top, tmp, hights + top);
+                        graph.DrawLine(p1, tickPos, top, tickPos, hights + top);
                         graph.DrawString(string.Format("{0:F0}", start + upOrDown * i * (bigDiv * 1f / pixSmallCnt)),
                                                    font
                                                  , sb1
-                                                 , tmp, top + hights);
+                                                 , tickPos, top + hights);
                     }
                     else
                     {
-                        graph.DrawLine(p1, tmp, top, tmp, hightSmall + top);
+                        graph.DrawLine(p1, tickPos, top, tickPos, hightSmall + top);
                     }
-                    tmp += (bigDiv * 1f / pixSmallCnt) * pixVolt;
+                    tickPos += (bigDiv * 1f / pixSmallCnt) * pixVolt;
                 }
 
                 graph.DrawString(unit,
@@ -421,55 +421,55 @@ namespace ZenroRia.hstWave
             // and the labels sit above them.
             if (scaleDir == ylHstDs.eScaleDirect.eScaleDirectTop)
             {
-                float tmp = left;
+                float tickPos = left;
 
                 graph.DrawLine(p1, left, top + height, left + width, top + height);
 
-                int tmpStart = 0;
+                int leadTicks = 0;
                 if (start % bigDiv > bigDiv * 1d / pixSmallCnt)
                 {
                     float startCalcOffset = Math.Abs((float)Math.Round(start % bigDiv, 2));
-                    tmp += (float)(((startCalcOffset % (bigDiv * 1d / pixSmallCnt)) * pixVolt));
+                    tickPos += (float)(((startCalcOffset % (bigDiv * 1d / pixSmallCnt)) * pixVolt));
 
                     start += startCalcOffset % (bigDiv * 1f / pixSmallCnt);
-                    tmpStart = (int)(startCalcOffset / (bigDiv * 1d / pixSmallCnt));
+                    leadTicks = (int)(startCalcOffset / (bigDiv * 1d / pixSmallCnt));
 
                     if (upOrDown == 1)
                     {
-                        tmpStart = pixSmallCnt - tmpStart - 1;
+                        leadTicks = pixSmallCnt - leadTicks - 1;
                     }
 
-                    for (int i = 0; i < tmpStart; i++)
+                    for (int i = 0; i < leadTicks; i++)
                     {
                         //左侧加小刻度线
-                        graph.DrawLine(p1, tmp, height + top, tmp, height - hightSmall + top);
-                        tmp += (bigDiv * 1f / pixSmallCnt) * pixVolt;
+                        graph.DrawLine(p1, tickPos, height + top, tickPos, height - hightSmall + top);
+                        tickPos += (bigDiv * 1f / pixSmallCnt) * pixVolt;
                         start += (bigDiv * 1f / pixSmallCnt);
                     }
                 }
                 else
                 {
-                    tmp += (start % bigDiv) * pixVolt;
+                    tickPos += (start % bigDiv) * pixVolt;
                     start += Math.Abs((float)Math.Round(start % bigDiv, 2)) % (bigDiv * 1f / pixSmallCnt);
                 }
 
-                for (int i = 0; i < (allVolt / bigDiv) * pixSmallCnt - tmpStart; i++)
+                for (int i = 0; i < (allVolt / bigDiv) * pixSmallCnt - leadTicks; i++)
                 {
                     if (i % pixSmallCnt == 0)
                     {
                         //左侧加大刻度线
-                        graph.DrawLine(p1, tmp, height + top, tmp, height - hights + top);
+                        graph.DrawLine(p1, tickPos, height + top, tickPos, height - hights + top);
                         graph.DrawString(string.Format("{0:F0}", start + upOrDown * i * (bigDiv * 1f / pixSmallCnt)),
                                                    font
                                                  , sb1
-                                                 , tmp, height + top - hights - font.Size);
+                                                 , tickPos, height + top - hights - font.Size);
                     }
                     else
                     {
                         //左侧加小刻度线
-                        graph.DrawLine(p1, tmp, height + top, tmp, height - hightSmall + top);
+                        graph.DrawLine(p1, tickPos, height + top, tickPos, height - hightSmall + top);
                     }
-                    tmp += (bigDiv * 1f / pixSmallCnt) * pixVolt;
+                    tickPos += (bigDiv * 1f / pixSmallCnt) * pixVolt;
                 }
 
                 graph.DrawString(unit,
@@ -482,57 +482,57 @@ namespace ZenroRia.hstWave
             // Vertical axis on the right edge of rect. Ticks point left and advance downward.
             if (scaleDir == ylHstDs.eScaleDirect.eScaleDirectLeft)
             {
-                float tmp = top;
+                float tickPos = top;
 
                 graph.DrawLine(p1, left + width, top, left + width, top + height);
 
-                int tmpStart = 0;
+                int leadTicks = 0;
                 if (start % bigDiv > bigDiv * 1d / pixSmallCnt)
                 {
                     float startCalcOffset = (float)Math.Round(start % bigDiv, 2);
-                    tmp += (float)(((startCalcOffset % (bigDiv * 1d / pixSmallCnt)) * pixVolt));
+                    tickPos += (float)(((startCalcOffset % (bigDiv * 1d / pixSmallCnt)) * pixVolt));
                     start += upOrDown * (float)(startCalcOffset % (bigDiv * 1d / pixSmallCnt));
 
-                    tmpStart = (int)(startCalcOffset / (bigDiv * 1d / pixSmallCnt));
+                    leadTicks = (int)(startCalcOffset / (bigDiv * 1d / pixSmallCnt));
 
                     if (upOrDown == 1)
                     {
-                        tmpStart = pixSmallCnt - tmpStart - 1;
+                        leadTicks = pixSmallCnt - leadTicks - 1;
                     }
 
-                    for (int i = 0; i < tmpStart; i++)
+                    for (int i = 0; i < leadTicks; i++)
                     {
-                        graph.DrawLine(p1, left + width, tmp, left + width - hightSmall, tmp);
-                        tmp += (bigDiv * 1f / pixSmallCnt) * pixVolt;
+                        graph.DrawLine(p1, left + width, tickPos, left + width - hightSmall, tickPos);
+                        tickPos += (bigDiv * 1f / pixSmallCnt) * pixVolt;
                         start += upOrDown * (bigDiv * 1f / pixSmallCnt);
                     }
                 }
                 else
                 {
-                    tmp += (start % bigDiv) * pixVolt;
+                    tickPos += (start % bigDiv) * pixVolt;
                     start += upOrDown * (start % bigDiv);
                 }
 
-                // start has moved along with tmp, so labels are counted from the value at the
+                // start has moved along with tickPos, so labels are counted from the value at the
                 // first major tick; rounding clears the float drift of the steps.
                 start = (float)Math.Round(start, 2);
 
-                for (int i = 0; i < (allVolt / bigDiv) * pixSmallCnt - tmpStart; i++)
+                for (int i = 0; i < (allVolt / bigDiv) * pixSmallCnt - leadTicks; i++)
                 {
                     if (i % pixSmallCnt == 0)
                     {
-                        graph.DrawLine(p1, left + width, tmp, left + width - hights, tmp);
+                        graph.DrawLine(p1, left + width, tickPos, left + width - hights, tickPos);
                         graph.DrawString(string.Format("{0:F0}", start + upOrDown * i * (bigDiv * 1f / pixSmallCnt)),
                                                    font
                                                  , sb1
-                                                 , left + width - 3 * font.Size, tmp);
+                                                 , left + width - 3 * font.Size, tickPos);
                     }
                     else
                     {
-                        graph.DrawLine(p1, left + width, tmp, left + width - hightSmall, tmp);
+                        graph.DrawLine(p1, left + width, tickPos, left + width - hightSmall, tickPos);
                     }
 
-                    tmp += (bigDiv * 1f / pixSmallCnt) * pixVolt;
+                    tickPos += (bigDiv * 1f / pixSmallCnt) * pixVolt;
                 }
             }
 
