@@ -485,8 +485,8 @@ namespace ZenroRia.hstWave
             using (SolidBrush fill = new SolidBrush(Color.WhiteSmoke)) grap.FillRectangle(fill, getCurSoilRect(1, _selectSoil[1]));
 
             //标尺设置及计算
-            int v0Cnt = _colCnt - 4;
-            float v0Width = width / v0Cnt;
+            int resultColCnt = _colCnt - 4;
+            float colWidth = width / resultColCnt;
 
             float showDepth = waveHeight / _scaleRatio * _ctrl.m_localCfg.OutputWigetProperties.waveScale / 1000;
             showDepth = _ctrl.formatDepth(showDepth, 0);
@@ -543,11 +543,11 @@ namespace ZenroRia.hstWave
 
             my_rect.Height = _rowHeight * 2;
             grap.DrawLine(pen, my_rect.Left, my_rect.Bottom, my_rect.Right, my_rect.Bottom);
-            my_rect.Width = (int)v0Width;
+            my_rect.Width = (int)colWidth;
             grap.DrawLine(pen, my_rect.Right, my_rect.Top, my_rect.Right, my_rect.Bottom);
             grap.DrawString("标尺（m）1：" + _ctrl.m_localCfg.OutputWigetProperties.waveScale, font, brush, my_rect, format);
             my_rect.X += my_rect.Width;
-            my_rect.Width = (int)(v0Width * 5);
+            my_rect.Width = (int)(colWidth * 5);
 
             my_rect.Height = _rowHeight;
             grap.DrawLine(pen, my_rect.Left, my_rect.Bottom, my_rect.Right, my_rect.Bottom);
@@ -564,17 +564,17 @@ namespace ZenroRia.hstWave
             // its scale row.
             my_rect.Y -= _rowHeight;
             my_rect.X += my_rect.Width;
-            my_rect.Width = (int)v0Width;
+            my_rect.Width = (int)colWidth;
             my_rect.Height = _rowHeight * 2;
             grap.DrawLine(pen, my_rect.Right, my_rect.Top, my_rect.Right, my_rect.Bottom);
             grap.DrawString("深度(m)", font, brush, my_rect, format);
 
             my_rect.X += my_rect.Width;
-            my_rect.Width = (int)v0Width;
+            my_rect.Width = (int)colWidth;
             my_rect.Height = _rowHeight * 2;
             // A divider is drawn only if another column fits before the panel edge. The last
             // column uses the outer border instead.
-            if (my_rect.Right+(int)v0Width<=rect.Right)
+            if (my_rect.Right+(int)colWidth<=rect.Right)
             {
                 grap.DrawLine(pen, my_rect.Right, my_rect.Top, my_rect.Right, my_rect.Bottom);  
             }
@@ -590,11 +590,11 @@ namespace ZenroRia.hstWave
                     if (_ctrl.m_localCfg.OutputWigetProperties.eShowCapacity1)
                     {
                         my_rect.X += my_rect.Width;
-                        my_rect.Width = (int)v0Width;
+                        my_rect.Width = (int)colWidth;
                         my_rect.Height = _rowHeight * 2;
                         grap.DrawString("换算容量(kg/m3)", font, brush, my_rect, format);
 
-                        if (my_rect.Right+ (int)v0Width <= rect.Right)
+                        if (my_rect.Right+ (int)colWidth <= rect.Right)
                         {
                             grap.DrawLine(pen, my_rect.Right, my_rect.Top, my_rect.Right, my_rect.Bottom);
                         }
@@ -605,11 +605,11 @@ namespace ZenroRia.hstWave
                     if (_ctrl.m_localCfg.OutputWigetProperties.eShowSSpeed)
                     {
                         my_rect.X += my_rect.Width;
-                        my_rect.Width = (int)v0Width;
+                        my_rect.Width = (int)colWidth;
                         my_rect.Height = _rowHeight * 2;
                         grap.DrawString("动泊松比Ud", font, brush, my_rect, format);
 
-                        if (my_rect.Right + (int)v0Width <= rect.Right)
+                        if (my_rect.Right + (int)colWidth <= rect.Right)
                         {
                             grap.DrawLine(pen, my_rect.Right, my_rect.Top, my_rect.Right, my_rect.Bottom);
                         }
@@ -620,11 +620,11 @@ namespace ZenroRia.hstWave
                     if (_ctrl.m_localCfg.OutputWigetProperties.eShowCapacity1 && _ctrl.m_localCfg.OutputWigetProperties.eShowSSpeed)
                     {
                         my_rect.X += my_rect.Width;
-                        my_rect.Width = (int)v0Width;
+                        my_rect.Width = (int)colWidth;
                         my_rect.Height = _rowHeight * 2;
                         grap.DrawString("动弹模量Ed（GPa）", font, brush, my_rect, format);
 
-                        if (my_rect.Right + (int)v0Width <= rect.Right)
+                        if (my_rect.Right + (int)colWidth <= rect.Right)
                         {
                             grap.DrawLine(pen, my_rect.Right, my_rect.Top, my_rect.Right, my_rect.Bottom);
                         }
@@ -633,11 +633,11 @@ namespace ZenroRia.hstWave
                     if (_ctrl.m_localCfg.OutputWigetProperties.eShowRockSpeed1)
                     {
                         my_rect.X += my_rect.Width;
-                        my_rect.Width = (int)v0Width;
+                        my_rect.Width = (int)colWidth;
                         my_rect.Height = _rowHeight * 2;
                         grap.DrawString("完整性指数KV", font, brush, my_rect, format);
 
-                        if (my_rect.Right + (int)v0Width <= rect.Right)
+                        if (my_rect.Right + (int)colWidth <= rect.Right)
                         {
                             grap.DrawLine(pen, my_rect.Right, my_rect.Top, my_rect.Right, my_rect.Bottom);
                         }
@@ -649,11 +649,11 @@ namespace ZenroRia.hstWave
                     if (_ctrl.m_localCfg.OutputWigetProperties.eShowCapacity2)
                     {
                         my_rect.X += my_rect.Width;
-                        my_rect.Width = (int)v0Width;
+                        my_rect.Width = (int)colWidth;
                         my_rect.Height = _rowHeight * 2;
                         grap.DrawString("换算容量(kg/m3)", font, brush, my_rect, format);
 
-                        if (my_rect.Right + (int)v0Width <= rect.Right)
+                        if (my_rect.Right + (int)colWidth <= rect.Right)
                         {
                             grap.DrawLine(pen, my_rect.Right, my_rect.Top, my_rect.Right, my_rect.Bottom); 
                         }
@@ -662,11 +662,11 @@ namespace ZenroRia.hstWave
                     if (_ctrl.m_localCfg.OutputWigetProperties.eShowPoissonRatio)
                     {
                         my_rect.X += my_rect.Width;
-                        my_rect.Width = (int)v0Width;
+                        my_rect.Width = (int)colWidth;
                         my_rect.Height = _rowHeight * 2;
                         grap.DrawString("动泊松比Ud", font, brush, my_rect, format);
 
-                        if (my_rect.Right + (int)v0Width <= rect.Right)
+                        if (my_rect.Right + (int)colWidth <= rect.Right)
                         {
                             grap.DrawLine(pen, my_rect.Right, my_rect.Top, my_rect.Right, my_rect.Bottom); 
                         }
@@ -675,11 +675,11 @@ namespace ZenroRia.hstWave
                     if (_ctrl.m_localCfg.OutputWigetProperties.eShowCapacity2 && _ctrl.m_localCfg.OutputWigetProperties.eShowPoissonRatio)
                     {
                         my_rect.X += my_rect.Width;
-                        my_rect.Width = (int)v0Width;
+                        my_rect.Width = (int)colWidth;
                         my_rect.Height = _rowHeight * 2;
                         grap.DrawString("动弹模量Ed（GPa）", font, brush, my_rect, format);
 
-                        if (my_rect.Right + (int)v0Width <= rect.Right)
+                        if (my_rect.Right + (int)colWidth <= rect.Right)
                         {
                             grap.DrawLine(pen, my_rect.Right, my_rect.Top, my_rect.Right, my_rect.Bottom); 
                         }
@@ -688,11 +688,11 @@ namespace ZenroRia.hstWave
                     if (_ctrl.m_localCfg.OutputWigetProperties.eShowRockSpeed2)
                     {
                         my_rect.X += my_rect.Width;
-                        my_rect.Width = (int)v0Width;
+                        my_rect.Width = (int)colWidth;
                         my_rect.Height = _rowHeight * 2;
                         grap.DrawString("完整性指数KV", font, brush, my_rect, format);
 
-                        if (my_rect.Right + (int)v0Width <= rect.Right)
+                        if (my_rect.Right + (int)colWidth <= rect.Right)
                         {
                             grap.DrawLine(pen, my_rect.Right, my_rect.Top, my_rect.Right, my_rect.Bottom); 
                         }
@@ -703,7 +703,7 @@ namespace ZenroRia.hstWave
 	        {
                 my_rect.X += my_rect.Width;
                 // One text column spans _colCnt - 12 = 4 column widths.
-                my_rect.Width = (int)(v0Width*(_colCnt-12));
+                my_rect.Width = (int)(colWidth*(_colCnt-12));
                 my_rect.Height = _rowHeight * 2;
                 grap.DrawString("声波解释", font, brush, my_rect, format);
 
@@ -712,7 +712,7 @@ namespace ZenroRia.hstWave
 
             my_rect.Y += _rowHeight * 2;
             my_rect.X = (int)left;
-            my_rect.Width = (int)v0Width;
+            my_rect.Width = (int)colWidth;
             my_rect.Height = (int)waveHeight;
             grap.DrawLine(pen, my_rect.Right, my_rect.Top, my_rect.Right, my_rect.Bottom);
             pDrawing.drawHScale(grap, my_rect, _moveDepth, _moveDepth + showDepth, Color.Black);
@@ -744,7 +744,7 @@ namespace ZenroRia.hstWave
                 ylHstCAlgorithm.CurveSmooth(ref V2);
             }
             my_rect.X += my_rect.Width;
-            my_rect.Width = (int)(v0Width * 5);
+            my_rect.Width = (int)(colWidth * 5);
             my_rect.Height = (int)waveHeight;
             grap.DrawLine(pen, my_rect.Right, my_rect.Top, my_rect.Right, my_rect.Bottom);
 
@@ -758,13 +758,13 @@ namespace ZenroRia.hstWave
                     V2, Dp, _ctrl.m_localCfg.ColorAndFont.TColor13);
 
             my_rect.X += my_rect.Width;
-            my_rect.Width = (int)v0Width;
+            my_rect.Width = (int)colWidth;
             my_rect.Height = (int)waveHeight;
             grap.DrawLine(pen, my_rect.Right, my_rect.Top, my_rect.Right, my_rect.Bottom);
 
 
             my_rect.X += my_rect.Width;
-            my_rect.Width = (int)v0Width;
+            my_rect.Width = (int)colWidth;
             my_rect.Height = (int)waveHeight;
             grap.DrawLine(pen, my_rect.Right, my_rect.Top, my_rect.Right, my_rect.Bottom);
 
@@ -776,7 +776,7 @@ namespace ZenroRia.hstWave
                 for (int i = 0; i < _colCnt-12-1; i++)
                 {
                     my_rect.X += my_rect.Width;
-                    my_rect.Width = (int)v0Width;
+                    my_rect.Width = (int)colWidth;
                     my_rect.Height = (int)waveHeight;
                     grap.DrawLine(pen, my_rect.Right, my_rect.Top, my_rect.Right, my_rect.Bottom);
                 }
@@ -784,7 +784,7 @@ namespace ZenroRia.hstWave
 
 
             my_rect.X += my_rect.Width;
-            my_rect.Width = (int)v0Width;
+            my_rect.Width = (int)colWidth;
             my_rect.Height = (int)waveHeight;
 
             List<ylHstDs.CHstResultSoilLayer> soilLayers = ylHstCAlgorithm.Clone<List<ylHstDs.CHstResultSoilLayer>>(_ctrl.m_hstData.hstResultSoilLayer);
@@ -798,8 +798,8 @@ namespace ZenroRia.hstWave
                 if (soilLayers[i].endDepth >= _moveDepth && soilLayers[i].startDepth <= _moveDepth + _showDepth)
                 {
                     //深度岩性
-                    my_rect.X = (int)(left+v0Width*6);
-                    my_rect.Width = (int)(width - 6 * v0Width);
+                    my_rect.X = (int)(left+colWidth*6);
+                    my_rect.Width = (int)(width - 6 * colWidth);
                     my_rect.Height =
                         (int)((Math.Min(_moveDepth + _showDepth, soilLayers[i].endDepth)-Math.Max(_moveDepth, soilLayers[i].startDepth))*soilScaleRatio);
 
@@ -808,11 +808,11 @@ namespace ZenroRia.hstWave
                         grap.DrawLine(pen, my_rect.Left, my_rect.Bottom, my_rect.Right, my_rect.Bottom);
                     }
                     
-                    my_rect.Width = (int)v0Width;
+                    my_rect.Width = (int)colWidth;
                     grap.DrawString(soilLayers[i].endDepth.ToString("f2"), font, brush, my_rect, format);
 
                     my_rect.X += my_rect.Width;
-                    my_rect.Width = (int)v0Width;
+                    my_rect.Width = (int)colWidth;
                     grap.DrawString(soilLayers[i].pSpeed.ToString("f2"), font, brush, my_rect, format);
 
 
@@ -824,21 +824,21 @@ namespace ZenroRia.hstWave
                             if (_ctrl.m_localCfg.OutputWigetProperties.eShowCapacity1)
                             {
                                 my_rect.X += my_rect.Width;
-                                my_rect.Width = (int)v0Width;
+                                my_rect.Width = (int)colWidth;
                                 grap.DrawString(soilLayers[i].capacity.ToString("f2"), font, brush, my_rect, format);
                             }
 
                             if (_ctrl.m_localCfg.OutputWigetProperties.eShowSSpeed)
                             {
                                 my_rect.X += my_rect.Width;
-                                my_rect.Width = (int)v0Width;
+                                my_rect.Width = (int)colWidth;
                                 grap.DrawString(soilLayers[i].poissonRatio.ToString("f2"), font, brush, my_rect, format);
                             }
 
                             if (_ctrl.m_localCfg.OutputWigetProperties.eShowCapacity1 && _ctrl.m_localCfg.OutputWigetProperties.eShowSSpeed)
                             {
                                 my_rect.X += my_rect.Width;
-                                my_rect.Width = (int)v0Width;
+                                my_rect.Width = (int)colWidth;
                                 grap.DrawString(ylHstCAlgorithm.calEd(soilLayers[i].poissonRatio, soilLayers[i].capacity,
                                     soilLayers[i].pSpeed).ToString("f2"), font, brush, my_rect, format);
                             }
@@ -846,7 +846,7 @@ namespace ZenroRia.hstWave
                             if (_ctrl.m_localCfg.OutputWigetProperties.eShowRockSpeed1)
                             {
                                 my_rect.X += my_rect.Width;
-                                my_rect.Width = (int)v0Width;
+                                my_rect.Width = (int)colWidth;
                                 // KV = (Vp / rock speed)², left blank when the rock speed is about
                                 // zero. Example: 3.0 and 4.0 give 0.5625, shown as "0.56".
                                 if (soilLayers[i].rockSpeed>0.00001)
@@ -860,21 +860,21 @@ namespace ZenroRia.hstWave
                             if (_ctrl.m_localCfg.OutputWigetProperties.eShowCapacity2)
                             {
                                 my_rect.X += my_rect.Width;
-                                my_rect.Width = (int)v0Width;
+                                my_rect.Width = (int)colWidth;
                                 grap.DrawString(soilLayers[i].capacity.ToString("f2"), font, brush, my_rect, format);
                             }
 
                             if (_ctrl.m_localCfg.OutputWigetProperties.eShowPoissonRatio)
                             {
                                 my_rect.X += my_rect.Width;
-                                my_rect.Width = (int)v0Width;
+                                my_rect.Width = (int)colWidth;
                                 grap.DrawString(soilLayers[i].poissonRatio.ToString("f2"), font, brush, my_rect, format);
                             }
 
                             if (_ctrl.m_localCfg.OutputWigetProperties.eShowPoissonRatio && _ctrl.m_localCfg.OutputWigetProperties.eShowCapacity2)
                             {
                                 my_rect.X += my_rect.Width;
-                                my_rect.Width = (int)v0Width;
+                                my_rect.Width = (int)colWidth;
                                 grap.DrawString(ylHstCAlgorithm.calEd(soilLayers[i].poissonRatio, soilLayers[i].capacity,
                                     soilLayers[i].pSpeed).ToString("f2"), font, brush, my_rect, format);
                             }
@@ -882,7 +882,7 @@ namespace ZenroRia.hstWave
                             if (_ctrl.m_localCfg.OutputWigetProperties.eShowRockSpeed2)
                             {
                                 my_rect.X += my_rect.Width;
-                                my_rect.Width = (int)v0Width;
+                                my_rect.Width = (int)colWidth;
 
                                 if (soilLayers[i].rockSpeed>0.00001)
 	                            {
@@ -895,7 +895,7 @@ namespace ZenroRia.hstWave
                     {
                         // Mode 2 shows the layer's interpretation text across the 4-column cell.
                         my_rect.X += my_rect.Width;
-                        my_rect.Width = (int)(v0Width*(_colCnt-12));
+                        my_rect.Width = (int)(colWidth*(_colCnt-12));
                         grap.DrawString(soilLayers[i].waveExplain, font, brush, my_rect, format);
                     }
                     my_rect.Y += my_rect.Height;
