@@ -125,7 +125,7 @@ namespace ZenroRia.hstWave
             _ctrl.alreadyUndoEvent += new lanveVexCCtrl.alreadyUndoEventEventHandler(alreadyUndo);
             _ctrl.alreadyRedoEvent += new lanveVexCCtrl.alreadyRedoEventEventHandler(alreadyRedo);
             _ctrl.adjFirstTimeEvent += new lanveVexCCtrl.adjFirstTimeEventHandler(adjFirstTime);
-            _ctrl.refreshUIEvent += new lanveVexCCtrl.refreshUIEventHandler(refrushUI);
+            _ctrl.refreshUIEvent += new lanveVexCCtrl.refreshUIEventHandler(refreshUI);
         }
 
         private void updateDepth(object sender, lanveVexCCtrl.updateDepthEventArgs e)
@@ -179,7 +179,7 @@ namespace ZenroRia.hstWave
             repaint();
         }
 
-        private void refrushUI(object sender, lanveVexCCtrl.refreshUIEventArgs e)
+        private void refreshUI(object sender, lanveVexCCtrl.refreshUIEventArgs e)
         {
             repaint();
         }

@@ -67,7 +67,7 @@ namespace ZenroRia.hstWave
             _ctrl.alreadyUndoEvent += alreadyUndo;
             _ctrl.alreadyRedoEvent += alreadyRedo;
             _ctrl.adjFirstTimeEvent += adjFirstTime;
-            _ctrl.refreshUIEvent += refrushUI;
+            _ctrl.refreshUIEvent += refreshUI;
         }
         //observer event handlers
         void updateDepth(object sender, lanveVexCCtrl.updateDepthEventArgs e)
@@ -98,7 +98,7 @@ namespace ZenroRia.hstWave
         {
             repaint();
         }
-        void refrushUI(object sender, lanveVexCCtrl.refreshUIEventArgs e)
+        void refreshUI(object sender, lanveVexCCtrl.refreshUIEventArgs e)
         {
             repaint();
         }

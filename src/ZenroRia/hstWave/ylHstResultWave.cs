@@ -51,7 +51,7 @@ namespace ZenroRia.hstWave
             _ctrl.alreadyUndoEvent += new lanveVexCCtrl.alreadyUndoEventEventHandler(alreadyUndo);
             _ctrl.alreadyRedoEvent += new lanveVexCCtrl.alreadyRedoEventEventHandler(alreadyRedo);
             _ctrl.adjFirstTimeEvent += new lanveVexCCtrl.adjFirstTimeEventHandler(adjFirstTime);
-            _ctrl.refreshUIEvent += new lanveVexCCtrl.refreshUIEventHandler(refrushUI);
+            _ctrl.refreshUIEvent += new lanveVexCCtrl.refreshUIEventHandler(refreshUI);
             _ctrl.updateResultWigetEvent += new lanveVexCCtrl.updateResultWigetEventHandler(updateResultWiget);
         }
         /// <summary>
@@ -88,7 +88,7 @@ namespace ZenroRia.hstWave
             Refresh();
         }
 
-        private void refrushUI(object sender, lanveVexCCtrl.refreshUIEventArgs e)
+        private void refreshUI(object sender, lanveVexCCtrl.refreshUIEventArgs e)
         {
             Refresh();
         }
