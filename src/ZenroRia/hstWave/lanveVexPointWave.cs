@@ -248,16 +248,16 @@ namespace ZenroRia.hstWave
             }
 
             // Channel 0 uses the 12 settings and colours, channel 1 the 13 ones.
-            float ch12Factor = localCfg.PointWigetProperties.fCH12ValAmpMultiple;
-            float ch12HExpand = localCfg.PointWigetProperties.fCH12HExpandMultiple;
-            Color CH1PenColor = localCfg.ColorAndFont.wave12Color;
-            Color ch1JudgePenColor = localCfg.ColorAndFont.TColor12;
+            float ampFactor = localCfg.PointWigetProperties.fCH12ValAmpMultiple;
+            float hExpand = localCfg.PointWigetProperties.fCH12HExpandMultiple;
+            Color wavePenColor = localCfg.ColorAndFont.wave12Color;
+            Color judgePenColor = localCfg.ColorAndFont.TColor12;
             if (index == 1)
             {
-                ch12Factor = localCfg.PointWigetProperties.fCH13ValAmpMultiple;
-                ch12HExpand = localCfg.PointWigetProperties.fCH13HExpandMultiple;
-                CH1PenColor = localCfg.ColorAndFont.wave13Color;
-                ch1JudgePenColor = localCfg.ColorAndFont.TColor13;
+                ampFactor = localCfg.PointWigetProperties.fCH13ValAmpMultiple;
+                hExpand = localCfg.PointWigetProperties.fCH13HExpandMultiple;
+                wavePenColor = localCfg.ColorAndFont.wave13Color;
+                judgePenColor = localCfg.ColorAndFont.TColor13;
             }
             float rectX = _waveRectangle[index].X;
             float rectY = _waveRectangle[index].Y;
@@ -279,12 +279,12 @@ namespace ZenroRia.hstWave
             if (showType == WelteRel.lanveVexCConfig.CPointWigetProperties.eShowType.eShowTypeWave)
             {
                 //绘制判限线
-                drawZeroLineAndJudgeLiminalVal(grap, rectRange, _ctrl.m_localCfg.PointWigetProperties.fJudgeLiminalVal, ch12Factor);
+                drawZeroLineAndJudgeLiminalVal(grap, rectRange, _ctrl.m_localCfg.PointWigetProperties.fJudgeLiminalVal, ampFactor);
                 //绘制垂直标尺
                 drawVScale(grap, rectbottomRuler, delay, interval, sampleLength);
             }
             //显示波形信息
-            drawInfo(grap, rectRange, index, showType, CH1PenColor);
+            drawInfo(grap, rectRange, index, showType, wavePenColor);
             //绘制横向标尺
             drawHScale(grap, rectleftRuler);
 
@@ -293,14 +293,14 @@ namespace ZenroRia.hstWave
                 if (showType == WelteRel.lanveVexCConfig.CPointWigetProperties.eShowType.eShowTypeSpectrum)
                 {
                     //绘制频谱图
-                    drawWave(grap, rectRange, data.sectData[index].points[idx].freqData, interval, sampleLength, CH1PenColor, showType);
+                    drawWave(grap, rectRange, data.sectData[index].points[idx].freqData, interval, sampleLength, wavePenColor, showType);
                 }
                 else
                 {
                     //绘制波形
-                    drawWave(grap, rectRange, data.sectData[index].points[idx].data, interval, ch12Factor, CH1PenColor, showType);
+                    drawWave(grap, rectRange, data.sectData[index].points[idx].data, interval, ampFactor, wavePenColor, showType);
                     //绘制一致性判断
-                    drawJudge(grap, rectRange, data.sectData[index].points[idx].firstAmpTime, data.sectData[index].points[idx].firstTime, delay, interval, sampleLength, ch1JudgePenColor);
+                    drawJudge(grap, rectRange, data.sectData[index].points[idx].firstAmpTime, data.sectData[index].points[idx].firstTime, delay, interval, sampleLength, judgePenColor);
                 }
             }
             else
@@ -423,12 +423,12 @@ namespace ZenroRia.hstWave
         /// <param name="graph"></param>
         /// <param name="rect"></param>
         /// <param name="firstAmp"></param>
-        /// <param name="firstV"></param>
+        /// <param name="firstT"></param>
         /// <param name="delay"></param>
         /// <param name="interval"></param>
         /// <param name="sampleLength"></param>
         /// <param name="penColor"></param>
-        private void drawJudge(Graphics graph, RectangleF rect, float firstAmp, float firstV, float delay, float interval, int sampleLength, Color penColor)
+        private void drawJudge(Graphics graph, RectangleF rect, float firstAmp, float firstT, float delay, float interval, int sampleLength, Color penColor)
         {
             int w = (int)rect.Width;
             int h = (int)rect.Height;
@@ -438,12 +438,11 @@ namespace ZenroRia.hstWave
             float T;
             float A;
             float z = sampleLength * interval / w;
-            float dly = delay;
             // The stored time minus the delay, divided by microseconds per pixel, gives the line's
             // offset from the plot's left edge. For example, with z = 1, a first time of 150 µs
             // and a delay of 20 µs, the line is drawn 130 px in.
-            T = ((firstV - dly) / z);
-            A = ((firstAmp - dly) / z);
+            T = ((firstT - delay) / z);
+            A = ((firstAmp - delay) / z);
             if (_ctrl.m_localCfg.PointWigetProperties.visFirstT)
             {
                 graph.DrawLine(p, T + x, y, T + x, h + y);
@@ -657,7 +656,7 @@ namespace ZenroRia.hstWave
                             float t = delay;//从当前選中的水管，获取延时值
                             float len = sampleLength * interval;
                             float locX = x;
-                            float stdPxl = ((float)1/(float)wzoom);
+                            float stdPxl = 1 / wzoom;
                             float bottomRulerHeightHalf = 5;
                             int tenRulerCount = 5;
                             int viewInterval = 10;
@@ -837,17 +836,15 @@ namespace ZenroRia.hstWave
         /// <returns>波形首个幅值点时间（含延时）</returns>
         private float calFirstTime(int sectNo, int waveNo)
         {
-            int curWPWsectNo = sectNo;
-            int curWPWcarpetNo = waveNo;
-            float w = _waveRectangle[curWPWsectNo].Width - _leftRuleWidth;
+            float w = _waveRectangle[sectNo].Width - _leftRuleWidth;
             float dly = 0;
-            if (curWPWcarpetNo >= 0 && curWPWcarpetNo < _ctrl.m_hstData.sectData[curWPWsectNo].points.Count)
+            if (waveNo >= 0 && waveNo < _ctrl.m_hstData.sectData[sectNo].points.Count)
             {
-                dly = _ctrl.m_hstData.sectData[curWPWsectNo].points[curWPWcarpetNo].delay;
+                dly = _ctrl.m_hstData.sectData[sectNo].points[waveNo].delay;
             }
             else
             {
-                dly = _ctrl.m_hstData.config.jobSetting.sectInfo[curWPWsectNo].delay;
+                dly = _ctrl.m_hstData.config.jobSetting.sectInfo[sectNo].delay;
             }
             float interval = _ctrl.m_hstData.config.jobSetting.interval;
             int sampleLength = _ctrl.m_hstData.config.jobSetting.sampleLength;
@@ -857,7 +854,7 @@ namespace ZenroRia.hstWave
             // over a 400 px plot gives z = 1, so a cursor 120 px right of the plot's left edge
             // with a 20 µs delay returns 140 µs. The result depends on _mouseX, so that field must
             // hold the click position before this is called.
-            return (_mouseX - _waveRectangle[curWPWsectNo].X - _leftRuleWidth) * z + dly;
+            return (_mouseX - _waveRectangle[sectNo].X - _leftRuleWidth) * z + dly;
         }
     }
 }

@@ -106,12 +106,12 @@ namespace ZenroRia.hstWave
         private void tbCH13Zoom_Scroll(object sender, EventArgs e)
         {
             // Converts ticks back to a multiple for channel index 1: 3 gives 10^0.3, about 1.995.
-            _ctrl.adjPointWaveValAmp(1, (float)(Math.Pow(10.0, ((float)(tbCH13Zoom.Value)) / 10.0f)));
+            _ctrl.adjPointWaveValAmp(1, (float)(Math.Pow(10.0, tbCH13Zoom.Value / 10.0f)));
         }
 
         private void tbCH12Zoom_Scroll(object sender, EventArgs e)
         {
-            _ctrl.adjPointWaveValAmp(0, (float)(Math.Pow(10.0, ((float)(tbCH12Zoom.Value)) / 10.0f)));
+            _ctrl.adjPointWaveValAmp(0, (float)(Math.Pow(10.0, tbCH12Zoom.Value / 10.0f)));
         }
 
         private void contextMenuStrip1_Opening(object sender, System.ComponentModel.CancelEventArgs e)
@@ -152,22 +152,22 @@ namespace ZenroRia.hstWave
             float value = _ctrl.m_localCfg.PointWigetProperties.fCH12ValAmpMultiple;
             // Adds one tick without rounding to an integer: 2.0 gives 3.01 + 1, then 10^0.401,
             // about 2.52. Both channels move together.
-            value = 10.0f * (float)Math.Log10(value) + (float)1;
+            value = 10.0f * (float)Math.Log10(value) + 1;
             _ctrl.adjPointWaveValAmp(0, (float)(Math.Pow(10.0, value / 10)));
 
             value = _ctrl.m_localCfg.PointWigetProperties.fCH13ValAmpMultiple;
-            value = 10.0f * (float)Math.Log10(value) + (float)1;
+            value = 10.0f * (float)Math.Log10(value) + 1;
             _ctrl.adjPointWaveValAmp(1, (float)(Math.Pow(10.0, value / 10)));
         }
 
         private void tsmAmpCut_Click(object sender, EventArgs e)
         {
             float value = _ctrl.m_localCfg.PointWigetProperties.fCH12ValAmpMultiple;
-            value = 10.0f * (float)Math.Log10(value) - (float)1;
+            value = 10.0f * (float)Math.Log10(value) - 1;
             _ctrl.adjPointWaveValAmp(0, (float)(Math.Pow(10.0, value / 10)));
 
             value = _ctrl.m_localCfg.PointWigetProperties.fCH13ValAmpMultiple;
-            value = 10.0f * (float)Math.Log10(value) - (float)1;
+            value = 10.0f * (float)Math.Log10(value) - 1;
             _ctrl.adjPointWaveValAmp(1, (float)(Math.Pow(10.0, value / 10)));
         }
 
