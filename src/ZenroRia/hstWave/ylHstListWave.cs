@@ -276,7 +276,7 @@ namespace ZenroRia.hstWave
             waveHOff += measurePoint * perDepth; // waveOff保持前面的点数不变
             float interStride = move / 1000;
             float waveDStride = interStride* perDepth;
-            float test1, test2, Holdoff;
+            float gain, delay, Holdoff;
            
             Pen curPen = new Pen(waveColor, 0.1F);
             SolidBrush curBrush = new SolidBrush(localCfg.ColorAndFont.curPointBackColor);
@@ -304,10 +304,10 @@ namespace ZenroRia.hstWave
                     ylHstSectDataStructure curSdst = hstData.sectData[index];
                     CPstPointData curPoint = curSdst.points[pntIdx];
 
-                    test1 = curPoint.gain;
-                    test2 = curPoint.delay;
+                    gain = curPoint.gain;
+                    delay = curPoint.delay;
 
-                    Holdoff = test2;
+                    Holdoff = delay;
                     if (localCfg.ListWigetProperties.bDelayNormalized == true) {
                         // With delay normalization all first-arrival times share the section
                         // minimum, so they keep their relative delay.
@@ -315,7 +315,7 @@ namespace ZenroRia.hstWave
                     }
                     if (localCfg.ListWigetProperties.bGapNormalized == true) {
                         // Gap normalization divides by the point gain, so gain must be non-zero.
-                        waveDownMulti = localCfg.ListWigetProperties.iGapNormalizedVal / test1;
+                        waveDownMulti = localCfg.ListWigetProperties.iGapNormalizedVal / gain;
                     }
 
                     float stride = interval / perSample; // 用于增大idxLeftOff，得到idxRightOff
@@ -331,7 +331,7 @@ namespace ZenroRia.hstWave
                     if (localCfg.ListWigetProperties.bDelayNormalized == true) {
                         // Each trace starts at its own delay relative to the minimum, e.g. delay
                         // 30, minimum 10, interval 0.5 at 2 µs/px gives 10.25 px.
-                        idxRightOff = ((float)curPoint.delay - _delayMin + (float)interval) / perSample;// 滞后计算
+                        idxRightOff = (curPoint.delay - _delayMin + interval) / perSample;// 滞后计算
                     }
                             
                     // --------------------计算左半边的直线程序--------------------
@@ -386,17 +386,15 @@ namespace ZenroRia.hstWave
         /// <summary>
         /// 画直空气走时线
         /// </summary>
-        private void drawJudge(Graphics graph, RectangleF rect, List<float> firstV, List<float> firstA, List<float> depths, float interval, int sampleLength, Color TColor)
+        private void drawJudge(Graphics graph, RectangleF rect, List<float> firstT, List<float> firstA, List<float> depths, float interval, int sampleLength, Color TColor)
         {
-            float u = interval;
-            int i = sampleLength;
             float width = rect.Width;
             float height = rect.Height;
             float offX = rect.X;
             float offY = rect.Y;
 
             // Same µs-per-pixel as drawWave, so arrival times map to the same x as the traces.
-            float microPerPixel = i * u / width;
+            float microPerPixel = sampleLength * interval / width;
             Pen TPen = new Pen(TColor, 2);
             Graphics TGraph = graph;
 
@@ -409,7 +407,7 @@ namespace ZenroRia.hstWave
             for (int i1 = 0; i1 < depths.Count; i1++)
             {
                 idxFirstA = firstA[i1] / microPerPixel;
-                idxFirstT = firstV[i1] / microPerPixel;
+                idxFirstT = firstT[i1] / microPerPixel;
                 depth = depths[i1];
                 ptFirstAs.Add(new PointF(idxFirstA, depth));
                 ptFirstTs.Add(new PointF(idxFirstT, depth));
@@ -432,7 +430,7 @@ namespace ZenroRia.hstWave
             var rectTopY = rect.Y;
 
             Pen curPen = new Pen(System.Drawing.Color.Black, 1.0F);
-            curPen.Color = _ctrl.m_localCfg.ColorAndFont.cursorColor; ;
+            curPen.Color = _ctrl.m_localCfg.ColorAndFont.cursorColor;
             // Drawn only while the mouse is strictly inside this wave area.
             if (mouseX - rectTopX > 0 && mouseX - rectTopX < rectWidth && mouseY - rectTopY > 0 && mouseY - rectTopY < rectHeight) {
                 graph.DrawLine(curPen, rectTopX, mouseY, rectTopX + rectWidth, mouseY); // 四个参数：XY坐标点按照单位大小排的
@@ -466,21 +464,21 @@ namespace ZenroRia.hstWave
 
 
             // 对不同的可用高度rectHeight，计算间距y
-            int longeRagui = 1;
+            int longScaleMeters = 1;
             // rectHeight/perDepth is the visible depth in metres; it sets major and minor spacing.
             // E.g. 15 m visible gives a major tick every 4 m and a minor every 0.8 m.
             if (rectHeight / perDepth > 100){
-                longeRagui = (int)(rectHeight / perDepth / 5);
+                longScaleMeters = (int)(rectHeight / perDepth / 5);
             } else if (rectHeight / perDepth > 50){
-                longeRagui = 10;
+                longScaleMeters = 10;
             } else if (rectHeight / perDepth >= 10) {
-                longeRagui = 4;
+                longScaleMeters = 4;
                 lstInterMin = 5;
             } else if (rectHeight / perDepth >= 5){
-                longeRagui = 2;
+                longScaleMeters = 2;
                 lstInterMin = 5;
             } else {
-                longeRagui = 1;
+                longScaleMeters = 1;
                 lstInterMin = 10;
             }
 
@@ -503,7 +501,7 @@ namespace ZenroRia.hstWave
                 int actualCM = Convert.ToInt32(moveDepth * perDepth / ymdLen);
                 // One step per thousandth of a metre; at 40 px/m that is 15000 steps for 600 px.
                 while (initY < rectTopY + rectHeight) {
-                    if ((showDepth + actualCM) % (1000 * longeRagui) == 0) { // 大刻度
+                    if ((showDepth + actualCM) % (1000 * longScaleMeters) == 0) { // 大刻度
                         textRect.X = rectTopX;
                         textRect.Y = initY;
                         // A label that would pass sourDepth*perDepth is moved up by its own
@@ -515,7 +513,7 @@ namespace ZenroRia.hstWave
                         graph.DrawString(string.Format("{0}", (showDepth + actualCM) / 1000), aFont, aBrush, textRect, strFmt); // 注意刻度范围与原始hst文件初始点的设定相关
                         graph.DrawLine(aPen, rectTopX + rectWidth - longScaleLen, initY, rectTopX + rectWidth, initY);
 
-                    } else if ((showDepth + actualCM) % (1000 * longeRagui / lstInterMin) == 0) { // 小刻度
+                    } else if ((showDepth + actualCM) % (1000 * longScaleMeters / lstInterMin) == 0) { // 小刻度
                         graph.DrawLine(aPen, rectTopX + rectWidth - shortScaleLen, initY, rectTopX + rectWidth, initY);
                     }
 
@@ -540,13 +538,11 @@ namespace ZenroRia.hstWave
             int lenSample = hstData.config.jobSetting.sampleLength;
             lenSample += (int)((_delayMax - _delayMin) / interval);
 
-            float gainStride = _delayMin;
-
             // µs per pixel; its inverse steps initX by one microsecond per loop pass.
-            float sectionDepth = lenSample * interval / width;
-            float microPerPixel = lenSample * interval;
+            float microPerPixel = lenSample * interval / width;
+            float totalMicro = lenSample * interval;
             float initX = offX;
-            float pixelPerMicro = 1 / sectionDepth;
+            float pixelPerMicro = 1 / microPerPixel;
 
                 
             float vScaleTextOff = 8;
@@ -560,11 +556,11 @@ namespace ZenroRia.hstWave
             int shortCount = 0;
             // Major tick spacing follows the total span, e.g. 1000 samples × 0.5 µs = 500 µs gives
             // 50 µs.
-            if (microPerPixel > 1000) {
+            if (totalMicro > 1000) {
                 longIdxDelta = 200;
-            } else if (microPerPixel > 500) {
+            } else if (totalMicro > 500) {
                 longIdxDelta = 100;
-            } else if (microPerPixel > 200) {
+            } else if (totalMicro > 200) {
                 longIdxDelta = 50;
             } else {
                 longIdxDelta = 10;
@@ -574,10 +570,8 @@ namespace ZenroRia.hstWave
             using (StringFormat strFmt = new StringFormat())
             using (System.Drawing.Font aFont = new Font("宋体", 10f))
             {
-                Graphics tmpGraph = graph;
-
                 // 绘出横线
-                tmpGraph.DrawLine(aPen, offX, offY, offX + width, offY); // 四个参数：XY坐标点按照单位大小排的
+                graph.DrawLine(aPen, offX, offY, offX + width, offY); // 四个参数：XY坐标点按照单位大小排的
 
                 // 绘制大小标尺
                 RectangleF textRect = new RectangleF(0, vScaleTextOff + offY, 40, 15);
@@ -588,23 +582,23 @@ namespace ZenroRia.hstWave
                 while (initX <= width + offX)
                 {
                     // Labels are shifted by the minimum delay so the axis shows absolute time.
-                    if ((int)(idxCount + gainStride) % longIdxDelta == 0 || idxCount == 0)
+                    if ((int)(idxCount + _delayMin) % longIdxDelta == 0 || idxCount == 0)
                     {
                         if (initX > 0)
                         {
-                            tmpGraph.DrawLine(aPen, initX, offY, initX, offY + vScaleTextOff);
+                            graph.DrawLine(aPen, initX, offY, initX, offY + vScaleTextOff);
                         }
                         long1st = initX;
                         textRect.X = initX;
 
-                        // 注解刻度的限制是：(20 * pixelPerMicro <= sectionDepth) 或者 微秒数是0
+                        // 注解刻度的限制是：(20 * pixelPerMicro <= microPerPixel) 或者 微秒数是0
                         if (textRect.X >= 0 && width + offX - textRect.X >= 40)
                         {
                             // Labels closer than 20 px to the origin are skipped so they don't
                             // overlap the zero label.
                             if (idxCount * pixelPerMicro >= 20 || idxCount == 0)
                             {
-                                tmpGraph.DrawString(string.Format("{0}", idxCount + gainStride), aFont, aBrush, textRect, strFmt);
+                                graph.DrawString(string.Format("{0}", idxCount + _delayMin), aFont, aBrush, textRect, strFmt);
                             }
                         }
 
@@ -615,7 +609,7 @@ namespace ZenroRia.hstWave
                         {
                             if (initX - shortCount * shortOff > 0)
                             {
-                                tmpGraph.DrawLine(aPen, initX - shortCount * shortOff, offY, initX - shortCount * shortOff, offY + vScaleShortLen);
+                                graph.DrawLine(aPen, initX - shortCount * shortOff, offY, initX - shortCount * shortOff, offY + vScaleShortLen);
                             }
 
                             shortCount += 1;
@@ -632,7 +626,7 @@ namespace ZenroRia.hstWave
                 // 右端补齐
                 while (initX <= width + offX)
                 {
-                    tmpGraph.DrawLine(aPen, initX, offY, initX, offY + vScaleShortLen);
+                    graph.DrawLine(aPen, initX, offY, initX, offY + vScaleShortLen);
                     initX += shortOff;
                 }
 
@@ -640,7 +634,7 @@ namespace ZenroRia.hstWave
                 textRect.X = offX + width - 40;
                 textRect.Y = offY + 7;
                 strFmt.Alignment = StringAlignment.Far;
-                tmpGraph.DrawString("μs", aFont, aBrush, textRect, strFmt);
+                graph.DrawString("μs", aFont, aBrush, textRect, strFmt);
                 strFmt.Alignment = StringAlignment.Center;
             }
 
@@ -688,28 +682,27 @@ namespace ZenroRia.hstWave
         /// </summary>
         private float getDepth(int sectNo, float Y) // Y坐标系是鼠标点击的位置
         {
-            int mrecord = sectNo;
-            float pnt = _ctrl.m_localCfg.ListWigetProperties.fSpacingMultiple;
+            float interPoint = _ctrl.m_localCfg.ListWigetProperties.fSpacingMultiple;
 
-            float sourDepth = _ctrl.m_hstData.sectData[mrecord].sourStartDepth + _ctrl.m_hstData.config.jobSetting.move / 1000f; // 原始深度参数
-            int lenPoint = _ctrl.m_hstData.sectData[mrecord].points.Count; // 点数
+            float sourDepth = _ctrl.m_hstData.sectData[sectNo].sourStartDepth + _ctrl.m_hstData.config.jobSetting.move / 1000f; // 原始深度参数
+            int lenPoint = _ctrl.m_hstData.sectData[sectNo].points.Count; // 点数
             int lenSample = _ctrl.m_hstData.config.jobSetting.sampleLength;
             // Must equal drawWave's usable height (area minus bottom rule minus 3 px), or clicked
             // depths miss the rows.
-            float rectHeight = _waveRectangle[mrecord].Height - _bottomRuleHeight - 3; // 减掉直走时高度
+            float rectHeight = _waveRectangle[sectNo].Height - _bottomRuleHeight - 3; // 减掉直走时高度
 
             // 两个间距为单位间隔：像素
             float cycleYPixel = rectHeight / sourDepth;
-            cycleYPixel *= pnt; 
+            cycleYPixel *= interPoint; 
 
             // 得到相对深度，即相对显示图像高度的深度，加上动点轮数带来的深度；
             float showDepth = moveIndex * _ctrl.m_hstData.config.jobSetting.move / 1000f;
             // Inverse of drawWave's row mapping: pixels below its 3 px margin to metres, plus the
             // scroll offset. drawWave puts each row at its own depth, the top depth included.
-            float depth = (_mouseY - (int)_waveRectangle[mrecord].Y - 3) / cycleYPixel + showDepth;
-            depth = _ctrl.formatDepth(depth, mrecord);
+            float depth = (_mouseY - (int)_waveRectangle[sectNo].Y - 3) / cycleYPixel + showDepth;
+            depth = _ctrl.formatDepth(depth, sectNo);
             // Clamped to destStartDepth.
-            return Math.Min(depth, _ctrl.m_hstData.sectData[mrecord].destStartDepth);// 不超过设计的最大深度
+            return Math.Min(depth, _ctrl.m_hstData.sectData[sectNo].destStartDepth);// 不超过设计的最大深度
         }
     
         #endregion
@@ -726,18 +719,18 @@ namespace ZenroRia.hstWave
                 selDepthList.AddRange(_ctrl.m_SelectDepths);
 
                 // 需要进行重复性检查
-                bool flag = false;
+                bool alreadySelected = false;
                 for (int i = 0; i < _ctrl.m_SelectDepths.Count; i++)
                 {
                     // Float depths are compared with a 1e-5 tolerance so the same row isn't added
                     // twice.
                     if (Math.Abs(clickDepth - _ctrl.m_SelectDepths[i]) < 1e-5)
                     {
-                        flag = true;
+                        alreadySelected = true;
                         break;
                     }
                 }
-                if (!flag)
+                if (!alreadySelected)
                 {
                     selDepthList.Add(clickDepth);
                 }
