@@ -115,25 +115,23 @@ namespace ZenroRia.hstWave
 
         private float getDepth(int sectNo, float Y)
         {
-            Int32 iLoop = sectNo;
-
             float fHeightMultiple = _ctrl.m_localCfg.ListWigetProperties.fSpacingMultiple;
-            float fStartDepth = _ctrl.m_hstData.sectData[iLoop].destStartDepth + _ctrl.m_hstData.config.jobSetting.move / 1000.0F;
-            Int32 nCount = _ctrl.m_hstData.sectData[iLoop].points.Count;
+            float fTheoreticBottomDepth = _ctrl.m_hstData.sectData[sectNo].destStartDepth + _ctrl.m_hstData.config.jobSetting.move / 1000.0F;
+            Int32 nCount = _ctrl.m_hstData.sectData[sectNo].points.Count;
             Int32 nSpacing = _ctrl.m_hstData.config.jobSetting.sampleLength;
 
             // Pixels per depth unit over the wave area's height, on the 0 to bottom depth range
-            // Paint plots. With Height 300, the 40-pixel bottom ruler and fStartDepth 26, fGrade
-            // is 10, so a mouse Y of 130 maps to 13 m before formatDepth rounds it.
-            float fGrade = (this.Height - _bottomRuleHeight) / fStartDepth;
+            // Paint plots. With Height 300, the 40-pixel bottom ruler and fTheoreticBottomDepth 26,
+            // fGrade is 10, so a mouse Y of 130 maps to 13 m before formatDepth rounds it.
+            float fGrade = (this.Height - _bottomRuleHeight) / fTheoreticBottomDepth;
             // This uses the _mouseY field, so callers must store the mouse position before
             // calling.
             float fPreciseDepth = _mouseY / fGrade;
-            fPreciseDepth = _ctrl.formatDepth(fPreciseDepth, iLoop);
+            fPreciseDepth = _ctrl.formatDepth(fPreciseDepth, sectNo);
    
             // The returned depth never exceeds the section's destStartDepth, so clicks below the
             // last depth select that depth.
-            return Math.Min(fPreciseDepth, _ctrl.m_hstData.sectData[iLoop].destStartDepth);
+            return Math.Min(fPreciseDepth, _ctrl.m_hstData.sectData[sectNo].destStartDepth);
         }
 
         private void ylHstResultWave_Paint(object sender, PaintEventArgs e)
@@ -167,7 +165,7 @@ namespace ZenroRia.hstWave
             List<float> velocityDiff = new List<float>();
             List<float> velocity12 = new List<float>();
             List<float> velocity13 = new List<float>();
-            List<float> matchValue = new List<float>();
+            List<float> depths = new List<float>();
 
             // The loop count comes from section 0, and all three curves use its destination depths
             // as their vertical positions. With no points, the lists stay empty.
@@ -179,10 +177,10 @@ namespace ZenroRia.hstWave
                 velocity12.Add(_ctrl.getVelocity(0, i, -1));
                 velocity13.Add(_ctrl.getVelocity(1, i, -1));
 
-                matchValue.Add(_ctrl.m_hstData.sectData[0].points[i].destDepth);  //垂直坐标点
+                depths.Add(_ctrl.m_hstData.sectData[0].points[i].destDepth);  //垂直坐标点
             }
 
-            // Only the velocity lists are smoothed, and matchValue keeps the raw depths, so each
+            // Only the velocity lists are smoothed, and depths keeps the raw depths, so each
             // smoothed value stays paired with its depth by index. The lists are rebuilt on every
             // paint, so smoothing is redone each time from getVelocity values.
             if (_ctrl.isCurveSmooth == true)
@@ -194,19 +192,19 @@ namespace ZenroRia.hstWave
             if(_ctrl.m_localCfg.ResultWigetProperties.eShowDiffV == true)
                 drawing.drawWave(graph, rectWave, _ctrl.m_localCfg.ResultWigetProperties.VHCoordinateStart,
                                                  _ctrl.m_localCfg.ResultWigetProperties.VHCoordinateEnd, 0, fTheoreticBottomDepth,
-                                                    velocityDiff, matchValue, _ctrl.m_localCfg.ColorAndFont.waveVdiffColor);
+                                                    velocityDiff, depths, _ctrl.m_localCfg.ColorAndFont.waveVdiffColor);
             if(_ctrl.m_localCfg.ResultWigetProperties.eShowVCH12 == true)
                 drawing.drawWave(graph, rectWave, _ctrl.m_localCfg.ResultWigetProperties.VHCoordinateStart,
                                                  _ctrl.m_localCfg.ResultWigetProperties.VHCoordinateEnd, 0, fTheoreticBottomDepth,
-                                                    velocity12, matchValue, _ctrl.m_localCfg.ColorAndFont.TColor12);
+                                                    velocity12, depths, _ctrl.m_localCfg.ColorAndFont.TColor12);
             if(_ctrl.m_localCfg.ResultWigetProperties.eShowVCH13 == true)
                 drawing.drawWave(graph, rectWave, _ctrl.m_localCfg.ResultWigetProperties.VHCoordinateStart,
                                                  _ctrl.m_localCfg.ResultWigetProperties.VHCoordinateEnd, 0, fTheoreticBottomDepth,
-                                                    velocity13, matchValue, _ctrl.m_localCfg.ColorAndFont.TColor13);
+                                                    velocity13, depths, _ctrl.m_localCfg.ColorAndFont.TColor13);
 
 
             //绘制选中深度的曲线
-            matchValue.Clear();
+            depths.Clear();
             // The lists are reused to hold a two-point line from VHCoordinateStart to
             // VHCoordinateEnd at the selected depth. That gives a horizontal line across the full
             // width, drawn after the curves so it sits on top.
@@ -215,11 +213,11 @@ namespace ZenroRia.hstWave
             velocityDiff.Add(_ctrl.m_localCfg.ResultWigetProperties.VHCoordinateStart);
             velocityDiff.Add(_ctrl.m_localCfg.ResultWigetProperties.VHCoordinateEnd);
 
-            matchValue.Add(_ctrl.curSelectDepth);
-            matchValue.Add(_ctrl.curSelectDepth);
+            depths.Add(_ctrl.curSelectDepth);
+            depths.Add(_ctrl.curSelectDepth);
             drawing.drawWave(graph, rectWave, _ctrl.m_localCfg.ResultWigetProperties.VHCoordinateStart,
                                                  _ctrl.m_localCfg.ResultWigetProperties.VHCoordinateEnd, 0, fTheoreticBottomDepth,
-                                                    velocityDiff, matchValue, _ctrl.m_localCfg.ColorAndFont.TColor12);
+                                                    velocityDiff, depths, _ctrl.m_localCfg.ColorAndFont.TColor12);
 
 
             //绘制鼠标十字线
@@ -236,9 +234,7 @@ namespace ZenroRia.hstWave
             _mouseX = Convert.ToSingle(e.X);
             _mouseY = Convert.ToSingle(e.Y);
 
-            Int32 iLoop = 0;
-
-            float fDepth = getDepth(iLoop, _mouseY);
+            float fDepth = getDepth(0, _mouseY);
 
             // Reports the depth under the cursor to the controller, then repaints so the crosshair
             // follows the mouse.
@@ -257,9 +253,7 @@ namespace ZenroRia.hstWave
             _mouseX = Convert.ToSingle(e.X);
             _mouseY = Convert.ToSingle(e.Y);
 
-            Int32 iLoop = 0;
-
-            float fDepth = getDepth(iLoop, _mouseY);
+            float fDepth = getDepth(0, _mouseY);
             List<float> arrayDepth = new List<float>();
             arrayDepth.Add(fDepth);
 
