@@ -36,7 +36,7 @@ namespace ZenroRia.hstWave
         /// There is one rectangle per channel, recomputed on every paint. Clicks hit-test against
         /// the last painted layout. Before the first paint both are empty, so no click can hit.
         /// </summary>
-        private RectangleF[] _waveRectangle = new RectangleF[2] { new RectangleF(), new RectangleF() };
+        private RectangleF[] _waveRectangle = new RectangleF[WelteRel.PSTConstant.maxSectionCnt] { new RectangleF(), new RectangleF() };
         //绘图区域
         private int _bottomRuleHeight = 20;//标尺高度
         private int _leftRuleWidth = 20;//左侧标尺宽度

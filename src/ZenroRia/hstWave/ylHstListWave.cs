@@ -16,7 +16,7 @@ namespace ZenroRia.hstWave
         /// Section layouts are recomputed on every paint; the mouse handlers hit-test against the
         /// layout from the last paint.
         /// </summary>
-        RectangleF[] _waveRectangle = new RectangleF[2];
+        RectangleF[] _waveRectangle = new RectangleF[PSTConstant.maxSectionCnt];
 
         lanveVexCCtrl _ctrl; // 中间层控制，保存了完整的数据
         float _mouseX;    // 鼠标当前位置
