@@ -369,7 +369,7 @@ namespace ZenroRia.hstReport
 
             graph.SmoothingMode = SmoothingMode.HighQuality;
             _printReportHeader(ref graph);
-            _printBingLine(ref graph);
+            _printBindingLine(ref graph);
             string tmp = "";
 
             if (!string.IsNullOrEmpty(LayoutArgs.Title.Text))
@@ -531,7 +531,7 @@ namespace ZenroRia.hstReport
                 fmt);
         }
 
-        private void _printBingLine(ref Graphics graph)
+        private void _printBindingLine(ref Graphics graph)
         {
             if (!LayoutArgs.bindingLine.Show)
                 return;
@@ -1824,7 +1824,7 @@ namespace ZenroRia.hstReport
                     tmp = " - ";
                 }
                 _printReportHeader(ref graph);
-                _printBingLine(ref graph);
+                _printBindingLine(ref graph);
                 if (dataSeq[curPageIndex] == 1)
                 {
                     headerTextSuffix = tmp+"曲线图";
@@ -1896,7 +1896,7 @@ namespace ZenroRia.hstReport
                  for (int i = 0; i < pageCount; i++)
                 {
                     Image img = new Bitmap(794 * zoomRatio, 1123 * zoomRatio, PixelFormat.Format24bppRgb);
-                    Graphics ggg = Graphics.FromImage(img);
+                    Graphics imgGraph = Graphics.FromImage(img);
                     f.SetProgressBarPos(i);
                     string tmp = "";
                     if (!string.IsNullOrEmpty( LayoutArgs.Title.Text))
@@ -1918,8 +1918,8 @@ namespace ZenroRia.hstReport
                                 headerTextSuffix = tmp + "数据表";
                                 break;
                         }
-                        Metafile metaFile = new Metafile(fileName + headerTextSuffix + "-" + Convert.ToString(i + 1) + ".emf", ggg.GetHdc());
-                        ggg.ReleaseHdc();
+                        Metafile metaFile = new Metafile(fileName + headerTextSuffix + "-" + Convert.ToString(i + 1) + ".emf", imgGraph.GetHdc());
+                        imgGraph.ReleaseHdc();
                         Graphics graph = Graphics.FromImage(metaFile);
                     graph.Clear(Color.White);
 
@@ -1929,7 +1929,7 @@ namespace ZenroRia.hstReport
 
                         graph.SmoothingMode = SmoothingMode.HighQuality;
                         _printReportHeader(ref graph);
-                        _printBingLine(ref graph);
+                        _printBindingLine(ref graph);
                     _printReportTitle(ref graph);
                         if (dataSeq[i] == 1)
                         {
@@ -1958,7 +1958,7 @@ namespace ZenroRia.hstReport
                     graph.Save();
                     graph.Dispose();
                     metaFile.Dispose();
-                    ggg.Dispose();
+                    imgGraph.Dispose();
                     img.Dispose();
                 }
                 f.Close();
