@@ -370,36 +370,36 @@ namespace ZenroRia.hstReport
             graph.SmoothingMode = SmoothingMode.HighQuality;
             _printReportHeader(ref graph);
             _printBindingLine(ref graph);
-            string tmp = "";
+            string titleSeparator = "";
 
             if (!string.IsNullOrEmpty(LayoutArgs.Title.Text))
             {
-                tmp = " - ";
+                titleSeparator = " - ";
             }
             if (dataSeq[curPageIndex] == 1)
             {
-                headerTextSuffix = tmp + "曲线图";
+                headerTextSuffix = titleSeparator + "曲线图";
                 _printReportTitle(ref graph);
                 _printVHistogram(ref graph);
                 curVHistogramIndex++;
             }
             if (dataSeq[curPageIndex] == 2)
             {
-                headerTextSuffix = tmp + "波列图";
+                headerTextSuffix = titleSeparator + "波列图";
                 _printReportTitle(ref graph);
                 _printWaveList(ref graph);
                 curWaveListIndex++;
             }
             if (dataSeq[curPageIndex] == 3)
             {
-                headerTextSuffix = tmp + "结果表";
+                headerTextSuffix = titleSeparator + "结果表";
                 _printReportTitle(ref graph);
                 _printSummary(ref graph);
                 curSummaryIndex++;
             }
             if (dataSeq[curPageIndex] == 4)
             {
-                headerTextSuffix = tmp + "数据表";
+                headerTextSuffix = titleSeparator + "数据表";
                 _printReportTitle(ref graph);
                 _printSourceData(ref graph);
                 curSrcDataIndex++;
@@ -1563,9 +1563,9 @@ namespace ZenroRia.hstReport
             rect.Height = hgap * 2;
             for (int i = 0; i < StandardListNames.ht.Count; i++)//绘制表头
             {
-                string tmp = StandardListNames.ht[i].ToString();
+                string colName = StandardListNames.ht[i].ToString();
                 grap.DrawRectangle(pen, rect.X, rect.Y, rect.Width, rect.Height);
-                grap.DrawString(tmp, fdef, Brushes.Black, rect, fmt);
+                grap.DrawString(colName, fdef, Brushes.Black, rect, fmt);
                 rect.X += wgap;
             }//绘制表头
             rect.Width = wgap;
@@ -1582,7 +1582,7 @@ namespace ZenroRia.hstReport
                 if (startData2 > _ctrl.m_sectData[0].points[0].destDepth + t / 2f)
                     return;
                 int idx = _ctrl.depthTransToIdx(startData2);
-                string tmp = "";
+                string cellText = "";
                 if (idx >= 0)
                 {
 
@@ -1593,29 +1593,29 @@ namespace ZenroRia.hstReport
                         switch (j)
                         {
                             case 0:
-                                tmp = (1 + i + curSrcDataIndex * srcDataPageRowCnt).ToString();
+                                cellText = (1 + i + curSrcDataIndex * srcDataPageRowCnt).ToString();
                                 break;
                             case 1:
-                                tmp = string.Format("{0:F2}", startData2);
+                                cellText = string.Format("{0:F2}", startData2);
                                 break;
                             case 2:
-                                tmp = string.Format("{0:F3}", _ctrl.getDiffVelocity(idx));
+                                cellText = string.Format("{0:F3}", _ctrl.getDiffVelocity(idx));
                                 break;
                             case 3:
-                                tmp = string.Format("{0:F3}", _ctrl.getVelocity(0, idx));
+                                cellText = string.Format("{0:F3}", _ctrl.getVelocity(0, idx));
                                 break;
                             case 4:
-                                tmp = string.Format("{0:F3}", _ctrl.getVelocity(1, idx));
+                                cellText = string.Format("{0:F3}", _ctrl.getVelocity(1, idx));
                                 break;
                             case 6:
-                                tmp = string.Format("{0:F2}", _ctrl.getDiffLength(idx));
+                                cellText = string.Format("{0:F2}", _ctrl.getDiffLength(idx));
                                 break;
                             case 5:
-                                tmp = string.Format("{0:F1}", _ctrl.getDiffTime(idx));
+                                cellText = string.Format("{0:F1}", _ctrl.getDiffTime(idx));
                                 break;
                         }
                         grap.DrawRectangle(pen, rect.X, rect.Y, rect.Width, rect.Height);
-                        grap.DrawString(tmp, fdef, Brushes.Black, rect, fmt);
+                        grap.DrawString(cellText, fdef, Brushes.Black, rect, fmt);
                     }
                 }
                 else if (startData2 < endDepth)//未到基桩边界，数据赋值为0，,到基桩边界，数据赋值为空
@@ -1627,29 +1627,29 @@ namespace ZenroRia.hstReport
                         switch (j)
                         {
                             case 0:
-                                tmp = (1 + i + curSrcDataIndex * srcDataPageRowCnt).ToString();
+                                cellText = (1 + i + curSrcDataIndex * srcDataPageRowCnt).ToString();
                                 break;
                             case 1:
-                                tmp = string.Format("{0:F2}", startData2);
+                                cellText = string.Format("{0:F2}", startData2);
                                 break;
                             case 2:
-                                tmp = string.Format("{0:F3}", 0);
+                                cellText = string.Format("{0:F3}", 0);
                                 break;
                             case 3:
-                                tmp = string.Format("{0:F3}", 0);
+                                cellText = string.Format("{0:F3}", 0);
                                 break;
                             case 4:
-                                tmp = string.Format("{0:F3}", 0);
+                                cellText = string.Format("{0:F3}", 0);
                                 break;
                             case 6:
-                                tmp = string.Format("{0:F2}", 0);
+                                cellText = string.Format("{0:F2}", 0);
                                 break;
                             case 5:
-                                tmp = string.Format("{0:F1}", 0);
+                                cellText = string.Format("{0:F1}", 0);
                                 break;
                         }
                         grap.DrawRectangle(pen, rect.X, rect.Y, rect.Width, rect.Height);
-                        grap.DrawString(tmp, fdef, Brushes.Black, rect, fmt);
+                        grap.DrawString(cellText, fdef, Brushes.Black, rect, fmt);
                     }
                 }
                 else
@@ -1701,7 +1701,7 @@ namespace ZenroRia.hstReport
                 {
                     currDepth += moveGap / 1000f;
                     int idx = _ctrl.depthTransToIdx(currDepth);
-                    string tmp = "";
+                    string cellText = "";
                     if (idx >= 0)
                     {
 
@@ -1711,29 +1711,29 @@ namespace ZenroRia.hstReport
                             switch (j)
                             {
                                 case 0:
-                                    tmp = (1   + seq + curSrcDataIndex * srcDataPageRowCnt).ToString();
+                                    cellText = (1   + seq + curSrcDataIndex * srcDataPageRowCnt).ToString();
                                     break;
                                 case 1:
-                                    tmp = string.Format("{0:F2}", currDepth);
+                                    cellText = string.Format("{0:F2}", currDepth);
                                     break;
                                 case 2:
-                                    tmp = string.Format("{0:F3}", _ctrl.getDiffVelocity(idx));
+                                    cellText = string.Format("{0:F3}", _ctrl.getDiffVelocity(idx));
                                     break;
                                 case 3:
-                                    tmp = string.Format("{0:F3}", _ctrl.getVelocity(0, idx));
+                                    cellText = string.Format("{0:F3}", _ctrl.getVelocity(0, idx));
                                     break;
                                 case 4:
-                                    tmp = string.Format("{0:F3}", _ctrl.getVelocity(1, idx));
+                                    cellText = string.Format("{0:F3}", _ctrl.getVelocity(1, idx));
                                     break;
                                 case 6:
-                                    tmp = string.Format("{0:F2}", _ctrl.getDiffLength(idx));
+                                    cellText = string.Format("{0:F2}", _ctrl.getDiffLength(idx));
                                     break;
                                 case 5:
-                                    tmp = string.Format("{0:F1}", _ctrl.getDiffTime(idx));
+                                    cellText = string.Format("{0:F1}", _ctrl.getDiffTime(idx));
                                     break;
                             }
                             var cell = row.CreateCell(j);
-                            cell.SetCellValue(tmp);
+                            cell.SetCellValue(cellText);
                         }
                     }
                     else
@@ -1746,29 +1746,29 @@ namespace ZenroRia.hstReport
                                 switch (j)
                                 {
                                     case 0:
-                                        tmp = (1   + seq + curSrcDataIndex * srcDataPageRowCnt).ToString();
+                                        cellText = (1   + seq + curSrcDataIndex * srcDataPageRowCnt).ToString();
                                         break;
                                     case 1:
-                                        tmp = string.Format("{0:F2}", currDepth);
+                                        cellText = string.Format("{0:F2}", currDepth);
                                         break;
                                     case 2:
-                                        tmp = string.Format("{0:F3}", 0);
+                                        cellText = string.Format("{0:F3}", 0);
                                         break;
                                     case 3:
-                                        tmp = string.Format("{0:F3}", 0);
+                                        cellText = string.Format("{0:F3}", 0);
                                         break;
                                     case 4:
-                                        tmp = string.Format("{0:F3}", 0);
+                                        cellText = string.Format("{0:F3}", 0);
                                         break;
                                     case 6:
-                                        tmp = string.Format("{0:F2}", 0);
+                                        cellText = string.Format("{0:F2}", 0);
                                         break;
                                     case 5:
-                                        tmp = string.Format("{0:F1}", 0);
+                                        cellText = string.Format("{0:F1}", 0);
                                         break;
                                 }
                                 var cell = row.CreateCell(j);
-                                cell.SetCellValue(tmp);
+                                cell.SetCellValue(cellText);
                             }
                         }
                         else
@@ -1818,37 +1818,37 @@ namespace ZenroRia.hstReport
                 graph.SmoothingMode = SmoothingMode.HighQuality;
                 f.SetProgressBarPos(i);
                 graph.Clear(Color.White);
-                string tmp = "";
+                string titleSeparator = "";
                 if (!string.IsNullOrEmpty( LayoutArgs.Title.Text))
                 {
-                    tmp = " - ";
+                    titleSeparator = " - ";
                 }
                 _printReportHeader(ref graph);
                 _printBindingLine(ref graph);
                 if (dataSeq[curPageIndex] == 1)
                 {
-                    headerTextSuffix = tmp+"曲线图";
+                    headerTextSuffix = titleSeparator+"曲线图";
                     _printReportTitle(ref graph);
                     _printVHistogram(ref graph, drawType.ExportBmp);
                     curVHistogramIndex++;
                 }
                 if (dataSeq[curPageIndex] == 2)
                 {
-                    headerTextSuffix = tmp + "波列图";
+                    headerTextSuffix = titleSeparator + "波列图";
                     _printReportTitle(ref graph);
                     _printWaveList(ref graph, drawType.ExportBmp);
                     curWaveListIndex++;
                 }
                 if (dataSeq[curPageIndex] == 3)
                 {
-                    headerTextSuffix = tmp + "结果表";
+                    headerTextSuffix = titleSeparator + "结果表";
                     _printReportTitle(ref graph);
                     _printSummary(ref graph, drawType.ExportBmp);
                     curSummaryIndex++;
                 }
                 if (dataSeq[curPageIndex] == 4)
                 {
-                    headerTextSuffix = tmp + "数据表";
+                    headerTextSuffix = titleSeparator + "数据表";
                     _printReportTitle(ref graph);
                     _printSourceData(ref graph, drawType.ExportBmp);
                     curSrcDataIndex++;
@@ -1898,24 +1898,24 @@ namespace ZenroRia.hstReport
                     Image img = new Bitmap(794 * zoomRatio, 1123 * zoomRatio, PixelFormat.Format24bppRgb);
                     Graphics imgGraph = Graphics.FromImage(img);
                     f.SetProgressBarPos(i);
-                    string tmp = "";
+                    string titleSeparator = "";
                     if (!string.IsNullOrEmpty( LayoutArgs.Title.Text))
                     {
-                        tmp = " - ";
+                        titleSeparator = " - ";
                     }
                         switch (dataSeq[i])
                         {
                             case 1:
-                                headerTextSuffix = tmp + "曲线图";
+                                headerTextSuffix = titleSeparator + "曲线图";
                                 break;
                             case 2:
-                                headerTextSuffix = tmp + "波列图";
+                                headerTextSuffix = titleSeparator + "波列图";
                                 break;
                             case 3:
-                                headerTextSuffix = tmp + "结果表";
+                                headerTextSuffix = titleSeparator + "结果表";
                                 break;
                             case 4:
-                                headerTextSuffix = tmp + "数据表";
+                                headerTextSuffix = titleSeparator + "数据表";
                                 break;
                         }
                         Metafile metaFile = new Metafile(fileName + headerTextSuffix + "-" + Convert.ToString(i + 1) + ".emf", imgGraph.GetHdc());
@@ -1991,37 +1991,37 @@ namespace ZenroRia.hstReport
             {
                 DocX document = Novacode.DocX.Create(filename, DocumentTypes.Document);
                 insertHeaderFooter(document);
-                string tmp = "";
+                string titleSeparator = "";
                 if (!string.IsNullOrEmpty( LayoutArgs.Title.Text))
-                    tmp = " - ";
+                    titleSeparator = " - ";
                 for (int i = 0; i < pageCount; i++)
                 {
                     curPageIndex = i;
                     f.SetProgressBarPos(i);
                     if (dataSeq[curPageIndex] == 1)
                     {
-                        insertTitle(document, LayoutArgs.Title.Text + tmp + "曲线图");
+                        insertTitle(document, LayoutArgs.Title.Text + titleSeparator + "曲线图");
                         insertVHistogram(document);
                         insertBreak(document, filename);
                         curVHistogramIndex++;
                     }
                     if (dataSeq[curPageIndex] == 2)
                     {
-                        insertTitle(document, LayoutArgs.Title.Text + tmp + "波列图");
+                        insertTitle(document, LayoutArgs.Title.Text + titleSeparator + "波列图");
                         insertWaveList(document);
                         insertBreak(document, filename);
                         curWaveListIndex++;
                     }
                     if (dataSeq[curPageIndex] == 3)
                     {
-                        insertTitle(document, LayoutArgs.Title.Text + tmp + "结果表");
+                        insertTitle(document, LayoutArgs.Title.Text + titleSeparator + "结果表");
                         insertSummary(document);
                         insertBreak(document, filename);
                         curSummaryIndex++;
                     }
                     if (dataSeq[curPageIndex] == 4)
                     {
-                        insertTitle(document, LayoutArgs.Title.Text + tmp + "数据表");
+                        insertTitle(document, LayoutArgs.Title.Text + titleSeparator + "数据表");
                         insertSourceData(document);
                         insertBreak(document, filename);
                         curSrcDataIndex++;
@@ -2157,15 +2157,15 @@ namespace ZenroRia.hstReport
             evteVanReportDs.YLHstReportLayout layout = LayoutArgs.Layout;
             int rowCnt = layout.ReportRows + 1;
             int colCnt = 2;
-            Border Bresult = new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.two, 0, System.Drawing.Color.Black);
+            Border border = new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.two, 0, System.Drawing.Color.Black);
             //按页设计的表头
             newTable = document.InsertTable(rowCnt, colCnt);
-            newTable.SetBorder(TableBorderType.InsideH, Bresult);
-            newTable.SetBorder(TableBorderType.InsideV, Bresult);
-            newTable.SetBorder(TableBorderType.Top, Bresult);
-            newTable.SetBorder(TableBorderType.Bottom, Bresult);
-            newTable.SetBorder(TableBorderType.Left, Bresult);
-            newTable.SetBorder(TableBorderType.Right, Bresult);
+            newTable.SetBorder(TableBorderType.InsideH, border);
+            newTable.SetBorder(TableBorderType.InsideV, border);
+            newTable.SetBorder(TableBorderType.Top, border);
+            newTable.SetBorder(TableBorderType.Bottom, border);
+            newTable.SetBorder(TableBorderType.Left, border);
+            newTable.SetBorder(TableBorderType.Right, border);
             newTable.SetTableCellMargin(TableCellMarginType.left, 2);
             newTable.SetTableCellMargin(TableCellMarginType.right, 2);
 
