@@ -72,14 +72,14 @@ namespace ZenroRia.hstReport
         private double zoom = 1.0;
         private float adjust = 0.95f;
         private int zoomRatio = 1;
-        public float _factor1 = 25.4f;
-        public float _factor2 = 72f;
-        public float _factor3 = 0.352778f;
-        public float _factor4 = 2.83465f;
-        public float _factor5 = 96f;
-        public float _factor6 = 0.2645f;
-        public float _factor7 = 1.33333f;
-        public float _factor8 = 0.75f;
+        public float _mmPerInch = 25.4f;
+        public float _ptPerInch = 72f;
+        public float _mmPerPt = 0.352778f;
+        public float _ptPerMm = 2.83465f;
+        public float _pxPerInch = 96f;
+        public float _mmPerPx = 0.2645f;
+        public float _pxPerPt = 1.33333f;
+        public float _ptPerPx = 0.75f;
 
         public evteVanHstReport(evteVanReportDs.YLHstReportLayoutArgs args,ref lanveVexCCtrl  controller)
         {
@@ -1967,10 +1967,10 @@ namespace ZenroRia.hstReport
 
         private void initFactor(float dpi)
         {
-            _factor5 = dpi;
-            _factor6 = 25.4f / dpi;
-            _factor7 = dpi / 72.0f;
-            _factor8 = 72.0f / dpi;
+            _pxPerInch = dpi;
+            _mmPerPx = _mmPerInch / dpi;
+            _pxPerPt = dpi / _ptPerInch;
+            _ptPerPx = _ptPerInch / dpi;
         }
 
         public bool ExportWordMode2(string filename)
@@ -2116,10 +2116,10 @@ namespace ZenroRia.hstReport
             //设置页边距
             if (LayoutArgs != null)
             {
-                document.MarginTop = LayoutArgs.MarginTop * _factor8;
-                document.MarginBottom = LayoutArgs.MarginBottom * _factor8;
-                document.MarginLeft = LayoutArgs.MarginLeft * _factor8;
-                document.MarginRight = LayoutArgs.MarginRight * _factor8;
+                document.MarginTop = LayoutArgs.MarginTop * _ptPerPx;
+                document.MarginBottom = LayoutArgs.MarginBottom * _ptPerPx;
+                document.MarginLeft = LayoutArgs.MarginLeft * _ptPerPx;
+                document.MarginRight = LayoutArgs.MarginRight * _ptPerPx;
             }
         }
 
@@ -2172,7 +2172,7 @@ namespace ZenroRia.hstReport
             double pageHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
             pageHeight = pageHeight - LayoutArgs.Title.Size * 2;
-            double rowHaight = layout.BodySize * 2 * _factor7;
+            double rowHaight = layout.BodySize * 2 * _pxPerPt;
             for (int i = 0; i < rowCnt - 1; i++)//设置表头每行的高度，宽度，内容对齐方式
             {
                 newTable.Rows[i].Height = rowHaight;
@@ -2182,7 +2182,7 @@ namespace ZenroRia.hstReport
                 }
             }
             //以下与设计时相互转换
-            pageHeight = pageHeight * 1.0f * _factor7;
+            pageHeight = pageHeight * 1.0f * _pxPerPt;
             pageHeight = pageHeight - (rowCnt - 1) * rowHaight;
             newTable.Rows[rowCnt - 1].Height = pageHeight;
 
@@ -2270,13 +2270,13 @@ namespace ZenroRia.hstReport
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
             double pageHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             pageHeight = pageHeight - LayoutArgs.Title.Size * 2;
-            double rowHaight = LayoutArgs.Layout.BodySize * 2 * _factor7;
-            pageHeight = pageHeight * 1.0f * _factor7;
+            double rowHaight = LayoutArgs.Layout.BodySize * 2 * _pxPerPt;
+            pageHeight = pageHeight * 1.0f * _pxPerPt;
             pageHeight = pageHeight - (rowCnt - 1) * rowHaight;
             Cell newCell = newTable.Rows[rowCnt - 1].Cells[0];
             Paragraph p = newCell.Paragraphs[0];
             Novacode.Image image = document.AddImage(imgname1);
-            int width = (int)(pageWidth * _factor7);
+            int width = (int)(pageWidth * _pxPerPt);
             int height = (int)(pageHeight);
             Picture pic = image.CreatePicture(height, width);
             p.AppendPicture(pic);
@@ -2319,13 +2319,13 @@ namespace ZenroRia.hstReport
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
             double pageHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             pageHeight = pageHeight - LayoutArgs.Title.Size * 2;
-            double rowHaight = LayoutArgs.Layout.BodySize * 2 * _factor7;
-            pageHeight = pageHeight * 1.0f * _factor7;
+            double rowHaight = LayoutArgs.Layout.BodySize * 2 * _pxPerPt;
+            pageHeight = pageHeight * 1.0f * _pxPerPt;
             pageHeight = pageHeight - (rowCnt - 1) * rowHaight;
             Cell newCell = newTable.Rows[rowCnt - 1].Cells[0];
             Paragraph p = newCell.Paragraphs[0];
             Novacode.Image image = document.AddImage(imgname1);
-            int width = (int)(pageWidth * _factor7);
+            int width = (int)(pageWidth * _pxPerPt);
             int height = (int)(pageHeight);
             Picture pic = image.CreatePicture(height, width);
             p.AppendPicture(pic);
@@ -2367,13 +2367,13 @@ namespace ZenroRia.hstReport
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
             double pageHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             pageHeight = pageHeight - LayoutArgs.Title.Size * 2;
-            double rowHaight = LayoutArgs.Layout.BodySize * 2 * _factor7;
-            pageHeight = pageHeight * 1.0f * _factor7;
+            double rowHaight = LayoutArgs.Layout.BodySize * 2 * _pxPerPt;
+            pageHeight = pageHeight * 1.0f * _pxPerPt;
             pageHeight = pageHeight - (rowCnt - 1) * rowHaight;
             Cell newCell = newTable.Rows[rowCnt - 1].Cells[0];
             Paragraph p = newCell.Paragraphs[0];
             Novacode.Image image = document.AddImage(imgname1);
-            int width = (int)(pageWidth * _factor7);
+            int width = (int)(pageWidth * _pxPerPt);
             int height = (int)(pageHeight);
             Picture pic = image.CreatePicture(height, width);
             p.AppendPicture(pic);
@@ -2415,13 +2415,13 @@ namespace ZenroRia.hstReport
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
             double pageHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             pageHeight = pageHeight - LayoutArgs.Title.Size * 2;
-            double rowHaight = LayoutArgs.Layout.BodySize * 2 * _factor7;
-            pageHeight = pageHeight * 1.0f * _factor7;
+            double rowHaight = LayoutArgs.Layout.BodySize * 2 * _pxPerPt;
+            pageHeight = pageHeight * 1.0f * _pxPerPt;
             pageHeight = pageHeight - (rowCnt - 1) * rowHaight;
             Cell newCell = newTable.Rows[rowCnt - 1].Cells[0];
             Paragraph p = newCell.Paragraphs[0];
             Novacode.Image image = document.AddImage(imgname1);
-            int width = (int)(pageWidth * _factor7);
+            int width = (int)(pageWidth * _pxPerPt);
             int height = (int)(pageHeight);
             Picture pic = image.CreatePicture(height, width);
             p.AppendPicture(pic);
