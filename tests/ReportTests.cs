@@ -133,7 +133,7 @@ namespace Tests
         public void ExcelHoldsTheDataTableOfEveryDepth()
         {
             string path = TempName() + ".xls";
-            Assert.True((bool)Call(Report(Judged()), "ExportExce2", path));
+            Assert.True((bool)Call(Report(Judged()), "ExportExcel", path));
             using (FileStream fs = File.OpenRead(path))
             {
                 ISheet sheet = new HSSFWorkbook(fs).GetSheetAt(0);

@@ -430,7 +430,7 @@ namespace ZenroRia.hstForm
             }
 
             evteVanHstReport reportService = new evteVanHstReport(layoutArgs, ref _ctrl);
-            Boolean result = reportService.ExportExce2(curFileName);
+            Boolean result = reportService.ExportExcel(curFileName);
             if (result) { MessageBox.Show("导出到Excel成功", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information); }
         }
         public void exportWord()

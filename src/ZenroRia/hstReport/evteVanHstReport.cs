@@ -96,7 +96,7 @@ namespace ZenroRia.hstReport
             printDoc.DefaultPageSettings.PaperSize.RawKind = 9;
             printDoc.PrintPage += new PrintPageEventHandler(PrintDocument_PrintPage);
             printPrevDlg.Document = printDoc;
-            printPrevDlg.PrintPreviewControl.DoubleClick += new EventHandler(PrintPrewDialog_Zoom);
+            printPrevDlg.PrintPreviewControl.DoubleClick += new EventHandler(PrintPreviewDialog_Zoom);
             printPrevDlg.PrintPreviewControl.MouseWheel += new MouseEventHandler(PrintPreviewControl_MouseWheel);
         }
 
@@ -162,12 +162,12 @@ namespace ZenroRia.hstReport
             LayoutArgs.PageNum = new evteVanReportDs.YLHstReportPageNum(align, style, show);
         }
 
-        public void AppendReportBindingLine(int margin, int localtion, int style, bool show)
+        public void AppendReportBindingLine(int margin, int location, int style, bool show)
         {
             _getDpi();
             float factor = dpi * 10.0f / 254;
             LayoutArgs.bindingLine =
-                new evteVanReportDs.YLHstReportBindingLine(Convert.ToInt32(margin * factor), localtion,
+                new evteVanReportDs.YLHstReportBindingLine(Convert.ToInt32(margin * factor), location,
                     style, show);
         }
 
@@ -214,9 +214,9 @@ namespace ZenroRia.hstReport
                 }
                 else
                 {
-                    Form formPriview = printPrevDlg;
-                    formPriview.WindowState = FormWindowState.Maximized;
-                    formPriview.MinimizeBox = true;
+                    Form formPreview = printPrevDlg;
+                    formPreview.WindowState = FormWindowState.Maximized;
+                    formPreview.MinimizeBox = true;
                     printPrevDlg.PrintPreviewControl.Zoom = zoom;
                     printPrevDlg.ShowDialog();
                 }
@@ -424,7 +424,7 @@ namespace ZenroRia.hstReport
         /// <summary>
         /// 双击打印预览窗口使其以放大的方式打印出来
         /// </summary>
-        private void PrintPrewDialog_Zoom(object sender, EventArgs e)
+        private void PrintPreviewDialog_Zoom(object sender, EventArgs e)
         {
             zoom += 0.5;
             if (zoom == 2.5)
@@ -1668,7 +1668,7 @@ namespace ZenroRia.hstReport
         /// 生成excel报表文件
         /// </summary>
         /// <returns></returns>
-        public bool ExportExce2(string filename)
+        public bool ExportExcel(string filename)
         {
             bool result = true;
             HSSFWorkbook workbook = new HSSFWorkbook();
@@ -2172,10 +2172,10 @@ namespace ZenroRia.hstReport
             double pageHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
             pageHeight = pageHeight - LayoutArgs.Title.Size * 2;
-            double rowHaight = layout.BodySize * 2 * _pxPerPt;
+            double rowHeight = layout.BodySize * 2 * _pxPerPt;
             for (int i = 0; i < rowCnt - 1; i++)//设置表头每行的高度，宽度，内容对齐方式
             {
-                newTable.Rows[i].Height = rowHaight;
+                newTable.Rows[i].Height = rowHeight;
                 for (int j = 0; j < colCnt; j++)
                 {
                     newTable.Rows[i].Cells[j].VerticalAlignment = Novacode.VerticalAlignment.Center;
@@ -2183,7 +2183,7 @@ namespace ZenroRia.hstReport
             }
             //以下与设计时相互转换
             pageHeight = pageHeight * 1.0f * _pxPerPt;
-            pageHeight = pageHeight - (rowCnt - 1) * rowHaight;
+            pageHeight = pageHeight - (rowCnt - 1) * rowHeight;
             newTable.Rows[rowCnt - 1].Height = pageHeight;
 
             pageWidth = pageWidth * 20;
@@ -2270,9 +2270,9 @@ namespace ZenroRia.hstReport
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
             double pageHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             pageHeight = pageHeight - LayoutArgs.Title.Size * 2;
-            double rowHaight = LayoutArgs.Layout.BodySize * 2 * _pxPerPt;
+            double rowHeight = LayoutArgs.Layout.BodySize * 2 * _pxPerPt;
             pageHeight = pageHeight * 1.0f * _pxPerPt;
-            pageHeight = pageHeight - (rowCnt - 1) * rowHaight;
+            pageHeight = pageHeight - (rowCnt - 1) * rowHeight;
             Cell newCell = newTable.Rows[rowCnt - 1].Cells[0];
             Paragraph p = newCell.Paragraphs[0];
             Novacode.Image image = document.AddImage(imgname1);
@@ -2319,9 +2319,9 @@ namespace ZenroRia.hstReport
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
             double pageHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             pageHeight = pageHeight - LayoutArgs.Title.Size * 2;
-            double rowHaight = LayoutArgs.Layout.BodySize * 2 * _pxPerPt;
+            double rowHeight = LayoutArgs.Layout.BodySize * 2 * _pxPerPt;
             pageHeight = pageHeight * 1.0f * _pxPerPt;
-            pageHeight = pageHeight - (rowCnt - 1) * rowHaight;
+            pageHeight = pageHeight - (rowCnt - 1) * rowHeight;
             Cell newCell = newTable.Rows[rowCnt - 1].Cells[0];
             Paragraph p = newCell.Paragraphs[0];
             Novacode.Image image = document.AddImage(imgname1);
@@ -2367,9 +2367,9 @@ namespace ZenroRia.hstReport
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
             double pageHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             pageHeight = pageHeight - LayoutArgs.Title.Size * 2;
-            double rowHaight = LayoutArgs.Layout.BodySize * 2 * _pxPerPt;
+            double rowHeight = LayoutArgs.Layout.BodySize * 2 * _pxPerPt;
             pageHeight = pageHeight * 1.0f * _pxPerPt;
-            pageHeight = pageHeight - (rowCnt - 1) * rowHaight;
+            pageHeight = pageHeight - (rowCnt - 1) * rowHeight;
             Cell newCell = newTable.Rows[rowCnt - 1].Cells[0];
             Paragraph p = newCell.Paragraphs[0];
             Novacode.Image image = document.AddImage(imgname1);
@@ -2415,9 +2415,9 @@ namespace ZenroRia.hstReport
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
             double pageHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             pageHeight = pageHeight - LayoutArgs.Title.Size * 2;
-            double rowHaight = LayoutArgs.Layout.BodySize * 2 * _pxPerPt;
+            double rowHeight = LayoutArgs.Layout.BodySize * 2 * _pxPerPt;
             pageHeight = pageHeight * 1.0f * _pxPerPt;
-            pageHeight = pageHeight - (rowCnt - 1) * rowHaight;
+            pageHeight = pageHeight - (rowCnt - 1) * rowHeight;
             Cell newCell = newTable.Rows[rowCnt - 1].Cells[0];
             Paragraph p = newCell.Paragraphs[0];
             Novacode.Image image = document.AddImage(imgname1);

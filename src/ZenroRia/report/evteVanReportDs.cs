@@ -112,10 +112,10 @@ namespace ZenroRia.report
             /// The margin comes first and the location second, which differs from the field order;
             /// swapping the two arguments compiles without error.
             /// </summary>
-            public YLHstReportBindingLine(int margin, int localtion, int style, bool show)
+            public YLHstReportBindingLine(int margin, int location, int style, bool show)
             {
                 this.Margin = margin;
-                this.bindingLineLocaltion = localtion;
+                this.bindingLineLocaltion = location;
                 this.Style = style;
                 this.Show = show;
             }
