@@ -93,7 +93,7 @@ namespace ZenroRia.hstReport
             pageSetDlg = new PageSetupDialog();
             pageSetting = new PageSettings();
             printDoc.DefaultPageSettings.PaperSize = new PaperSize("PaperA4", LayoutArgs.PaperWidth, LayoutArgs.PaperHeight);
-            printDoc.DefaultPageSettings.PaperSize.RawKind = 9;
+            printDoc.DefaultPageSettings.PaperSize.RawKind = (int)PaperKind.A4;
             printDoc.PrintPage += new PrintPageEventHandler(PrintDocument_PrintPage);
             printPrevDlg.Document = printDoc;
             printPrevDlg.PrintPreviewControl.DoubleClick += new EventHandler(PrintPreviewDialog_Zoom);
@@ -862,7 +862,7 @@ namespace ZenroRia.hstReport
                 int pnum = Convert.ToInt32(  Math.Ceiling(getMperPage(LayoutArgs, 0) / (_ctrl.m_hstData.config.jobSetting.move / 1000.0f)));
                 if (pnum == 0) pnum = Convert.ToInt32(Math.Floor(_ctrl.m_hstData.sectData[0].points[0].destDepth / (_ctrl.m_hstData.config.jobSetting.move / 1000.0f)));
                 float pScale = ((sampleLength * interval)) / (gridWidth - hCoord - hCtn);
-               float vScale = Convert.ToSingle((height - vCtn)) / PSTConstant.maxPointVal/pnum;
+               float vScale = (height - vCtn) / PSTConstant.maxPointVal/pnum;
                 float xScaleOffset = 15 * zoomRatio, xSizeO = 8 * zoomRatio;
                 int minStep = 5;
                 int dStep = 1;
@@ -1057,22 +1057,22 @@ namespace ZenroRia.hstReport
             {
                 case drawType.ExportPrint:
                     _printGeneralHeader(ref grap);
-                    x = Convert.ToInt32(LayoutArgs.MarginLeft * zoomRatio);
-                    y = Convert.ToInt32(LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio);
+                    x = LayoutArgs.MarginLeft * zoomRatio;
+                    y = LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio;
                     height -= layout.RowHeight * layout.ReportRows * zoomRatio;
                     break;
 
                 case drawType.ExportBmp:
                     _printGeneralHeader(ref grap);
-                    x = Convert.ToInt32(LayoutArgs.MarginLeft * zoomRatio);
-                    y = Convert.ToInt32(LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio);
+                    x = LayoutArgs.MarginLeft * zoomRatio;
+                    y = LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio;
                     height -= layout.RowHeight * layout.ReportRows * zoomRatio;
                     break;
 
                 case drawType.ExportWmf:
                     _printGeneralHeader(ref grap);
-                    x = Convert.ToInt32(LayoutArgs.MarginLeft * zoomRatio);
-                    y = Convert.ToInt32(LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio);
+                    x = LayoutArgs.MarginLeft * zoomRatio;
+                    y = LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio;
                     height -= layout.RowHeight * layout.ReportRows * zoomRatio;
                     break;
 
@@ -1525,22 +1525,22 @@ namespace ZenroRia.hstReport
             {
                 case drawType.ExportPrint:
                     _printGeneralHeader(ref grap);
-                    x = Convert.ToInt32(LayoutArgs.MarginLeft * zoomRatio);
-                    y = Convert.ToInt32(LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio);
+                    x = LayoutArgs.MarginLeft * zoomRatio;
+                    y = LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio;
                     height -= layout.RowHeight * layout.ReportRows * zoomRatio;
                     break;
 
                 case drawType.ExportBmp:
                     _printGeneralHeader(ref grap);
-                    x = Convert.ToInt32(LayoutArgs.MarginLeft * zoomRatio);
-                    y = Convert.ToInt32(LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio);
+                    x = LayoutArgs.MarginLeft * zoomRatio;
+                    y = LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio;
                     height -= layout.RowHeight * layout.ReportRows * zoomRatio;
                     break;
 
                 case drawType.ExportWmf:
                     _printGeneralHeader(ref grap);
-                    x = Convert.ToInt32(LayoutArgs.MarginLeft * zoomRatio);
-                    y = Convert.ToInt32(LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio);
+                    x = LayoutArgs.MarginLeft * zoomRatio;
+                    y = LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio;
                     height -= layout.RowHeight * layout.ReportRows * zoomRatio;
                     break;
 
