@@ -928,30 +928,30 @@ namespace ZenroRia.hstReport
                             gap = _ctrl.m_localCfg.ListWigetProperties.iGapNormalizedVal / gain;
                         float xScale = interval / pScale;
                         float vGration = gap * vScale * -1;
-                        float yScale = interval / pScale;
+                        float sampleX = interval / pScale;
                         if (_ctrl.m_localCfg.ListWigetProperties.bDelayNormalized)
-                            yScale = (delay - minDelayVal + interval) / pScale;
-                        yScale = yScale + x + gridWidth * i + hCoord;
-                        float vScale1 = point.data[0] * vGration + y2;
+                            sampleX = (delay - minDelayVal + interval) / pScale;
+                        sampleX = sampleX + x + gridWidth * i + hCoord;
+                        float sampleY = point.data[0] * vGration + y2;
                         //绘制首部
-                        if (yScale > 0)
-                            grap.DrawLine(pen, x + gridWidth * i + hCoord, y2, yScale, y2);
+                        if (sampleX > 0)
+                            grap.DrawLine(pen, x + gridWidth * i + hCoord, y2, sampleX, y2);
                         List<PointF> list = new List<PointF>();
                         PointF p = new PointF(0, 0);
                         for (int n = 0; n < point.data.Count; n++)
                         {
-                            yScale += xScale;
-                            vScale1 = point.data[n] * vGration + y2;
-                            if (vScale1 < 0 || vScale1 > waveHeight + y)
+                            sampleX += xScale;
+                            sampleY = point.data[n] * vGration + y2;
+                            if (sampleY < 0 || sampleY > waveHeight + y)
                                 continue;
-                            p.X = yScale;
-                            p.Y = vScale1;
+                            p.X = sampleX;
+                            p.Y = sampleY;
                             list.Add(p);
                         }
                         if (list.Count >= 2)
                             grap.DrawCurve(pen, list.ToArray());
-                        if (yScale < x + gridWidth * (i + 1))
-                            grap.DrawLine(pen, yScale, vScale1, x + gridWidth * (i + 1) - hCtn, vScale1);
+                        if (sampleX < x + gridWidth * (i + 1))
+                            grap.DrawLine(pen, sampleX, sampleY, x + gridWidth * (i + 1) - hCtn, sampleY);
                     }
                     else
                     {
