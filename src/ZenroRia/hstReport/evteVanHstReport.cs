@@ -53,7 +53,7 @@ namespace ZenroRia.hstReport
         private int pageCount;                          //总页数
         private List<int> dataSeq;                 // 输出的数据序列，1为曲线图,2为波列图，3为结果表，4位数据表
         private lanveVexCCtrl _ctrl = null;
-        private string headerTextSuffix;
+        private string titleSuffix;
 
         /// <summary>
         /// 获取显示分辨率
@@ -378,28 +378,28 @@ namespace ZenroRia.hstReport
             }
             if (dataSeq[curPageIndex] == 1)
             {
-                headerTextSuffix = titleSeparator + "曲线图";
+                titleSuffix = titleSeparator + "曲线图";
                 _printReportTitle(ref graph);
                 _printVHistogram(ref graph);
                 curVHistogramIndex++;
             }
             if (dataSeq[curPageIndex] == 2)
             {
-                headerTextSuffix = titleSeparator + "波列图";
+                titleSuffix = titleSeparator + "波列图";
                 _printReportTitle(ref graph);
                 _printWaveList(ref graph);
                 curWaveListIndex++;
             }
             if (dataSeq[curPageIndex] == 3)
             {
-                headerTextSuffix = titleSeparator + "结果表";
+                titleSuffix = titleSeparator + "结果表";
                 _printReportTitle(ref graph);
                 _printSummary(ref graph);
                 curSummaryIndex++;
             }
             if (dataSeq[curPageIndex] == 4)
             {
-                headerTextSuffix = titleSeparator + "数据表";
+                titleSuffix = titleSeparator + "数据表";
                 _printReportTitle(ref graph);
                 _printSourceData(ref graph);
                 curSrcDataIndex++;
@@ -526,7 +526,7 @@ namespace ZenroRia.hstReport
             fmt.Alignment = StringAlignment.Center;
             RectangleF rect = new RectangleF(LayoutArgs.MarginLeft * zoomRatio, LayoutArgs.MarginTop * zoomRatio,
                 LayoutArgs.Layout.ReportWidth * zoomRatio, LayoutArgs.Layout.TitleHeight * zoomRatio);
-            graph.DrawString(LayoutArgs.Title.Text + headerTextSuffix,
+            graph.DrawString(LayoutArgs.Title.Text + titleSuffix,
                 new Font("宋体", LayoutArgs.Title.Size * zoomRatio, FontStyle.Bold, GraphicsUnit.Pixel), Brushes.Black, rect,
                 fmt);
         }
@@ -1827,28 +1827,28 @@ namespace ZenroRia.hstReport
                 _printBindingLine(ref graph);
                 if (dataSeq[curPageIndex] == 1)
                 {
-                    headerTextSuffix = titleSeparator+"曲线图";
+                    titleSuffix = titleSeparator+"曲线图";
                     _printReportTitle(ref graph);
                     _printVHistogram(ref graph, drawType.ExportBmp);
                     curVHistogramIndex++;
                 }
                 if (dataSeq[curPageIndex] == 2)
                 {
-                    headerTextSuffix = titleSeparator + "波列图";
+                    titleSuffix = titleSeparator + "波列图";
                     _printReportTitle(ref graph);
                     _printWaveList(ref graph, drawType.ExportBmp);
                     curWaveListIndex++;
                 }
                 if (dataSeq[curPageIndex] == 3)
                 {
-                    headerTextSuffix = titleSeparator + "结果表";
+                    titleSuffix = titleSeparator + "结果表";
                     _printReportTitle(ref graph);
                     _printSummary(ref graph, drawType.ExportBmp);
                     curSummaryIndex++;
                 }
                 if (dataSeq[curPageIndex] == 4)
                 {
-                    headerTextSuffix = titleSeparator + "数据表";
+                    titleSuffix = titleSeparator + "数据表";
                     _printReportTitle(ref graph);
                     _printSourceData(ref graph, drawType.ExportBmp);
                     curSrcDataIndex++;
@@ -1866,7 +1866,7 @@ namespace ZenroRia.hstReport
                 myEncoderParameters = new EncoderParameters(1);
                 myEncoderParameter=new EncoderParameter(myEncoder,95L);
                 myEncoderParameters.Param[0] = myEncoderParameter;
-                img.Save(fileName+headerTextSuffix+"-" +Convert.ToString(i + 1)+".bmp",myImageCodecInfo,myEncoderParameters);
+                img.Save(fileName+titleSuffix+"-" +Convert.ToString(i + 1)+".bmp",myImageCodecInfo,myEncoderParameters);
                   
                 graph.Dispose();
                 img.Dispose();
@@ -1906,19 +1906,19 @@ namespace ZenroRia.hstReport
                         switch (dataSeq[i])
                         {
                             case 1:
-                                headerTextSuffix = titleSeparator + "曲线图";
+                                titleSuffix = titleSeparator + "曲线图";
                                 break;
                             case 2:
-                                headerTextSuffix = titleSeparator + "波列图";
+                                titleSuffix = titleSeparator + "波列图";
                                 break;
                             case 3:
-                                headerTextSuffix = titleSeparator + "结果表";
+                                titleSuffix = titleSeparator + "结果表";
                                 break;
                             case 4:
-                                headerTextSuffix = titleSeparator + "数据表";
+                                titleSuffix = titleSeparator + "数据表";
                                 break;
                         }
-                        Metafile metaFile = new Metafile(fileName + headerTextSuffix + "-" + Convert.ToString(i + 1) + ".emf", imgGraph.GetHdc());
+                        Metafile metaFile = new Metafile(fileName + titleSuffix + "-" + Convert.ToString(i + 1) + ".emf", imgGraph.GetHdc());
                         imgGraph.ReleaseHdc();
                         Graphics graph = Graphics.FromImage(metaFile);
                     graph.Clear(Color.White);
