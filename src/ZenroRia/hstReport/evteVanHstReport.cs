@@ -53,7 +53,7 @@ namespace ZenroRia.hstReport
         private int pageCount;                          //总页数
         private List<int> dataSeq;                 // 输出的数据序列，1为曲线图,2为波列图，3为结果表，4位数据表
         private lanveVexCCtrl _ctrl = null;
-        private string headerTextSuffix;
+        private string titleSuffix;
 
         /// <summary>
         /// 获取显示分辨率
@@ -72,14 +72,14 @@ namespace ZenroRia.hstReport
         private double zoom = 1.0;
         private float adjust = 0.95f;
         private int zoomRatio = 1;
-        public float _factor1 = 25.4f;
-        public float _factor2 = 72f;
-        public float _factor3 = 0.352778f;
-        public float _factor4 = 2.83465f;
-        public float _factor5 = 96f;
-        public float _factor6 = 0.2645f;
-        public float _factor7 = 1.33333f;
-        public float _factor8 = 0.75f;
+        public float _mmPerInch = 25.4f;
+        public float _ptPerInch = 72f;
+        public float _mmPerPt = 0.352778f;
+        public float _ptPerMm = 2.83465f;
+        public float _pxPerInch = 96f;
+        public float _mmPerPx = 0.2645f;
+        public float _pxPerPt = 1.33333f;
+        public float _ptPerPx = 0.75f;
 
         public evteVanHstReport(evteVanReportDs.YLHstReportLayoutArgs args,ref lanveVexCCtrl  controller)
         {
@@ -93,10 +93,10 @@ namespace ZenroRia.hstReport
             pageSetDlg = new PageSetupDialog();
             pageSetting = new PageSettings();
             printDoc.DefaultPageSettings.PaperSize = new PaperSize("PaperA4", LayoutArgs.PaperWidth, LayoutArgs.PaperHeight);
-            printDoc.DefaultPageSettings.PaperSize.RawKind = 9;
+            printDoc.DefaultPageSettings.PaperSize.RawKind = (int)PaperKind.A4;
             printDoc.PrintPage += new PrintPageEventHandler(PrintDocument_PrintPage);
             printPrevDlg.Document = printDoc;
-            printPrevDlg.PrintPreviewControl.DoubleClick += new EventHandler(PrintPrewDialog_Zoom);
+            printPrevDlg.PrintPreviewControl.DoubleClick += new EventHandler(PrintPreviewDialog_Zoom);
             printPrevDlg.PrintPreviewControl.MouseWheel += new MouseEventHandler(PrintPreviewControl_MouseWheel);
         }
 
@@ -162,12 +162,12 @@ namespace ZenroRia.hstReport
             LayoutArgs.PageNum = new evteVanReportDs.YLHstReportPageNum(align, style, show);
         }
 
-        public void AppendReportBindingLine(int margin, int localtion, int style, bool show)
+        public void AppendReportBindingLine(int margin, int location, int style, bool show)
         {
             _getDpi();
             float factor = dpi * 10.0f / 254;
             LayoutArgs.bindingLine =
-                new evteVanReportDs.YLHstReportBindingLine(Convert.ToInt32(margin * factor), localtion,
+                new evteVanReportDs.YLHstReportBindingLine(Convert.ToInt32(margin * factor), location,
                     style, show);
         }
 
@@ -214,9 +214,9 @@ namespace ZenroRia.hstReport
                 }
                 else
                 {
-                    Form formPriview = printPrevDlg;
-                    formPriview.WindowState = FormWindowState.Maximized;
-                    formPriview.MinimizeBox = true;
+                    Form formPreview = printPrevDlg;
+                    formPreview.WindowState = FormWindowState.Maximized;
+                    formPreview.MinimizeBox = true;
                     printPrevDlg.PrintPreviewControl.Zoom = zoom;
                     printPrevDlg.ShowDialog();
                 }
@@ -369,37 +369,37 @@ namespace ZenroRia.hstReport
 
             graph.SmoothingMode = SmoothingMode.HighQuality;
             _printReportHeader(ref graph);
-            _printBingLine(ref graph);
-            string tmp = "";
+            _printBindingLine(ref graph);
+            string titleSeparator = "";
 
             if (!string.IsNullOrEmpty(LayoutArgs.Title.Text))
             {
-                tmp = " - ";
+                titleSeparator = " - ";
             }
             if (dataSeq[curPageIndex] == 1)
             {
-                headerTextSuffix = tmp + "曲线图";
+                titleSuffix = titleSeparator + "曲线图";
                 _printReportTitle(ref graph);
                 _printVHistogram(ref graph);
                 curVHistogramIndex++;
             }
             if (dataSeq[curPageIndex] == 2)
             {
-                headerTextSuffix = tmp + "波列图";
+                titleSuffix = titleSeparator + "波列图";
                 _printReportTitle(ref graph);
                 _printWaveList(ref graph);
                 curWaveListIndex++;
             }
             if (dataSeq[curPageIndex] == 3)
             {
-                headerTextSuffix = tmp + "结果表";
+                titleSuffix = titleSeparator + "结果表";
                 _printReportTitle(ref graph);
                 _printSummary(ref graph);
                 curSummaryIndex++;
             }
             if (dataSeq[curPageIndex] == 4)
             {
-                headerTextSuffix = tmp + "数据表";
+                titleSuffix = titleSeparator + "数据表";
                 _printReportTitle(ref graph);
                 _printSourceData(ref graph);
                 curSrcDataIndex++;
@@ -424,7 +424,7 @@ namespace ZenroRia.hstReport
         /// <summary>
         /// 双击打印预览窗口使其以放大的方式打印出来
         /// </summary>
-        private void PrintPrewDialog_Zoom(object sender, EventArgs e)
+        private void PrintPreviewDialog_Zoom(object sender, EventArgs e)
         {
             zoom += 0.5;
             if (zoom == 2.5)
@@ -526,12 +526,12 @@ namespace ZenroRia.hstReport
             fmt.Alignment = StringAlignment.Center;
             RectangleF rect = new RectangleF(LayoutArgs.MarginLeft * zoomRatio, LayoutArgs.MarginTop * zoomRatio,
                 LayoutArgs.Layout.ReportWidth * zoomRatio, LayoutArgs.Layout.TitleHeight * zoomRatio);
-            graph.DrawString(LayoutArgs.Title.Text + headerTextSuffix,
+            graph.DrawString(LayoutArgs.Title.Text + titleSuffix,
                 new Font("宋体", LayoutArgs.Title.Size * zoomRatio, FontStyle.Bold, GraphicsUnit.Pixel), Brushes.Black, rect,
                 fmt);
         }
 
-        private void _printBingLine(ref Graphics graph)
+        private void _printBindingLine(ref Graphics graph)
         {
             if (!LayoutArgs.bindingLine.Show)
                 return;
@@ -862,7 +862,7 @@ namespace ZenroRia.hstReport
                 int pnum = Convert.ToInt32(  Math.Ceiling(getMperPage(LayoutArgs, 0) / (_ctrl.m_hstData.config.jobSetting.move / 1000.0f)));
                 if (pnum == 0) pnum = Convert.ToInt32(Math.Floor(_ctrl.m_hstData.sectData[0].points[0].destDepth / (_ctrl.m_hstData.config.jobSetting.move / 1000.0f)));
                 float pScale = ((sampleLength * interval)) / (gridWidth - hCoord - hCtn);
-               float vScale = Convert.ToSingle((height - vCtn)) / PSTConstant.maxPointVal/pnum;
+               float vScale = (height - vCtn) / PSTConstant.maxPointVal/pnum;
                 float xScaleOffset = 15 * zoomRatio, xSizeO = 8 * zoomRatio;
                 int minStep = 5;
                 int dStep = 1;
@@ -928,30 +928,30 @@ namespace ZenroRia.hstReport
                             gap = _ctrl.m_localCfg.ListWigetProperties.iGapNormalizedVal / gain;
                         float xScale = interval / pScale;
                         float vGration = gap * vScale * -1;
-                        float yScale = interval / pScale;
+                        float sampleX = interval / pScale;
                         if (_ctrl.m_localCfg.ListWigetProperties.bDelayNormalized)
-                            yScale = (delay - minDelayVal + interval) / pScale;
-                        yScale = yScale + x + gridWidth * i + hCoord;
-                        float vScale1 = point.data[0] * vGration + y2;
+                            sampleX = (delay - minDelayVal + interval) / pScale;
+                        sampleX = sampleX + x + gridWidth * i + hCoord;
+                        float sampleY = point.data[0] * vGration + y2;
                         //绘制首部
-                        if (yScale > 0)
-                            grap.DrawLine(pen, x + gridWidth * i + hCoord, y2, yScale, y2);
+                        if (sampleX > 0)
+                            grap.DrawLine(pen, x + gridWidth * i + hCoord, y2, sampleX, y2);
                         List<PointF> list = new List<PointF>();
                         PointF p = new PointF(0, 0);
                         for (int n = 0; n < point.data.Count; n++)
                         {
-                            yScale += xScale;
-                            vScale1 = point.data[n] * vGration + y2;
-                            if (vScale1 < 0 || vScale1 > waveHeight + y)
+                            sampleX += xScale;
+                            sampleY = point.data[n] * vGration + y2;
+                            if (sampleY < 0 || sampleY > waveHeight + y)
                                 continue;
-                            p.X = yScale;
-                            p.Y = vScale1;
+                            p.X = sampleX;
+                            p.Y = sampleY;
                             list.Add(p);
                         }
                         if (list.Count >= 2)
                             grap.DrawCurve(pen, list.ToArray());
-                        if (yScale < x + gridWidth * (i + 1))
-                            grap.DrawLine(pen, yScale, vScale1, x + gridWidth * (i + 1) - hCtn, vScale1);
+                        if (sampleX < x + gridWidth * (i + 1))
+                            grap.DrawLine(pen, sampleX, sampleY, x + gridWidth * (i + 1) - hCtn, sampleY);
                     }
                     else
                     {
@@ -1057,22 +1057,22 @@ namespace ZenroRia.hstReport
             {
                 case drawType.ExportPrint:
                     _printGeneralHeader(ref grap);
-                    x = Convert.ToInt32(LayoutArgs.MarginLeft * zoomRatio);
-                    y = Convert.ToInt32(LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio);
+                    x = LayoutArgs.MarginLeft * zoomRatio;
+                    y = LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio;
                     height -= layout.RowHeight * layout.ReportRows * zoomRatio;
                     break;
 
                 case drawType.ExportBmp:
                     _printGeneralHeader(ref grap);
-                    x = Convert.ToInt32(LayoutArgs.MarginLeft * zoomRatio);
-                    y = Convert.ToInt32(LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio);
+                    x = LayoutArgs.MarginLeft * zoomRatio;
+                    y = LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio;
                     height -= layout.RowHeight * layout.ReportRows * zoomRatio;
                     break;
 
                 case drawType.ExportWmf:
                     _printGeneralHeader(ref grap);
-                    x = Convert.ToInt32(LayoutArgs.MarginLeft * zoomRatio);
-                    y = Convert.ToInt32(LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio);
+                    x = LayoutArgs.MarginLeft * zoomRatio;
+                    y = LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio;
                     height -= layout.RowHeight * layout.ReportRows * zoomRatio;
                     break;
 
@@ -1525,22 +1525,22 @@ namespace ZenroRia.hstReport
             {
                 case drawType.ExportPrint:
                     _printGeneralHeader(ref grap);
-                    x = Convert.ToInt32(LayoutArgs.MarginLeft * zoomRatio);
-                    y = Convert.ToInt32(LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio);
+                    x = LayoutArgs.MarginLeft * zoomRatio;
+                    y = LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio;
                     height -= layout.RowHeight * layout.ReportRows * zoomRatio;
                     break;
 
                 case drawType.ExportBmp:
                     _printGeneralHeader(ref grap);
-                    x = Convert.ToInt32(LayoutArgs.MarginLeft * zoomRatio);
-                    y = Convert.ToInt32(LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio);
+                    x = LayoutArgs.MarginLeft * zoomRatio;
+                    y = LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio;
                     height -= layout.RowHeight * layout.ReportRows * zoomRatio;
                     break;
 
                 case drawType.ExportWmf:
                     _printGeneralHeader(ref grap);
-                    x = Convert.ToInt32(LayoutArgs.MarginLeft * zoomRatio);
-                    y = Convert.ToInt32(LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio);
+                    x = LayoutArgs.MarginLeft * zoomRatio;
+                    y = LayoutArgs.MarginTop * zoomRatio + layout.TitleHeight * zoomRatio + layout.RowHeight * layout.ReportRows * zoomRatio;
                     height -= layout.RowHeight * layout.ReportRows * zoomRatio;
                     break;
 
@@ -1563,9 +1563,9 @@ namespace ZenroRia.hstReport
             rect.Height = hgap * 2;
             for (int i = 0; i < StandardListNames.ht.Count; i++)//绘制表头
             {
-                string tmp = StandardListNames.ht[i].ToString();
+                string colName = StandardListNames.ht[i].ToString();
                 grap.DrawRectangle(pen, rect.X, rect.Y, rect.Width, rect.Height);
-                grap.DrawString(tmp, fdef, Brushes.Black, rect, fmt);
+                grap.DrawString(colName, fdef, Brushes.Black, rect, fmt);
                 rect.X += wgap;
             }//绘制表头
             rect.Width = wgap;
@@ -1582,7 +1582,7 @@ namespace ZenroRia.hstReport
                 if (startData2 > _ctrl.m_sectData[0].points[0].destDepth + t / 2f)
                     return;
                 int idx = _ctrl.depthTransToIdx(startData2);
-                string tmp = "";
+                string cellText = "";
                 if (idx >= 0)
                 {
 
@@ -1593,29 +1593,29 @@ namespace ZenroRia.hstReport
                         switch (j)
                         {
                             case 0:
-                                tmp = (1 + i + curSrcDataIndex * srcDataPageRowCnt).ToString();
+                                cellText = (1 + i + curSrcDataIndex * srcDataPageRowCnt).ToString();
                                 break;
                             case 1:
-                                tmp = string.Format("{0:F2}", startData2);
+                                cellText = string.Format("{0:F2}", startData2);
                                 break;
                             case 2:
-                                tmp = string.Format("{0:F3}", _ctrl.getDiffVelocity(idx));
+                                cellText = string.Format("{0:F3}", _ctrl.getDiffVelocity(idx));
                                 break;
                             case 3:
-                                tmp = string.Format("{0:F3}", _ctrl.getVelocity(0, idx));
+                                cellText = string.Format("{0:F3}", _ctrl.getVelocity(0, idx));
                                 break;
                             case 4:
-                                tmp = string.Format("{0:F3}", _ctrl.getVelocity(1, idx));
+                                cellText = string.Format("{0:F3}", _ctrl.getVelocity(1, idx));
                                 break;
                             case 6:
-                                tmp = string.Format("{0:F2}", _ctrl.getDiffLength(idx));
+                                cellText = string.Format("{0:F2}", _ctrl.getDiffLength(idx));
                                 break;
                             case 5:
-                                tmp = string.Format("{0:F1}", _ctrl.getDiffTime(idx));
+                                cellText = string.Format("{0:F1}", _ctrl.getDiffTime(idx));
                                 break;
                         }
                         grap.DrawRectangle(pen, rect.X, rect.Y, rect.Width, rect.Height);
-                        grap.DrawString(tmp, fdef, Brushes.Black, rect, fmt);
+                        grap.DrawString(cellText, fdef, Brushes.Black, rect, fmt);
                     }
                 }
                 else if (startData2 < endDepth)//未到基桩边界，数据赋值为0，,到基桩边界，数据赋值为空
@@ -1627,29 +1627,29 @@ namespace ZenroRia.hstReport
                         switch (j)
                         {
                             case 0:
-                                tmp = (1 + i + curSrcDataIndex * srcDataPageRowCnt).ToString();
+                                cellText = (1 + i + curSrcDataIndex * srcDataPageRowCnt).ToString();
                                 break;
                             case 1:
-                                tmp = string.Format("{0:F2}", startData2);
+                                cellText = string.Format("{0:F2}", startData2);
                                 break;
                             case 2:
-                                tmp = string.Format("{0:F3}", 0);
+                                cellText = string.Format("{0:F3}", 0);
                                 break;
                             case 3:
-                                tmp = string.Format("{0:F3}", 0);
+                                cellText = string.Format("{0:F3}", 0);
                                 break;
                             case 4:
-                                tmp = string.Format("{0:F3}", 0);
+                                cellText = string.Format("{0:F3}", 0);
                                 break;
                             case 6:
-                                tmp = string.Format("{0:F2}", 0);
+                                cellText = string.Format("{0:F2}", 0);
                                 break;
                             case 5:
-                                tmp = string.Format("{0:F1}", 0);
+                                cellText = string.Format("{0:F1}", 0);
                                 break;
                         }
                         grap.DrawRectangle(pen, rect.X, rect.Y, rect.Width, rect.Height);
-                        grap.DrawString(tmp, fdef, Brushes.Black, rect, fmt);
+                        grap.DrawString(cellText, fdef, Brushes.Black, rect, fmt);
                     }
                 }
                 else
@@ -1668,7 +1668,7 @@ namespace ZenroRia.hstReport
         /// 生成excel报表文件
         /// </summary>
         /// <returns></returns>
-        public bool ExportExce2(string filename)
+        public bool ExportExcel(string filename)
         {
             bool result = true;
             HSSFWorkbook workbook = new HSSFWorkbook();
@@ -1701,7 +1701,7 @@ namespace ZenroRia.hstReport
                 {
                     currDepth += moveGap / 1000f;
                     int idx = _ctrl.depthTransToIdx(currDepth);
-                    string tmp = "";
+                    string cellText = "";
                     if (idx >= 0)
                     {
 
@@ -1711,29 +1711,29 @@ namespace ZenroRia.hstReport
                             switch (j)
                             {
                                 case 0:
-                                    tmp = (1   + seq + curSrcDataIndex * srcDataPageRowCnt).ToString();
+                                    cellText = (1   + seq + curSrcDataIndex * srcDataPageRowCnt).ToString();
                                     break;
                                 case 1:
-                                    tmp = string.Format("{0:F2}", currDepth);
+                                    cellText = string.Format("{0:F2}", currDepth);
                                     break;
                                 case 2:
-                                    tmp = string.Format("{0:F3}", _ctrl.getDiffVelocity(idx));
+                                    cellText = string.Format("{0:F3}", _ctrl.getDiffVelocity(idx));
                                     break;
                                 case 3:
-                                    tmp = string.Format("{0:F3}", _ctrl.getVelocity(0, idx));
+                                    cellText = string.Format("{0:F3}", _ctrl.getVelocity(0, idx));
                                     break;
                                 case 4:
-                                    tmp = string.Format("{0:F3}", _ctrl.getVelocity(1, idx));
+                                    cellText = string.Format("{0:F3}", _ctrl.getVelocity(1, idx));
                                     break;
                                 case 6:
-                                    tmp = string.Format("{0:F2}", _ctrl.getDiffLength(idx));
+                                    cellText = string.Format("{0:F2}", _ctrl.getDiffLength(idx));
                                     break;
                                 case 5:
-                                    tmp = string.Format("{0:F1}", _ctrl.getDiffTime(idx));
+                                    cellText = string.Format("{0:F1}", _ctrl.getDiffTime(idx));
                                     break;
                             }
                             var cell = row.CreateCell(j);
-                            cell.SetCellValue(tmp);
+                            cell.SetCellValue(cellText);
                         }
                     }
                     else
@@ -1746,29 +1746,29 @@ namespace ZenroRia.hstReport
                                 switch (j)
                                 {
                                     case 0:
-                                        tmp = (1   + seq + curSrcDataIndex * srcDataPageRowCnt).ToString();
+                                        cellText = (1   + seq + curSrcDataIndex * srcDataPageRowCnt).ToString();
                                         break;
                                     case 1:
-                                        tmp = string.Format("{0:F2}", currDepth);
+                                        cellText = string.Format("{0:F2}", currDepth);
                                         break;
                                     case 2:
-                                        tmp = string.Format("{0:F3}", 0);
+                                        cellText = string.Format("{0:F3}", 0);
                                         break;
                                     case 3:
-                                        tmp = string.Format("{0:F3}", 0);
+                                        cellText = string.Format("{0:F3}", 0);
                                         break;
                                     case 4:
-                                        tmp = string.Format("{0:F3}", 0);
+                                        cellText = string.Format("{0:F3}", 0);
                                         break;
                                     case 6:
-                                        tmp = string.Format("{0:F2}", 0);
+                                        cellText = string.Format("{0:F2}", 0);
                                         break;
                                     case 5:
-                                        tmp = string.Format("{0:F1}", 0);
+                                        cellText = string.Format("{0:F1}", 0);
                                         break;
                                 }
                                 var cell = row.CreateCell(j);
-                                cell.SetCellValue(tmp);
+                                cell.SetCellValue(cellText);
                             }
                         }
                         else
@@ -1818,37 +1818,37 @@ namespace ZenroRia.hstReport
                 graph.SmoothingMode = SmoothingMode.HighQuality;
                 f.SetProgressBarPos(i);
                 graph.Clear(Color.White);
-                string tmp = "";
+                string titleSeparator = "";
                 if (!string.IsNullOrEmpty( LayoutArgs.Title.Text))
                 {
-                    tmp = " - ";
+                    titleSeparator = " - ";
                 }
                 _printReportHeader(ref graph);
-                _printBingLine(ref graph);
+                _printBindingLine(ref graph);
                 if (dataSeq[curPageIndex] == 1)
                 {
-                    headerTextSuffix = tmp+"曲线图";
+                    titleSuffix = titleSeparator+"曲线图";
                     _printReportTitle(ref graph);
                     _printVHistogram(ref graph, drawType.ExportBmp);
                     curVHistogramIndex++;
                 }
                 if (dataSeq[curPageIndex] == 2)
                 {
-                    headerTextSuffix = tmp + "波列图";
+                    titleSuffix = titleSeparator + "波列图";
                     _printReportTitle(ref graph);
                     _printWaveList(ref graph, drawType.ExportBmp);
                     curWaveListIndex++;
                 }
                 if (dataSeq[curPageIndex] == 3)
                 {
-                    headerTextSuffix = tmp + "结果表";
+                    titleSuffix = titleSeparator + "结果表";
                     _printReportTitle(ref graph);
                     _printSummary(ref graph, drawType.ExportBmp);
                     curSummaryIndex++;
                 }
                 if (dataSeq[curPageIndex] == 4)
                 {
-                    headerTextSuffix = tmp + "数据表";
+                    titleSuffix = titleSeparator + "数据表";
                     _printReportTitle(ref graph);
                     _printSourceData(ref graph, drawType.ExportBmp);
                     curSrcDataIndex++;
@@ -1866,7 +1866,7 @@ namespace ZenroRia.hstReport
                 myEncoderParameters = new EncoderParameters(1);
                 myEncoderParameter=new EncoderParameter(myEncoder,95L);
                 myEncoderParameters.Param[0] = myEncoderParameter;
-                img.Save(fileName+headerTextSuffix+"-" +Convert.ToString(i + 1)+".bmp",myImageCodecInfo,myEncoderParameters);
+                img.Save(fileName+titleSuffix+"-" +Convert.ToString(i + 1)+".bmp",myImageCodecInfo,myEncoderParameters);
                   
                 graph.Dispose();
                 img.Dispose();
@@ -1896,30 +1896,30 @@ namespace ZenroRia.hstReport
                  for (int i = 0; i < pageCount; i++)
                 {
                     Image img = new Bitmap(794 * zoomRatio, 1123 * zoomRatio, PixelFormat.Format24bppRgb);
-                    Graphics ggg = Graphics.FromImage(img);
+                    Graphics imgGraph = Graphics.FromImage(img);
                     f.SetProgressBarPos(i);
-                    string tmp = "";
+                    string titleSeparator = "";
                     if (!string.IsNullOrEmpty( LayoutArgs.Title.Text))
                     {
-                        tmp = " - ";
+                        titleSeparator = " - ";
                     }
                         switch (dataSeq[i])
                         {
                             case 1:
-                                headerTextSuffix = tmp + "曲线图";
+                                titleSuffix = titleSeparator + "曲线图";
                                 break;
                             case 2:
-                                headerTextSuffix = tmp + "波列图";
+                                titleSuffix = titleSeparator + "波列图";
                                 break;
                             case 3:
-                                headerTextSuffix = tmp + "结果表";
+                                titleSuffix = titleSeparator + "结果表";
                                 break;
                             case 4:
-                                headerTextSuffix = tmp + "数据表";
+                                titleSuffix = titleSeparator + "数据表";
                                 break;
                         }
-                        Metafile metaFile = new Metafile(fileName + headerTextSuffix + "-" + Convert.ToString(i + 1) + ".emf", ggg.GetHdc());
-                        ggg.ReleaseHdc();
+                        Metafile metaFile = new Metafile(fileName + titleSuffix + "-" + Convert.ToString(i + 1) + ".emf", imgGraph.GetHdc());
+                        imgGraph.ReleaseHdc();
                         Graphics graph = Graphics.FromImage(metaFile);
                     graph.Clear(Color.White);
 
@@ -1929,7 +1929,7 @@ namespace ZenroRia.hstReport
 
                         graph.SmoothingMode = SmoothingMode.HighQuality;
                         _printReportHeader(ref graph);
-                        _printBingLine(ref graph);
+                        _printBindingLine(ref graph);
                     _printReportTitle(ref graph);
                         if (dataSeq[i] == 1)
                         {
@@ -1958,7 +1958,7 @@ namespace ZenroRia.hstReport
                     graph.Save();
                     graph.Dispose();
                     metaFile.Dispose();
-                    ggg.Dispose();
+                    imgGraph.Dispose();
                     img.Dispose();
                 }
                 f.Close();
@@ -1967,10 +1967,10 @@ namespace ZenroRia.hstReport
 
         private void initFactor(float dpi)
         {
-            _factor5 = dpi;
-            _factor6 = 25.4f / dpi;
-            _factor7 = dpi / 72.0f;
-            _factor8 = 72.0f / dpi;
+            _pxPerInch = dpi;
+            _mmPerPx = _mmPerInch / dpi;
+            _pxPerPt = dpi / _ptPerInch;
+            _ptPerPx = _ptPerInch / dpi;
         }
 
         public bool ExportWordMode2(string filename)
@@ -1991,37 +1991,37 @@ namespace ZenroRia.hstReport
             {
                 DocX document = Novacode.DocX.Create(filename, DocumentTypes.Document);
                 insertHeaderFooter(document);
-                string tmp = "";
+                string titleSeparator = "";
                 if (!string.IsNullOrEmpty( LayoutArgs.Title.Text))
-                    tmp = " - ";
+                    titleSeparator = " - ";
                 for (int i = 0; i < pageCount; i++)
                 {
                     curPageIndex = i;
                     f.SetProgressBarPos(i);
                     if (dataSeq[curPageIndex] == 1)
                     {
-                        insertTitle(document, LayoutArgs.Title.Text + tmp + "曲线图");
+                        insertTitle(document, LayoutArgs.Title.Text + titleSeparator + "曲线图");
                         insertVHistogram(document);
                         insertBreak(document, filename);
                         curVHistogramIndex++;
                     }
                     if (dataSeq[curPageIndex] == 2)
                     {
-                        insertTitle(document, LayoutArgs.Title.Text + tmp + "波列图");
+                        insertTitle(document, LayoutArgs.Title.Text + titleSeparator + "波列图");
                         insertWaveList(document);
                         insertBreak(document, filename);
                         curWaveListIndex++;
                     }
                     if (dataSeq[curPageIndex] == 3)
                     {
-                        insertTitle(document, LayoutArgs.Title.Text + tmp + "结果表");
+                        insertTitle(document, LayoutArgs.Title.Text + titleSeparator + "结果表");
                         insertSummary(document);
                         insertBreak(document, filename);
                         curSummaryIndex++;
                     }
                     if (dataSeq[curPageIndex] == 4)
                     {
-                        insertTitle(document, LayoutArgs.Title.Text + tmp + "数据表");
+                        insertTitle(document, LayoutArgs.Title.Text + titleSeparator + "数据表");
                         insertSourceData(document);
                         insertBreak(document, filename);
                         curSrcDataIndex++;
@@ -2116,10 +2116,10 @@ namespace ZenroRia.hstReport
             //设置页边距
             if (LayoutArgs != null)
             {
-                document.MarginTop = LayoutArgs.MarginTop * _factor8;
-                document.MarginBottom = LayoutArgs.MarginBottom * _factor8;
-                document.MarginLeft = LayoutArgs.MarginLeft * _factor8;
-                document.MarginRight = LayoutArgs.MarginRight * _factor8;
+                document.MarginTop = LayoutArgs.MarginTop * _ptPerPx;
+                document.MarginBottom = LayoutArgs.MarginBottom * _ptPerPx;
+                document.MarginLeft = LayoutArgs.MarginLeft * _ptPerPx;
+                document.MarginRight = LayoutArgs.MarginRight * _ptPerPx;
             }
         }
 
@@ -2157,33 +2157,33 @@ namespace ZenroRia.hstReport
             evteVanReportDs.YLHstReportLayout layout = LayoutArgs.Layout;
             int rowCnt = layout.ReportRows + 1;
             int colCnt = 2;
-            Border Bresult = new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.two, 0, System.Drawing.Color.Black);
+            Border border = new Border(Novacode.BorderStyle.Tcbs_single, BorderSize.two, 0, System.Drawing.Color.Black);
             //按页设计的表头
             newTable = document.InsertTable(rowCnt, colCnt);
-            newTable.SetBorder(TableBorderType.InsideH, Bresult);
-            newTable.SetBorder(TableBorderType.InsideV, Bresult);
-            newTable.SetBorder(TableBorderType.Top, Bresult);
-            newTable.SetBorder(TableBorderType.Bottom, Bresult);
-            newTable.SetBorder(TableBorderType.Left, Bresult);
-            newTable.SetBorder(TableBorderType.Right, Bresult);
+            newTable.SetBorder(TableBorderType.InsideH, border);
+            newTable.SetBorder(TableBorderType.InsideV, border);
+            newTable.SetBorder(TableBorderType.Top, border);
+            newTable.SetBorder(TableBorderType.Bottom, border);
+            newTable.SetBorder(TableBorderType.Left, border);
+            newTable.SetBorder(TableBorderType.Right, border);
             newTable.SetTableCellMargin(TableCellMarginType.left, 2);
             newTable.SetTableCellMargin(TableCellMarginType.right, 2);
 
             double pageHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
             pageHeight = pageHeight - LayoutArgs.Title.Size * 2;
-            double rowHaight = layout.BodySize * 2 * _factor7;
+            double rowHeight = layout.BodySize * 2 * _pxPerPt;
             for (int i = 0; i < rowCnt - 1; i++)//设置表头每行的高度，宽度，内容对齐方式
             {
-                newTable.Rows[i].Height = rowHaight;
+                newTable.Rows[i].Height = rowHeight;
                 for (int j = 0; j < colCnt; j++)
                 {
                     newTable.Rows[i].Cells[j].VerticalAlignment = Novacode.VerticalAlignment.Center;
                 }
             }
             //以下与设计时相互转换
-            pageHeight = pageHeight * 1.0f * _factor7;
-            pageHeight = pageHeight - (rowCnt - 1) * rowHaight;
+            pageHeight = pageHeight * 1.0f * _pxPerPt;
+            pageHeight = pageHeight - (rowCnt - 1) * rowHeight;
             newTable.Rows[rowCnt - 1].Height = pageHeight;
 
             pageWidth = pageWidth * 20;
@@ -2270,13 +2270,13 @@ namespace ZenroRia.hstReport
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
             double pageHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             pageHeight = pageHeight - LayoutArgs.Title.Size * 2;
-            double rowHaight = LayoutArgs.Layout.BodySize * 2 * _factor7;
-            pageHeight = pageHeight * 1.0f * _factor7;
-            pageHeight = pageHeight - (rowCnt - 1) * rowHaight;
+            double rowHeight = LayoutArgs.Layout.BodySize * 2 * _pxPerPt;
+            pageHeight = pageHeight * 1.0f * _pxPerPt;
+            pageHeight = pageHeight - (rowCnt - 1) * rowHeight;
             Cell newCell = newTable.Rows[rowCnt - 1].Cells[0];
             Paragraph p = newCell.Paragraphs[0];
             Novacode.Image image = document.AddImage(imgname1);
-            int width = (int)(pageWidth * _factor7);
+            int width = (int)(pageWidth * _pxPerPt);
             int height = (int)(pageHeight);
             Picture pic = image.CreatePicture(height, width);
             p.AppendPicture(pic);
@@ -2319,13 +2319,13 @@ namespace ZenroRia.hstReport
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
             double pageHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             pageHeight = pageHeight - LayoutArgs.Title.Size * 2;
-            double rowHaight = LayoutArgs.Layout.BodySize * 2 * _factor7;
-            pageHeight = pageHeight * 1.0f * _factor7;
-            pageHeight = pageHeight - (rowCnt - 1) * rowHaight;
+            double rowHeight = LayoutArgs.Layout.BodySize * 2 * _pxPerPt;
+            pageHeight = pageHeight * 1.0f * _pxPerPt;
+            pageHeight = pageHeight - (rowCnt - 1) * rowHeight;
             Cell newCell = newTable.Rows[rowCnt - 1].Cells[0];
             Paragraph p = newCell.Paragraphs[0];
             Novacode.Image image = document.AddImage(imgname1);
-            int width = (int)(pageWidth * _factor7);
+            int width = (int)(pageWidth * _pxPerPt);
             int height = (int)(pageHeight);
             Picture pic = image.CreatePicture(height, width);
             p.AppendPicture(pic);
@@ -2367,13 +2367,13 @@ namespace ZenroRia.hstReport
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
             double pageHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             pageHeight = pageHeight - LayoutArgs.Title.Size * 2;
-            double rowHaight = LayoutArgs.Layout.BodySize * 2 * _factor7;
-            pageHeight = pageHeight * 1.0f * _factor7;
-            pageHeight = pageHeight - (rowCnt - 1) * rowHaight;
+            double rowHeight = LayoutArgs.Layout.BodySize * 2 * _pxPerPt;
+            pageHeight = pageHeight * 1.0f * _pxPerPt;
+            pageHeight = pageHeight - (rowCnt - 1) * rowHeight;
             Cell newCell = newTable.Rows[rowCnt - 1].Cells[0];
             Paragraph p = newCell.Paragraphs[0];
             Novacode.Image image = document.AddImage(imgname1);
-            int width = (int)(pageWidth * _factor7);
+            int width = (int)(pageWidth * _pxPerPt);
             int height = (int)(pageHeight);
             Picture pic = image.CreatePicture(height, width);
             p.AppendPicture(pic);
@@ -2415,13 +2415,13 @@ namespace ZenroRia.hstReport
             double pageWidth = document.PageWidth - document.MarginLeft - document.MarginRight;
             double pageHeight = document.PageHeight - document.MarginTop - document.MarginBottom;
             pageHeight = pageHeight - LayoutArgs.Title.Size * 2;
-            double rowHaight = LayoutArgs.Layout.BodySize * 2 * _factor7;
-            pageHeight = pageHeight * 1.0f * _factor7;
-            pageHeight = pageHeight - (rowCnt - 1) * rowHaight;
+            double rowHeight = LayoutArgs.Layout.BodySize * 2 * _pxPerPt;
+            pageHeight = pageHeight * 1.0f * _pxPerPt;
+            pageHeight = pageHeight - (rowCnt - 1) * rowHeight;
             Cell newCell = newTable.Rows[rowCnt - 1].Cells[0];
             Paragraph p = newCell.Paragraphs[0];
             Novacode.Image image = document.AddImage(imgname1);
-            int width = (int)(pageWidth * _factor7);
+            int width = (int)(pageWidth * _pxPerPt);
             int height = (int)(pageHeight);
             Picture pic = image.CreatePicture(height, width);
             p.AppendPicture(pic);
