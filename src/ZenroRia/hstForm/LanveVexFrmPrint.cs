@@ -356,11 +356,11 @@ namespace ZenroRia.hstForm
             System.Collections.Generic.List<String> existsFileNames = new System.Collections.Generic.List<String>();
             foreach (String existsFileName in existsFilesArr)
             {
-                String tmpStr;
-                tmpStr = existsFileName.Substring(0, existsFileName.Length - 4);
+                String existsFileNoExt;
+                existsFileNoExt = existsFileName.Substring(0, existsFileName.Length - 4);
                 // This is a substring match on the full path without extension, so any file whose
                 // name contains the base name is listed.
-                if (tmpStr.IndexOf(curFileName) > -1)//get the exists file keyword
+                if (existsFileNoExt.IndexOf(curFileName) > -1)//get the exists file keyword
                 {
                     existsFileNames.Add(Path.GetFileName(existsFileName));
                 }
@@ -457,7 +457,7 @@ namespace ZenroRia.hstForm
             if (result) { MessageBox.Show("导出到Word成功", "提示", MessageBoxButtons.OK, MessageBoxIcon.Information); }
         }
 
-        public void PrintFunc(Boolean isPreview)
+        public void PrintFunc(Boolean print)
         {
             if ((_ctrl == null) || (!_ctrl.m_hasData))
             {
@@ -468,7 +468,7 @@ namespace ZenroRia.hstForm
             evteVanHstReport reportService = new evteVanHstReport(layoutArgs, ref _ctrl);
             // true sends the report straight to print and false shows a preview, matching btnPrint
             // and btnPrintPreview.
-            reportService.Output(isPreview);
+            reportService.Output(print);
         }
     }
 }
