@@ -144,7 +144,7 @@ namespace ZenroRia.hstForm
             // The margins passed here are the millimetre values from the boxes. refreshLayoutFile
             // divides the stored margins by ratio, so the round trip keeps the same millimetres
             // only if this constructor stores them as screen pixels.
-            evteVanHstReport reportService = new evteVanHstReport(210, 297, MarginLeft, MarginRight, MarginTop, MarginBottom, TitleSize,
+            evteVanHstReport reportService = new evteVanHstReport((int)EA4Paper.Width, (int)EA4Paper.Height, MarginLeft, MarginRight, MarginTop, MarginBottom, TitleSize,
                                             FieldSize, TableHeaderStyle, ref _ctrl);
             String content; int size; ETextAlign location; Boolean show;
             show = cbPrintHeader.Checked;
