@@ -39,11 +39,11 @@ namespace ZenroRia.hstForm
         private void loadSketchList()
         {
             cbSketchList.Items.Clear();
-            String miseringSoilLayer = Properties.Resources.soilgraph;
-            Console.WriteLine(miseringSoilLayer);
+            String sketchNamesText = Properties.Resources.soilgraph;
+            Console.WriteLine(sketchNamesText);
             // One sketch name per CRLF line, with blank lines dropped; each name is also the
             // resource key for its image.
-            string[] sketchNames = miseringSoilLayer.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] sketchNames = sketchNamesText.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
             for (int i = 0; i < sketchNames.Count(); ++i )
             {
                 cbSketchList.Items.Add(sketchNames[i]);
@@ -77,7 +77,7 @@ namespace ZenroRia.hstForm
             }
             txtSoilDesc.Text = curSoil.desc;
             // Value restored when end depth input is empty or rejected.
-            curEndDepth = Convert.ToSingle(curSoil.endDepth);
+            curEndDepth = curSoil.endDepth;
             // The last layer's end is tied to the test depth, so it cannot be edited.
             if (curSoilIdx == soils.Count - 1)
             {
