@@ -447,7 +447,7 @@ public class ylHstCOperate
 
     #region private
     /// <summary>
-    /// Rebuilds both sections from section 0's first depth, one step deeper per index, and keeps
+    /// Rebuilds both sections from section 0's first depth, one step shallower per index, and keeps
     /// each section's source-to-dest gap. Both sections must have the same point count and at least
     /// one point.
     /// </summary>

@@ -80,7 +80,7 @@ namespace ZenroRia.hstWave
             _ctrl.alreadyUndoEvent += new WelteRel.lanveVexCCtrl.alreadyUndoEventHandler(alreadyUndo);     //重画界面
             _ctrl.alreadyRedoEvent += new WelteRel.lanveVexCCtrl.alreadyRedoEventHandler(alreadyRedo);     //重画界面
             _ctrl.adjFirstTimeEvent += new WelteRel.lanveVexCCtrl.adjFirstTimeEventHandler(adjFirstTime);    //重画界面
-            _ctrl.refreshUIEvent += new WelteRel.lanveVexCCtrl.refreshUIEventHandler(refrushUI);              //重画界面
+            _ctrl.refreshUIEvent += new WelteRel.lanveVexCCtrl.refreshUIEventHandler(refreshUI);              //重画界面
         }
 
         /// <summary>
@@ -124,7 +124,7 @@ namespace ZenroRia.hstWave
             Refresh();
         }
 
-        private void refrushUI(object sender, WelteRel.lanveVexCCtrl.refreshUIEventArgs e)
+        private void refreshUI(object sender, WelteRel.lanveVexCCtrl.refreshUIEventArgs e)
         {
             info = new WelteRel.lanveVexCCtrl.updateCrossInfoEventArgs(_ctrl, _ctrl.curSelectDepth);
             Refresh();

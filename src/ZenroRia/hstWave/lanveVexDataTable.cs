@@ -44,7 +44,7 @@ namespace ZenroRia.hstWave
             _ctrl.alreadyUndoEvent += new WelteRel.lanveVexCCtrl.alreadyUndoEventHandler(alreadyUndo);     //重画界面
             _ctrl.alreadyRedoEvent += new WelteRel.lanveVexCCtrl.alreadyRedoEventHandler(alreadyRedo);     //重画界面
             _ctrl.adjFirstTimeEvent += new WelteRel.lanveVexCCtrl.adjFirstTimeEventHandler(adjFirstTime);     //重画界面
-            _ctrl.refreshUIEvent += new WelteRel.lanveVexCCtrl.refreshUIEventHandler(refrushUI);              //重画界面
+            _ctrl.refreshUIEvent += new WelteRel.lanveVexCCtrl.refreshUIEventHandler(refreshUI);              //重画界面
         }
 
         private void updateDepth(object sender, WelteRel.lanveVexCCtrl.updateDepthEventArgs e)
@@ -93,7 +93,7 @@ namespace ZenroRia.hstWave
             repaint();
         }
 
-        private void refrushUI(object sender, WelteRel.lanveVexCCtrl.refreshUIEventArgs e)
+        private void refreshUI(object sender, WelteRel.lanveVexCCtrl.refreshUIEventArgs e)
         {
             repaint();
         }

@@ -290,7 +290,7 @@ namespace ZenroRia.hstWave
         {
             _ctrl.updateDepthEvent += new lanveVexCCtrl.updateDepthEventHandler(updateDepth);
             _ctrl.updateOutputWigetEvent += new lanveVexCCtrl.updateOutputWigetEventHandler(updateOutputWiget);
-            _ctrl.refreshUIEvent += new lanveVexCCtrl.refreshUIEventHandler(refrushUI);
+            _ctrl.refreshUIEvent += new lanveVexCCtrl.refreshUIEventHandler(refreshUI);
             _ctrl.updateHstResultSoilEvent += new lanveVexCCtrl.updateHstResultSoilEventHandler(updateHstResultSoil);
             _ctrl.updateMiseringSoilEvent += new lanveVexCCtrl.updateMiseringSoilEventHandler(updateMiseringSoil);
             _ctrl.alreadyUndoEvent += new lanveVexCCtrl.alreadyUndoEventHandler(alreadyUndo);
@@ -321,7 +321,7 @@ namespace ZenroRia.hstWave
         {
         }
 
-        private void refrushUI(object sender, lanveVexCCtrl.refreshUIEventArgs e)
+        private void refreshUI(object sender, lanveVexCCtrl.refreshUIEventArgs e)
         {
             this.Refresh();
         }
