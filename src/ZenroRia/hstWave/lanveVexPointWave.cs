@@ -164,8 +164,8 @@ namespace ZenroRia.hstWave
             }
             // These must be set before calFirstTime runs below, because it reads the cursor
             // position from these fields rather than from the event.
-            _mouseX = Convert.ToSingle(e.X);
-            _mouseY = Convert.ToSingle(e.Y);
+            _mouseX = e.X;
+            _mouseY = e.Y;
             if (waveNoList.Count == 1)
             {
                 //调整time(null,idx,t)
@@ -204,8 +204,8 @@ namespace ZenroRia.hstWave
             {
                 return;
             }
-            _mouseX = Convert.ToSingle(e.X);
-            _mouseY = Convert.ToSingle(e.Y);
+            _mouseX = e.X;
+            _mouseY = e.Y;
             // Refresh repaints immediately on every move, so the cursor line follows the mouse.
             Refresh();
         }

@@ -136,8 +136,8 @@ namespace ZenroRia.hstWave
             if (idxList.Count < 1) return;
 
             // 解决鼠标与绘图的偏移现象，同步显示像素点；鼠标在显示区域内
-            _mouseX = Convert.ToSingle(e.X);
-            _mouseY = Convert.ToSingle(e.Y);
+            _mouseX = e.X;
+            _mouseY = e.Y;
 
             // Only the first matching section is used; where areas overlap, section 0 wins.
             int curSelectSectIdx = idxList[0];
@@ -153,8 +153,8 @@ namespace ZenroRia.hstWave
             if (this._ctrl == null || !this._ctrl.m_hasData) return;
 
             // 解决鼠标与绘图的偏移现象，同步显示像素点；鼠标在显示区域内
-            _mouseX = Convert.ToSingle(e.X);
-            _mouseY = Convert.ToSingle(e.Y);
+            _mouseX = e.X;
+            _mouseY = e.Y;
             List<int> idxList = pointInWaveRect(new Point(e.X, e.Y));
             if (idxList.Count < 1) {
                 // Refresh repaints at once, so the crosshair clears as soon as the mouse leaves

@@ -327,7 +327,7 @@ namespace ZenroRia.hstWave
             // 5 minor steps. An allVolt of 100 gives 100/7≈14.3, which getBigDiv rounds up to 20.
             int bigCnt = getBigCnt(allVolt, len);
 
-            int pixBig = (int)Math.Ceiling((double)(len / bigCnt));
+            int pixBig = (int)Math.Ceiling(len / bigCnt);
 
             int pixSmallCnt = getSmallCnt(pixBig);
 
@@ -577,7 +577,7 @@ namespace ZenroRia.hstWave
         {
             // Aims for one major tick per _bigPixel pixels, kept between _bigMinCnt and
             // _bigMaxCnt. For example, 300 px gives 6. A length under 10 px gives 0.
-            int ret = (int)Math.Floor((double)(length / _bigPixel));
+            int ret = (int)Math.Floor(length / _bigPixel);
             if (ret >= _bigMinCnt)
             {
                 if (ret < _bigMaxCnt)
@@ -588,8 +588,8 @@ namespace ZenroRia.hstWave
                 {
                     // Too many divisions are reduced by rounding the spacing up. For example, 500
                     // px gives spacing 63 and 7 divisions.
-                    int spacing = (int)Math.Ceiling((double)(length / _bigMaxCnt));
-                    ret = (int)Math.Floor((double)(length / spacing));
+                    int spacing = (int)Math.Ceiling(length / _bigMaxCnt);
+                    ret = (int)Math.Floor(length / spacing);
                 }
             }
             else
@@ -602,7 +602,7 @@ namespace ZenroRia.hstWave
                 }
                 else
                 {
-                    ret = (int)Math.Floor((double)(length / _smallPixel));
+                    ret = (int)Math.Floor(length / _smallPixel);
                 }
             }
             return ret;

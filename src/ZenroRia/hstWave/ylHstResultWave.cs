@@ -231,8 +231,8 @@ namespace ZenroRia.hstWave
             if (_ctrl.m_hasData == false)
                 return;
 
-            _mouseX = Convert.ToSingle(e.X);
-            _mouseY = Convert.ToSingle(e.Y);
+            _mouseX = e.X;
+            _mouseY = e.Y;
 
             float fDepth = getDepth(0, _mouseY);
 
@@ -250,8 +250,8 @@ namespace ZenroRia.hstWave
             if (_ctrl.m_hasData == false)
                 return;
 
-            _mouseX = Convert.ToSingle(e.X);
-            _mouseY = Convert.ToSingle(e.Y);
+            _mouseX = e.X;
+            _mouseY = e.Y;
 
             float fDepth = getDepth(0, _mouseY);
             List<float> arrayDepth = new List<float>();
