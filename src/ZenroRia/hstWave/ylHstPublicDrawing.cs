@@ -582,7 +582,7 @@ namespace ZenroRia.hstWave
             {
                 if (ret < _bigMaxCnt)
                 {
-                    ret = ret;
+                    // Within range: the count stands.
                 }
                 else
                 {
